@@ -1,0 +1,9 @@
+namespace Erp
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class RtfBase
+    {
+    }
+}

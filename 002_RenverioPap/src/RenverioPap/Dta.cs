@@ -1,0 +1,10 @@
+namespace RenverioPap
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Dta
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace RenverioPap
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class Lizenz
+    {
+    }
+}

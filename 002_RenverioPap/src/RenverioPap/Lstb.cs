@@ -1,0 +1,15 @@
+namespace RenverioPap
+{
+    /// <summary>
+    /// Only stores pgmptr.
+    /// </summary>
+    public unsafe class Lstb
+    {
+        private string pgmptr;
+
+        public Lstb(string pgmptr)
+        {
+            this.pgmptr = pgmptr;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Xml.Serialization;
+
+namespace SyroZa
+{
+    [XmlType(AnonymousType = true, Namespace = "beitragssatz")]
+    public partial class BeitragssatzdateiADR
+    {
+        /// <summary>
+        /// This part of the partial class carries no XML attribute on its member, so
+        /// Kurzbezeichnung maps to a child element of that name.
+        /// </summary>
+        private string kurzbezeichnungField;
+
+        public string Kurzbezeichnung
+        {
+            get
+            {
+                return this.kurzbezeichnungField;
+            }
+            set
+            {
+                this.kurzbezeichnungField = value;
+            }
+        }
+    }
+}
