@@ -1792,13 +1792,13 @@ namespace Renverio
         }
 
         private static string vorsatz = "https://online.gkvnet-ag.de/svnet-online/scripts/";
-        private static string loginurl = vorsatz + "Anmeldungmain.asp?param=0000";
-        private static string loginurlsvstandard = "https://standard.gkvnet-ag.de/svnet/";
+        internal static string loginurl = vorsatz + "Anmeldungmain.asp?param=0000";
+        internal static string loginurlsvstandard = "https://standard.gkvnet-ag.de/svnet/";
         private static string auswahl = vorsatz + "Anmeldung.asp?param=0000&javascript=true";
         private static string allgemein = vorsatz + "beitragsnachweise.asp?verf=0&menu=1&param=0000";
         private static string beitrag_s = vorsatz + "navigation.asp?id=1&logon=1&param=0000";
         private static string gering = vorsatz + "beitragsnachweise.asp?verf=3&menu=1&param=0000";
-        private static string meldungurl = vorsatz + "sv.asp?param=0000&svgrund=";
+        internal static string meldungurl = vorsatz + "sv.asp?param=0000&svgrund=";
         private static string urlBeitragPruefen = vorsatz + "basbncheck.asp";
         private static string vorsatz_svweb = "https://svweb.de/sv/";
         private static string loginurl_svweb = vorsatz_svweb + "LogIn.aspx";
