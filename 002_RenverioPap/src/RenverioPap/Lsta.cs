@@ -30,5 +30,60 @@ namespace RenverioPap
             int result = Module1.avb(fanrAusStnr, plz);
             return result;
         }
+
+        /// <summary>
+        /// Die Finanzämter aus Finanzaemter.csv neben RenverioPap.dll, je Zeile
+        /// Bundesfinanzamtsnummer (4 Stellen);Name;PLZ.
+        /// </summary>
+        internal static string[][] finanzaemter
+        {
+            get
+            {
+                if (tabelle == null)
+                {
+                    System.Collections.Generic.List<string[]> liste = new System.Collections.Generic.List<string[]>();
+                    foreach (string zeile in System.IO.File.ReadAllLines(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(Lsta).Assembly.Location), "Finanzaemter.csv")))
+                        if (zeile.Trim() != "" && !zeile.StartsWith("#"))
+                            liste.Add(zeile.Split(';'));
+                    tabelle = liste.ToArray();
+                }
+                return tabelle;
+            }
+        }
+        private static string[][] tabelle;
+
+        /// <summary>
+        /// Bundesfinanzamtsnummer (4 Stellen) und Name des Finanzamts mit diesem Index.
+        /// </summary>
+        public static void getFinanzamtFromIdx(int idx, out string fanr, out string name)
+        {
+            fanr = finanzaemter[idx][0];
+            name = finanzaemter[idx][1];
+        }
+
+        /// <summary>
+        /// Setzt die Steuernummer nach Landesschema ins 13-stellige ELSTER-Format: die
+        /// Bundesfinanzamtsnummer, eine 0 und die letzten acht Ziffern (Bezirk, Unterscheidungsnummer,
+        /// Prüfziffer). Fehlt die Finanzamtsnummer, wird das Amt aus den Ziffern davor und der PLZ des
+        /// Amtes gesucht. Eine schon 13-stellige Nummer bleibt.
+        /// </summary>
+        public static void getElsterFinanzamtdaten(ref string stnr, string fanr, string faPlz)
+        {
+            string ziffern = "";
+            foreach (char c in stnr ?? "")
+                if (char.IsDigit(c)) ziffern += c;
+            if (ziffern.Length < 10 || ziffern.Length > 12)
+                return;
+            if (fanr == null || fanr.Length != 4)
+            {
+                int plz;
+                int.TryParse(faPlz, out plz);
+                int idx = getFinanzamtHeuristisch(int.Parse(ziffern.Substring(0, ziffern.Length - 8)), plz);
+                if (idx < 0)
+                    return;
+                fanr = finanzaemter[idx][0];
+            }
+            stnr = fanr + "0" + ziffern.Substring(ziffern.Length - 8);
+        }
     }
 }

@@ -2,7 +2,6 @@ using System.Xml.Serialization;
 
 namespace SyroZa
 {
-    [XmlType(AnonymousType = true, Namespace = "beitragssatz")]
     public partial class BeitragssatzdateiADR
     {
         /// <summary>

@@ -2,8 +2,8 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.IO;
 using System;
-using Kkassen.Intern;
-using Kkassen;
+using static SyroZa.Kkassen.Intern;
+using Zusatzbeitraege = SyroZa.Kkassen.Zusatzbeitraege;
 using System.Collections.Generic;
 using System.Text;
 

@@ -44,7 +44,7 @@ namespace SyroZa
 		/// </summary>
 		public void getFinanzamtFromIdx(int idx,out string fanr,out string name)
 		{
-			Lsta.getFinanzamtFromIdx(Convert.ToInt32(sorted[idx].ToString().Split('@')[1]),out fanr,out name);
+			Lsta.getFinanzamtFromIdx(System.Convert.ToInt32(sorted[idx].ToString().Split('@')[1]),out fanr,out name);
 		}
 
 	}

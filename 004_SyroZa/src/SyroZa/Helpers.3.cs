@@ -3,7 +3,7 @@ namespace SyroZa
     using System.Security.Cryptography;
     using System.Security.Cryptography.X509Certificates;
 
-    public class Helpers
+    public partial class Helpers
     {
         public static X509Certificate2 GetEricClientCertificate2018()
         {

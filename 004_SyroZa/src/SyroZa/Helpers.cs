@@ -1,4 +1,3 @@
-using erp.Properties;
 using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Collections;

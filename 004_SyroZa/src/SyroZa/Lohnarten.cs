@@ -26,11 +26,11 @@ namespace SyroZa {
     public int fibuKonto = 0;
     public long zulage = 0;
 
-		public enum Typ {Bezug, Abzug_alt_, Abzug}
+		public enum Typ {Bezug, Abzug_alt_, Abzug, Zugang, AGRVUmlage}
 		public enum Steuer {Tabelle, Pausch30 = 30,
 			Pausch25 = 25, Pausch20 = 20, 
 			Pausch15 = 15, Pausch5 = 5,
-			Pausch2 = 2}
+			Pausch2 = 2, Freibetrag = 1}
 		public enum Art {Prg1, Prg2, Selbst}
 		public Art art = Art.Selbst;
 		public Typ typ;

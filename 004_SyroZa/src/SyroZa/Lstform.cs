@@ -1,4 +1,3 @@
-using erp;
 using System.Collections;
 
 namespace SyroZa

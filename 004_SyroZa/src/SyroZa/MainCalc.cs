@@ -4,6 +4,11 @@ using System.IO;
 namespace SyroZa
 {
     /// <summary>
+    /// Berechnungsart für MainCalc.berechne: Lohnsteueranteil, Netto oder Brutto.
+    /// </summary>
+    public enum berechnenModes { lst, netto, brutto }
+
+    /// <summary>
     /// Hilfsroutinen zum Schreiben und Lesen von Text in Streams
     /// sowie zur Berechnung von Vergleichswerten
     /// </summary>

@@ -14,6 +14,10 @@ namespace SyroZa
 		////////////////////////////////////
 
 		private const byte actVer = 9;
+		/// <summary>
+		/// Slots of bankNetto; files before version 4 kept bankVwl and bankSonst in slots 0 and 1.
+		/// </summary>
+		public enum eBankNettoFunktion : uint { bnfVwl = 0, bnfSonst = 1 }
 		private string key_intern;
 		public string key { get { return key_intern; } }		// muss beim neuladen von Datenbank erhalten bleiben
 		public string name;						// Name mit Vorname (als Schlüssel)

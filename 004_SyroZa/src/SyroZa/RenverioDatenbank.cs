@@ -2,8 +2,6 @@ namespace SyroZa {
     using System;
     using System.Collections;
     using System.Windows.Forms;
-    using LibDb;
-    using Pk_Db_Helpers;
 
     [Serializable]
     public struct Tag {
