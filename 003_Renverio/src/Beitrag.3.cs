@@ -168,7 +168,7 @@ namespace Renverio
                                 // The van amounts are added with factor 1 and the avan amounts
                                 // with -1, so bda holds the difference between the two records.
                                 // Example: 120 from van and 100 from avan give a correction of 20.
-                                if (vpe.sucheAn(monat.monat, monat.jahr, ref van, ref avan))
+                                if (vpe.sucheAn(monat.monat, monat.jahr, out van, out avan))
                                 {
                                     if (vers == van.kkasse)
                                     {

@@ -202,7 +202,7 @@ namespace Renverio
                                 {
                                     SyroZa.An panNeu = null;
                                     SyroZa.An panAlt = null;
-                                    if (pp.sucheAn(monat.monat, monat.jahr, ref panNeu, ref panAlt))
+                                    if (pp.sucheAn(monat.monat, monat.jahr, out panNeu, out panAlt))
                                     {
                                         SyroZa.Person ppn = new SyroZa.Person(pp);
                                         if (bnword == panAlt.kkasse)

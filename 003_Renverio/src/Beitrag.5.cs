@@ -525,7 +525,7 @@ namespace Renverio
 				{ SyroZa.Person p1=(SyroZa.Person)m.personen[p.key];
 					if(p1!=null)
 					{ SyroZa.An an=default(SyroZa.An),an1=default(SyroZa.An);
-						if(p1.sucheAn(monat.monat,monat.jahr,ref an,ref an1))
+						if(p1.sucheAn(monat.monat,monat.jahr,out an,out an1))
 							if(an1.kkasse!=an.kkasse)
 						{ int j;
 							// Linear search keeps kks free of duplicates. j equals kks.Count only

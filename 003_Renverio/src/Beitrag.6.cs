@@ -356,7 +356,7 @@ namespace Renverio
                 // Each entry from getKks is expected as "bn;korrektur;dauer". Without a ';'
                 // IndexOf returns -1 and Substring throws, which this loop does not catch.
                 string bn = eintrag.Substring(0, eintrag.IndexOf(";"));
-                this.buildwerte(this.renverio, m, bn, out bdater, out bdateru, out bdatero, true);
+                buildwerte(this.renverio, m, bn, out bdater, out bdateru, out bdatero, true);
                 // Set after buildwerte so the key used for the insurer lookup below is the one
                 // parsed from the entry.
                 bdater.bn = bn;

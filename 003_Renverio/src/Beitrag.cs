@@ -1,12 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using SyroZa;
-using OpenQA.Selenium;
-using OpenQA.Selenium.Chrome;
-using OpenQA.Selenium.Edge;
-using OpenQA.Selenium.IE;
-using OpenQA.Selenium.Interactions;
-using OpenQA.Selenium.Support.UI;
 
 namespace Renverio
 {

@@ -201,7 +201,7 @@ namespace Renverio
                         if (m.personen[person.key] == null)
                             continue;
 
-                        if (m.personen[person.key].sucheAn(monat.monat, monat.jahr, ref v, ref n))
+                        if (m.personen[person.key].sucheAn(monat.monat, monat.jahr, out v, out n))
                         {
                             xan.muladd(v, 1);
                             // Adds the v values and subtracts the n values, so xan holds the net

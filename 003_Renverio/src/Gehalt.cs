@@ -515,7 +515,7 @@ namespace Renverio
 							string thisRtf="";
 							SyroZa.An rg=null;
 							SyroZa.An ag=null;
-							if(p.sucheAn(monat.monat,monat.jahr,ref rg, ref ag)==true)
+							if(p.sucheAn(monat.monat,monat.jahr,out rg, out ag)==true)
 							{
 								thisStr="";
 								thisRtf="";
@@ -558,7 +558,7 @@ namespace Renverio
 							{	
 								SyroZa.An rg=null;
 								SyroZa.An ag=null;
-								if(p.sucheAn(monat.monat,monat.jahr,ref rg, ref ag)==true)
+								if(p.sucheAn(monat.monat,monat.jahr,out rg, out ag)==true)
 								{
 									++anzahl;
 								}
@@ -581,7 +581,7 @@ namespace Renverio
 								{	
 									SyroZa.An rg=null;
 									SyroZa.An ag=null;
-									if(p.sucheAn(monat.monat,monat.jahr,ref rg, ref ag)==true)
+									if(p.sucheAn(monat.monat,monat.jahr,out rg, out ag)==true)
 									{
 										++anzahl;
 									}
@@ -631,7 +631,7 @@ namespace Renverio
 						{
 							SyroZa.An rg=null;
 							SyroZa.An ag=null;
-							if(me.personen[person.key].sucheAn(monat.monat,monat.jahr,ref rg, ref ag)==true)
+							if(me.personen[person.key].sucheAn(monat.monat,monat.jahr,out rg, out ag)==true)
 							{
 								// ceg = rg - ag. Months where every value cancels out are skipped,
 								// so they add no row and do not count.
@@ -714,7 +714,7 @@ namespace Renverio
 			SyroZa.An ag=null;
 			// rg holds the back-calculated values for earlier months. They feed the
 			// "Rückrechnungswerte" block further down.
-			renverio.getRueckAn(renverio,person,monat,ref rg,ref ag,ref f0);
+			renverio.getRueckAn(renverio,person,monat,out rg,out ag,out f0);
 			string nr=person.nr;
 			string anschrift=person.anschrift.vorname;
 			if(anschrift.Length>1)
@@ -809,10 +809,10 @@ namespace Renverio
 					s=renverio.kkassen[a.kkasse].name;
 					int satz1=0,satz3=0,satz4=0,satz5=0,satz6=0,satz7=0,satz8=0,satz9=0;
 					renverio.kkassen.getSaetze(monat.monat,monat.jahr,
-						a.kkasse,ref satz1,ref zbt,ref satz3,ref satz4,ref satz5,ref satz6,ref satz7,ref satz8,ref satz9);
+						a.kkasse,out satz1,out zbt,out satz3,out satz4,out satz5,out satz6,out satz7,out satz8,out satz9);
 					// From 2015 on, when kvzbAg returns true, the additional contribution rate is
 					// shown as 0.
-					if(monat.jahr>=2015 && renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,ref kzzz))
+					if(monat.jahr>=2015 && renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out kzzz))
 						zbt=0;
 					// The first character of the contribution group selects the health rate. The
 					// employee pays half of it, so 1 and 9 use the general rate and 3 the reduced
@@ -1568,7 +1568,7 @@ namespace Renverio
 			datum=StrFn.LeftAligned(datum,10);
 			rtfvorlage=rtfvorlage.Replace("[Lohnbuchhaltung]","Ersatz Macro");
 			rtfvorlage=rtfvorlage.Replace("[Monat]",monthyear);
-			renverio.getRueckAn(renverio,person,monat,ref rg,ref ag,ref f0);
+			renverio.getRueckAn(renverio,person,monat,out rg,out ag,out f0);
 			long gbrutto,glst,gsv,gnetto;
 			CalcJahressummen(renverio,monat,person,out gbrutto,out glst,out gsv,out gnetto);
 			rtfvorlage=rtfvorlage.Replace("[gbrutto]",zahl(gbrutto));
@@ -1653,7 +1653,7 @@ namespace Renverio
 					s=renverio.kkassen[a.kkasse].name;
 					int satz1=0,satz3=0,satz4=0,satz5=0,satz6=0,satz7=0,satz8=0,satz9=0;
 					renverio.kkassen.getSaetze(monat.monat,monat.jahr,
-						a.kkasse,ref satz1,ref rkbeitrag,ref satz3,ref satz4,ref satz5,ref satz6,ref satz7,ref satz8,ref satz9);
+						a.kkasse,out satz1,out rkbeitrag,out satz3,out satz4,out satz5,out satz6,out satz7,out satz8,out satz9);
 					// From 2019 on the employee pays half the additional contribution rate. It is
 					// halved before it is added to the shown KV rate and used in the zb
 					// calculation below.
@@ -1662,7 +1662,7 @@ namespace Renverio
 					if(monat.jahr>=2015)
 					{
 						long zzz1=0;
-						if(renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,ref zzz1))
+						if(renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out zzz1))
 							rkbeitrag=0;
 					}
 					string vs="";

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using Microsoft.Win32;
 using BC;
-using erp;
 using SyroZa;
 
 namespace Renverio

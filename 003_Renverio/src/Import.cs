@@ -148,8 +148,8 @@ namespace Renverio
 			mand.fst.bnr = old.fst.betriebsnr;
 			mand.fst.stnr = old.fst.stnr;
 			mand.fst.bank.holder = old.fst.auftraggeber;
-			mand.fst.bank.bankcode = (long)old.fst.blz;
-			mand.fst.bank.account = (long)old.fst.kto;
+			mand.fst.bank.bankcode = old.fst.blz;
+			mand.fst.bank.account = old.fst.kto;
 			mand.fst.ber.name1 = old.fst.berName;
 			mand.fst.ber.titel = old.fst.berTitel;
 			mand.fst.ber.strasse = old.fst.berStrasse;

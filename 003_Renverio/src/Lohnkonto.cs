@@ -2065,7 +2065,7 @@ namespace Renverio
 
 								// The old and new state for the corrected month come from sucheAn.
 								// Months without a correction are skipped.
-								if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, ref iano, ref ian)) continue;
+								if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, out iano, out ian)) continue;
 								tmpSucheAN.muladd(iano, 1);
 								tmpSucheAN.muladd(ian, -1);
 								if (fstime)
@@ -2304,7 +2304,7 @@ namespace Renverio
 									SyroZa.An iano = null;
 									SyroZa.An ian = null;
 
-									if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, ref iano, ref ian))
+									if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, out iano, out ian))
 										continue;
 
 									// Any change in the carried-forward values between the old and
@@ -2981,7 +2981,7 @@ namespace Renverio
 			lohnkonto += Gehalt.tzahl12(an.stpfl) + s;
 			d += s;
 			long SVLBtg = 0, rv_ag = 0, kv_ag = 0, au_Ag = 0, insovs_ag = 0, iu_ag = 0, IU = 0;
-			renverio.getLohnartTags(an, ref SVLBtg, ref rv_ag, ref kv_ag, ref au_Ag, ref insovs_ag, ref iu_ag, ref IU);
+			renverio.getLohnartTags(an, out SVLBtg, out rv_ag, out kv_ag, out au_Ag, out insovs_ag, out iu_ag, out IU);
 			// For bgs position 0 equal to '9', the employer KV share is taken from the account
 			// instead of the wage-type tags.
 			if (an.bgs[0] == '9') kv_ag = an.kv_ag;

@@ -45,7 +45,7 @@ namespace Renverio
             {
                 string result = "";
                 string s = "";
-                f.getFinanzamtFromIdx(i, ref result, ref s);
+                f.getFinanzamtFromIdx(i, out result, out s);
                 Finanzaemter.Items.Add(result + " " + s);
                 if (renverio.fst.fanr == result)
                 {
@@ -381,7 +381,7 @@ namespace Renverio
                 string str10 = "";
                 try
                 {
-                    this.renverio.getRueckAn(this.renverio, person, this.monat, ref rueckAn, ref rueckAnAlt, ref str10);
+                    this.renverio.getRueckAn(this.renverio, person, this.monat, out rueckAn, out rueckAnAlt, out str10);
                 }
                 catch
                 {

@@ -201,7 +201,7 @@ namespace Renverio
 					// decryption runs at most once per stored protocol.
 					if (ticket.protocol.Contains("DatenTeil") && !ticket.protocol.Contains("Nutzdatenblock"))
 					{
-						SyroZa.Helpers.DecryptLstbRueckmeldung( ticket.publicKey, ticket.privateKey, ref ticket.protocol, ref strKommentar);
+						SyroZa.Helpers.DecryptLstbRueckmeldung( ticket.publicKey, ticket.privateKey, ref ticket.protocol, out strKommentar);
 						// Any non-empty comment from decryption aborts evaluation through the
 						// outer catch.
 						if (strKommentar != "") throw new Exception(strKommentar);

@@ -62,7 +62,7 @@ namespace Renverio
 
             for (i = 0; i < fs.getNFinanzaemter(); i++)
             {
-                fs.getFinanzamtFromIdx(i, ref value, ref name);
+                fs.getFinanzamtFromIdx(i, out value, out name);
                 Finanzamt.Items.Add(value + " " + name);
                 // Only one office should match fanr. If several did, the last one would stay
                 // selected.
@@ -113,7 +113,7 @@ namespace Renverio
             int progress = 0;
             // lb is rebuilt for every employee change. It carries the values that createDatenteil
             // and lstbDruck work on at send time.
-            lb = Lstform.buildWerte(renverio, monat, person, ref eintraege, save, progress);
+            lb = Lstform.buildWerte(renverio, monat, person, out eintraege, save, progress);
 
             // The original annual values are kept apart from lb, so later changes to lb do not
             // alter them.
@@ -528,8 +528,8 @@ namespace Renverio
                 }
 
                 bool sendTicket = true;
-                LstbTransmission.sendLstb(daten, ref pubKey, ref privKey,
-                    ref transferticket, monat.jahr.ToString(), "0",
+                LstbTransmission.sendLstb(daten, out pubKey, out privKey,
+                    out transferticket, monat.jahr.ToString(), "0",
                     SyroZa.Renverio.transferheaderVersion, SyroZa.Renverio.nutzdatenheaderVersion,
                     sendTicket, "", renverio.GetRegistriernummer(), renverio.fst.stnr);
 

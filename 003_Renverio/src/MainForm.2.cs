@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.IO;
 using BC;
 using SyroZa;
-using erp;
 
 namespace Renverio
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using System.Security.Cryptography;
-using OpenQA.Selenium;
 
 
 using BC;

@@ -2,7 +2,6 @@ using System;
 
 using SyroZa;
 using BC;
-using erp;
 
 using System.Windows.Forms;
 

@@ -598,7 +598,7 @@ namespace Renverio
                         for (; m1 != null && pe1 != null; m1 = m, pe1 = pe)
                         {
                             fehler = false;
-                            this.renverio.monate.folgemonatPerson(m1, pe1, ref m, ref pe);
+                            this.renverio.monate.folgemonatPerson(m1, pe1, out m, out pe);
                             if (pe != null && m != null)
                             {
                                 if (pe.an.svp_sonst > 30000 && pe.an.svtage > 0)
@@ -638,11 +638,11 @@ namespace Renverio
                         bool setCorr = false;
                         // th and the keep the first following month; the substitute end entry is
                         // always written there, not in the month where the conflict was found.
-                        renverio.monate.folgemonatPerson(m1, pe1, ref th, ref the);
+                        renverio.monate.folgemonatPerson(m1, pe1, out th, out the);
                         for (; m1 != null && pe1 != null; m1 = m, pe1 = pe)
                         {
                             fehler = false;
-                            renverio.monate.folgemonatPerson(m1, pe1, ref m, ref pe);
+                            renverio.monate.folgemonatPerson(m1, pe1, out m, out pe);
                             if (pe == null || m == null) break;
                             string sCorr = "";
                             // Wenn im Folgemonat keine Fehlzeit eingetragen, aber OZ/UZ oder WDL
@@ -742,7 +742,7 @@ namespace Renverio
 
                         for (; ; )
                         {
-                            renverio.monate.folgemonatPerson(ex, pex, ref ac, ref pi);
+                            renverio.monate.folgemonatPerson(ex, pex, out ac, out pi);
                             // Stops at the first following month that has its own absence start,
                             // because from there on the end entries belong to that new period.
                             if (pi == null || ac == null || pi.an.ub[0][0] != 0) break;
@@ -765,7 +765,7 @@ namespace Renverio
                                 // found.
                                 for (int i = 0; i < 5; i++)
                                 {
-                                    renverio.monate.folgemonatPerson(mi, pStart, ref ac, ref pi);
+                                    renverio.monate.folgemonatPerson(mi, pStart, out ac, out pi);
                                     if (pi == null || ac == null) break;
                                     try
                                     {

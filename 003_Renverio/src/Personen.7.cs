@@ -1,6 +1,5 @@
 using System;
 using BC;
-using erp;
 using System.Windows.Forms;
 using SyroZa;
 using RenverioPap;
@@ -257,14 +256,14 @@ namespace Renverio
                 return;
             }
 
-            Bank bank;
+            SyroZa.Bank bank;
             // displayedBank 0 is the salary account, 1 to 4 index bankNetto from zero; other
             // values, or an empty slot, use a fresh Bank.
             if (displayedBank == 0)
             {
                 if (person.bankGehalt == null)
                 {
-                    bank = new Bank();
+                    bank = new SyroZa.Bank();
                 }
                 else
                 {
@@ -275,7 +274,7 @@ namespace Renverio
             {
                 if (person.bankNetto[displayedBank - 1] == null)
                 {
-                    bank = new Bank();
+                    bank = new SyroZa.Bank();
                 }
                 else
                 {
@@ -284,7 +283,7 @@ namespace Renverio
             }
             else
             {
-                bank = new Bank();
+                bank = new SyroZa.Bank();
             }
             // The entered text is written into the stored Bank object itself when one exists, so
             // opening this link changes the person's bank data before the IBAN is shown.

@@ -9,6 +9,10 @@ namespace Renverio
 {
 	public partial class Personen : Form
 	{
+		/// <summary>
+		/// The list is sorted, so an item's index follows alphabetical order of its text, not the
+		/// order in which items were added.
+		/// </summary>
 		private ComboBox Person;
 
 		private Panel panel1;
@@ -29,7 +33,10 @@ namespace Renverio
 
 		private Button Umbenennen;
 
-		private Button Ok;
+		/// <summary>
+		/// Ok and Hilfe are public, so code outside this form can reach them directly.
+		/// </summary>
+		public Button Ok;
 
 		private SyroZa.Renverio renverio;
 
@@ -85,6 +92,10 @@ namespace Renverio
 
 		private Label label26;
 
+		/// <summary>
+		/// ResturlaubNeu and Resturlaub are disabled, so the user can edit only Zugang and the
+		/// taken days. Text changes on those boxes raise their own handlers.
+		/// </summary>
 		private BC.XTextBox ResturlaubNeu;
 
 		private BC.XTextBox Zugang;
@@ -107,6 +118,10 @@ namespace Renverio
 
 		private BC.XTextBox Bis1;
 
+		/// <summary>
+		/// The Von and Bis boxes are integer day-of-month fields that start with the text "0". With
+		/// HideNull set, a zero is shown as empty.
+		/// </summary>
 		private BC.XTextBox Von1;
 
 		private ComboBox Bank;
@@ -133,24 +148,41 @@ namespace Renverio
 
 		private Label label37;
 
+		/// <summary>
+		/// Indices and keys diverge here as well: index 5 holds "6" and index 6 holds "9".
+		/// </summary>
 		private ComboBox cKV;
 
+		/// <summary>
+		/// cPV and cAV start with an empty item, so the key equals index minus one, for example
+		/// index 3 is "2".
+		/// </summary>
 		private ComboBox cPV;
 
 		private ComboBox cAV;
 
+		/// <summary>
+		/// Item index and key value differ here: index 0 is empty, index 1 is "0", index 2 is "1",
+		/// index 3 is "3" and index 4 is "5". Selecting by index without going through the text
+		/// gives the wrong key.
+		/// </summary>
 		private ComboBox cRV;
 
 		private ComboBox comboB2;
 
 		private ComboBox comboB1;
 
-		private Button button1;
+		public Button button1;
 
 		private TextBox beruf;
 
 		private CheckBox mehrfach;
 
+		/// <summary>
+		/// The list contains repeated texts, such as "000 deutsch", "126 dänisch" and "368
+		/// amerikanisch", which appear twice. A search by text therefore finds the first
+		/// occurrence.
+		/// </summary>
 		private ComboBox nationalitaet;
 
 		private Label label16;
@@ -179,6 +211,10 @@ namespace Renverio
 
 		private ComboBox Religion;
 
+		/// <summary>
+		/// Items run from "I" at index 0 to "VI" at index 5, and "Aushilfe" sits at index 6. The
+		/// roman class number is therefore index plus one, for example index 2 gives "III".
+		/// </summary>
 		private ComboBox Stkl;
 
 		private BC.XTextBox VersorgFb;
@@ -191,12 +227,21 @@ namespace Renverio
 
 		private TextBox Wiederauf;
 
+		/// <summary>
+		/// Unterbr, Wiederauf and their 2 and 3 variants all share the handler Unterbr_TextChanged,
+		/// so that handler has to tell the six boxes apart by the sender.
+		/// </summary>
 		private TextBox Unterbr;
 
 		private BC.XTextBox Unterbrvormonat;
 
 		private Label label24;
 
+		/// <summary>
+		/// This list holds seven entries, while unterbrgrund2 and unterbrgrund3 hold eighteen. All
+		/// three raise the same SelectedIndexChanged handler, so the same index means a different
+		/// reason depending on the sender.
+		/// </summary>
 		private ComboBox unterbrgrund;
 
 		private Label label15;
@@ -211,6 +256,10 @@ namespace Renverio
 
 		private Label label20;
 
+		/// <summary>
+		/// Eintritt, Austritt and Geburtstag start with a fixed design-time date. Loading a person
+		/// has to overwrite it, or that date remains in the box.
+		/// </summary>
 		private BC.XTextBox Eintritt;
 
 		private BC.XTextBox Austritt;
@@ -241,6 +290,10 @@ namespace Renverio
 
 		private TextBox Ort;
 
+		/// <summary>
+		/// Index 0 is the empty entry, so the shown code number equals the index, for example index
+		/// 2 is "2 Geschäftsführer".
+		/// </summary>
 		private ComboBox status;
 
 		private Label label17;
@@ -269,10 +322,17 @@ namespace Renverio
 
 		private GroupBox groupBox6;
 
-		private CheckBox noLStJA;
+		/// <summary>
+		/// The check box is public and can be set from outside the form.
+		/// </summary>
+		public CheckBox noLStJA;
 
 		private Button tabelle_b;
 
+		/// <summary>
+		/// Unlike most combos on this form, this list has no empty first entry. Index 0 is already
+		/// "männlich".
+		/// </summary>
 		private ComboBox geschlecht;
 
 		private Label label25;
@@ -297,6 +357,10 @@ namespace Renverio
 
 		private CheckBox BankActive;
 
+		/// <summary>
+		/// The list stays disabled from the designer. Its items "1" to "4" lie at indices 0 to 3,
+		/// so the level is index plus one.
+		/// </summary>
 		private ComboBox U1Stufe;
 
 		private LinkLabel Umlagestufe;
@@ -309,6 +373,9 @@ namespace Renverio
 
 		private Label label9;
 
+		/// <summary>
+		/// The first two items are both empty strings, so a search by text for "" matches index 0.
+		/// </summary>
 		private ComboBox land;
 
 		private Button Kopieren;
@@ -319,6 +386,9 @@ namespace Renverio
 
 		private LinkLabel linkLabel2;
 
+		/// <summary>
+		/// HideNull is true here, so a zero amount shows as an empty box rather than "0,00".
+		/// </summary>
 		private BC.XTextBox FreibJahr;
 
 		private Label label52;
@@ -357,6 +427,10 @@ namespace Renverio
 
 		private TextBox UnterbrVmGrund;
 
+		/// <summary>
+		/// The designer text "01.01.0001" is the value shown until a record is loaded. It is
+		/// DateTime.MinValue written as a date.
+		/// </summary>
 		private BC.XTextBox EintrittWieder;
 
 		private Label label57;
@@ -375,7 +449,7 @@ namespace Renverio
 
 		private LinkLabel ArbeitsstundenL;
 
-		private Button Hilfe;
+		public Button Hilfe;
 
 		private LinkLabel linkLabel5;
 
@@ -477,6 +551,10 @@ namespace Renverio
 
 		private GroupBox groupBox4;
 
+		/// <summary>
+		/// UVBN1 is disabled at design time, and its tooltip says the first number comes from the
+		/// company master data. Only UVBN2 to UVBN4 take user input.
+		/// </summary>
 		private TextBox UVBN4;
 
 		private TextBox UVBN3;

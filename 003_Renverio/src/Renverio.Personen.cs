@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BC;
-using erp;
-using erp.text;
 using SyroZa;
-using SortHelper;
 
 namespace Renverio
 {

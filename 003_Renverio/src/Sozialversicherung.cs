@@ -1320,7 +1320,7 @@ namespace Renverio
                 {
                     an = renverio.monate[i].personen[nr].an;
                 }
-                DateTime monatAnfang = new DateTime(renverio.monate[i].jahr, renverio.monate[i].monat, 1);
+                monatAnfang = new DateTime(renverio.monate[i].jahr, renverio.monate[i].monat, 1);
                 // A month whose other SV portion equals the full SV portion and that has no SV
                 // days gets a 54 on its last day.
                 if (an.svp_sonst != 0 && (an.svp_sonst - an.svp) == 0 && an.svtage == 0)
@@ -1497,8 +1497,8 @@ namespace Renverio
                                     // ends on the day before i, found by its reason.
                                     m.von = new DateTime(zeitraum[zeitraum.GetBeginnDerUnterbrechung(i - 1, (int)zeitraum[i - 1].unterbrechungsgrund)].jahr, zeitraum[zeitraum.GetBeginnDerUnterbrechung(i - 1, (int)zeitraum[i - 1].unterbrechungsgrund)].monat, zeitraum[zeitraum.GetBeginnDerUnterbrechung(i - 1, (int)zeitraum[i - 1].unterbrechungsgrund)].tag);
                                     m.bis = new DateTime(zeitraum[zeitraum.GetEndeDerUnterbrechung(i - 1, (int)zeitraum[i - 1].unterbrechungsgrund, true)].jahr, zeitraum[zeitraum.GetEndeDerUnterbrechung(i - 1, (int)zeitraum[i - 1].unterbrechungsgrund, true)].monat, zeitraum[zeitraum.GetEndeDerUnterbrechung(i - 1, (int)zeitraum[i - 1].unterbrechungsgrund, true)].tag);
-                                    DateTime ersterFolgemonat = new DateTime(m.bis.Year, m.bis.Month, 1).AddMonths(1);
-                                    DateTime ermittelter = zeitraum.GetAbrechnungszeitpunkt(renverio, nr, m.von, m.bis);
+                                    ersterFolgemonat = new DateTime(m.bis.Year, m.bis.Month, 1).AddMonths(1);
+                                    ermittelter = zeitraum.GetAbrechnungszeitpunkt(renverio, nr, m.von, m.bis);
 
                                     if (ersterFolgemonat > ermittelter)
                                         m.abrechnungszeitpunkt = ersterFolgemonat;
@@ -3086,7 +3086,7 @@ namespace Renverio
                         string bbeTempPfad = Path.GetTempFileName();
                         string bbeTempPfad2 = "";
                         m.KomServer = 'K';
-                        File.WriteAllBytes(bbeTempPfad, Cryptography.SignAndEncrypt(m.GeneriereDatensatz(), zertEmpfaenger, ref bbeTempPfad2));
+                        File.WriteAllBytes(bbeTempPfad, Cryptography.SignAndEncrypt(m.GeneriereDatensatz(), zertEmpfaenger, out bbeTempPfad2));
                         long datensatzlaenge = SyroZa.Helpers.StringToByte(m.GeneriereDatensatz()).Length;
                         long bbelaenge = File.ReadAllBytes(bbeTempPfad).Length;
                         string auftragssatz = SyroZa.Beitragsnachweis.CreateAuftragssatzDatei(testdatei, "DUA", empfaenger, renverio.kkassen[empfaenger].wtl, renverio.kkassen[empfaenger].physEmpf, "absender@beispiel.example", m.Dateifolgenummer, datensatzlaenge, bbelaenge);

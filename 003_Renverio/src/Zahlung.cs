@@ -63,7 +63,7 @@ namespace Renverio
 			SyroZa.An anab=default(SyroZa.An);
 			string rt="";
 			
-			renverio.getRueckAn(renverio, person, monat, ref restab, ref anab, ref rt);
+			renverio.getRueckAn(renverio, person, monat, out restab, out anab, out rt);
 			
 			ret.betrag=anab.calcAuszahlung;
 			

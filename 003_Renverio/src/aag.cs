@@ -155,7 +155,7 @@ namespace Renverio
 			// The rate lookup runs only for an 8-character insurer number. Otherwise a to e stay
 			// 0, which leaves erstSatz at 0 and erstPrz empty.
 			if( person.an.kkasse.Length == 8)
-				renverio.kkassen.getSaetze( monat.monat, monat.jahr, person.an.kkasse, ref kgvmin, ref kgvmin, ref kgvmin, ref kgvmin, ref kgvmin, ref kgvmin, ref kgvmin, ref kgvmin, ref kgvmin, ref a, ref b, ref c, ref d, ref e);
+				renverio.kkassen.getSaetze( monat.monat, monat.jahr, person.an.kkasse, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out a, out b, out c, out d, out e);
 
 			// Each missing rate falls back to the one before it, so a single rate in a fills b, c
 			// and d. The fallback runs in a fixed order, so reordering these lines changes which
