@@ -409,7 +409,6 @@ namespace Renverio
                         "Musterstadt",
                         "0123456789", // Tel Absender
                         "kontakt@musterfirma.example", // Email Absender
-                        "", // EinrichtungsKennung2
                         "M", // Rechenzentrum ITSG
                         "J", // Elektronische Jahresmeldung
                         "", // RechenzentrumsWechsel
@@ -435,7 +434,6 @@ namespace Renverio
                         b.fKvPv,
                         0,
                         b.st, // Steuer
-                        "",
                         // Absender
                         renverio.fst.ma.name1, // Name1
                         renverio.fst.ma.name2, // Name2

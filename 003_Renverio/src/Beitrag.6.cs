@@ -299,7 +299,7 @@ namespace Renverio
             string fehlertext;
             // A false result aborts the send. A true result can still carry a text ending in
             // "Versuch.", which only warns and lets the send continue.
-            if (!SyroZa.SvNet.updatePruefung(renverio, SyroZa.SvNet.Typ.Beitrag,out fehlertext))
+            if (!SyroZa.SvNet.updatePruefung(renverio, SyroZa.SvNet.Typ.Beitragsnachweis,out fehlertext))
             {
                 System.Windows.Forms.MessageBox.Show(fehlertext, "Senden nicht möglich",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -171,7 +171,7 @@ namespace Renverio
 				anr.name = op.listname;
 				An an = anr.an;
 
-				an.gleitzone = (op.gleitzone ? An.Gleitzone.gz : An.Gleitzone.normal);
+				an.gleitzone = (op.gleitzone ? An.Gleitzone.staendig : An.Gleitzone.keine);
 				an.bgs = op.bgs;
 				an.pgs = op.pgs;
 				an.check_u1 = op.u1;
@@ -270,7 +270,7 @@ namespace Renverio
 		{
 			Gehaltsposten gp = an.bezuege[i];
 
-			gp.typ = Lohnart.Typ.Lohnart;
+			gp.typ = Lohnart.Typ.Bezug;
 
 			if (st != 0)
 			{

@@ -190,7 +190,7 @@ namespace Renverio
             {   fa = renverio.lohnarten[key];
                 // Duplicates are checked only against gross types and only when the group is
                 // "Bezüge"; the loop stops at the first match.
-                if (fa.ToString() == name && Gruppe.Text == "Bezüge" && fa.typ == Lohnart.Typ.Brutto)
+                if (fa.ToString() == name && Gruppe.Text == "Bezüge" && fa.typ == Lohnart.Typ.Bezug)
                 {   MessageBox.Show("Die Lohnart mit der Bezeichnung " + name + " existiert bereits.\n" +
                         "Bezeichnung nicht zulässig.", "Bezeichnung nicht zulässig", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     NameCombo.Text = "";
@@ -210,7 +210,7 @@ namespace Renverio
         {   string text = "Standardbezüge\n";
             foreach (int key in  renverio.lohnarten.Keys)
             {   Lohnart la = renverio.lohnarten[key] ;
-                if (la.typ == Lohnart.Typ.Brutto && la.art == Lohnart.Art.Std)
+                if (la.typ == Lohnart.Typ.Bezug && la.art == Lohnart.Art.Std)
                 {   string s = "  ";
                     s = s + la.key;
                     // The key is prefixed with two spaces before right alignment to width 4,
@@ -223,7 +223,7 @@ namespace Renverio
             text = "Selbstdefinierte Lohnarten\n";
             foreach (int key in renverio.lohnarten.Keys)
             {   Lohnart la = renverio.lohnarten[key];
-                if (la.typ == Lohnart.Typ.Brutto && la.art == Lohnart.Art.Eigen)
+                if (la.typ == Lohnart.Typ.Bezug && la.art == Lohnart.Art.Eigen)
                 {   string s = "  ";
                     s = s + la.key;
                     s = StrFn.RightAligned(s, 4);

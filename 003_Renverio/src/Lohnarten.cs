@@ -65,8 +65,8 @@ namespace Renverio
 			InitializeComponent();
 			auswahlBezuege.Lohnart.SelectedIndexChanged+=new EventHandler(Lohnart_SelectedIndexChanged);
 			auswahlNettoabzuege.Lohnart.SelectedIndexChanged+=new EventHandler(Lohnart_SelectedIndexChanged);
-			auswahlBezuege.init(renverio, SyroZa.Lohnart.Typ.bezug);
-			auswahlNettoabzuege.init(renverio, SyroZa.Lohnart.Typ.nettoabzug);
+			auswahlBezuege.init(renverio, SyroZa.Lohnart.Typ.Bezug);
+			auswahlNettoabzuege.init(renverio, SyroZa.Lohnart.Typ.Abzug);
 			// The hint on tax-free extras is shown only when cert is off.
 			if(renverio.cert) {
 				linkLabel1.Visible=false;
@@ -78,11 +78,11 @@ namespace Renverio
 			if(renverio.lohnarten[lohnartKey]!=null) {
 				SyroZa.Lohnart lohnart=renverio.lohnarten[lohnartKey];
 				switch(lohnart.typ) {
-					case SyroZa.Lohnart.Typ.bezug:
+					case SyroZa.Lohnart.Typ.Bezug:
 						tabControl.SelectedTab=bezuege;
 						auswahlBezuege.Lohnart.SelectedItem=lohnart;
 						break;
-					case SyroZa.Lohnart.Typ.nettoabzug:
+					case SyroZa.Lohnart.Typ.Abzug:
 						tabControl.SelectedTab=abzuege;
 						auswahlNettoabzuege.Lohnart.SelectedItem=lohnart;
 						break;

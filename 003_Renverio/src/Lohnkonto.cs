@@ -836,14 +836,14 @@ namespace Renverio
 
 			switch (an.religion)
 			{
-				case SyroZa.An.Religion.evangelisch : s6 = "ev."; break;
+				case SyroZa.An.Religion.ev : s6 = "ev."; break;
 				case SyroZa.An.Religion.rk: s6 = "rk."; break;
 				default: s6 = " ";break;
 			}
 			s6 = s6.PadRight(7);
 			switch (an.religionEhegatte)
 			{
-				case SyroZa.An.Religion.evangelisch : s5 = "ev."; break;
+				case SyroZa.An.Religion.ev : s5 = "ev."; break;
 				case SyroZa.An.Religion.rk: s5 = "rk."; break;
 				default: s5 = " ";break;
 			}
@@ -1123,7 +1123,7 @@ namespace Renverio
 					else
 						ss = "  O";
 				}
-				if (an.gleitzone == SyroZa.An.Gleitzone.keine || an.gleitzone == SyroZa.An.Gleitzone.arl)
+				if (an.gleitzone == SyroZa.An.Gleitzone.keine || an.gleitzone == SyroZa.An.Gleitzone.leer)
 					ss +=  "     ";
 				else
 					ss +=  "  " + an.gleitzone.ToString() + "  ";
@@ -1520,9 +1520,9 @@ namespace Renverio
 				ss2 += "  ";
  				ss2 += StrFn.RightAligned(sss, 6);
 				ss2 += " ";
-				if (a.gleitzone == SyroZa.An.Gleitzone.gz && !((SyroZa.Target)renverio).isGleitzone(a, 0))
+				if (a.gleitzone == SyroZa.An.Gleitzone.staendig && !((SyroZa.Target)renverio).isGleitzone(a, 0))
 					ss2 += "2";
-				else if (a.gleitzone == SyroZa.An.Gleitzone.gz)
+				else if (a.gleitzone == SyroZa.An.Gleitzone.staendig)
 					ss2 += "1";
 				else
 					ss2 += "0";
@@ -1901,14 +1901,14 @@ namespace Renverio
 			string a;
 			switch (an.religion)
 			{
-				case SyroZa.An.Religion.evangelisch : s = "ev."; break;
+				case SyroZa.An.Religion.ev : s = "ev."; break;
 				case SyroZa.An.Religion.rk: s = "rk."; break;
 				default: s = " ";break;
 			}
 			s = s.PadRight(7);
 			switch (an.religionEhegatte)
 			{
-				case SyroZa.An.Religion.evangelisch : s5 = "ev."; break;
+				case SyroZa.An.Religion.ev : s5 = "ev."; break;
 				case SyroZa.An.Religion.rk: s5 = "rk."; break;
 				default: s5 = " ";break;
 			}

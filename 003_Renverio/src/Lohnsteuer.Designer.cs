@@ -336,13 +336,13 @@ namespace Renverio
             s = s.Replace("[Name]", s2);
             s = s.Replace("[LST]", Gehalt.zahl10(an.lst_gesamt));
             s = s.Replace("[SOLZ]", Gehalt.zahl10(an.solz_gesamt));
-            s = s.Replace("[RK]", Gehalt.zahl10(an.kist_speziell(An.Religion.roem_katholisch)));
-            s = s.Replace("[EV]", Gehalt.zahl10(an.kist_speziell(An.Religion.evangelisch)));
+            s = s.Replace("[RK]", Gehalt.zahl10(an.kist_speziell(An.Religion.rk)));
+            s = s.Replace("[EV]", Gehalt.zahl10(an.kist_speziell(An.Religion.ev)));
             long sk = an.kammer;
             sk += sonstigeKiSt(an);
             s = s.Replace("[SK]", Gehalt.zahl10(sk));
-            s = s.Replace("[Summe]", Gehalt.zahl10(an.lst_gesamt + an.solz_gesamt + an.kist_speziell(An.Religion.roem_katholisch) + an.kist_speziell(An.Religion.evangelisch) + sk));
-            if ((((an.lst_gesamt != 0L) || (an.solz_gesamt != 0L)) || (an.kist_speziell(An.Religion.roem_katholisch) != 0L)) || ((an.kist_speziell(An.Religion.evangelisch) != 0L) || (sk != 0L)))
+            s = s.Replace("[Summe]", Gehalt.zahl10(an.lst_gesamt + an.solz_gesamt + an.kist_speziell(An.Religion.rk) + an.kist_speziell(An.Religion.ev) + sk));
+            if ((((an.lst_gesamt != 0L) || (an.solz_gesamt != 0L)) || (an.kist_speziell(An.Religion.rk) != 0L)) || ((an.kist_speziell(An.Religion.ev) != 0L) || (sk != 0L)))
             {
                 ausgabe = true;
             }
@@ -612,11 +612,11 @@ namespace Renverio
                 str2 = str2.Replace("[PLST]", Gehalt.zahl10(rueck.lst_ag));
             }
             str2 = str2.Replace("[SOLZ]", Gehalt.zahl10(rueck.solz_gesamt));
-            str2 = str2.Replace("[RK]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.roem_katholisch)));
-            str2 = str2.Replace("[EV]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.evangelisch)));
+            str2 = str2.Replace("[RK]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.rk)));
+            str2 = str2.Replace("[EV]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.ev)));
             str2 = str2.Replace("[Summe]",
-                Gehalt.zahl10(rueck.lst_gesamt + rueck.solz_gesamt + rueck.kist_speziell(An.Religion.roem_katholisch)
-                                + rueck.kist_speziell(An.Religion.evangelisch) + num3 - rueck.energiepreispauschale + kammer));
+                Gehalt.zahl10(rueck.lst_gesamt + rueck.solz_gesamt + rueck.kist_speziell(An.Religion.rk)
+                                + rueck.kist_speziell(An.Religion.ev) + num3 - rueck.energiepreispauschale + kammer));
             str2 = str2.Replace("[VONBIS]", this.vonbis(this.monat.monat, this.monat.jahr));
             SyroZa.Rtf.open(SyroZa.Rtf.write(str2));
         }
@@ -638,7 +638,7 @@ namespace Renverio
                 (this.renverio.fst.bundesland == Fst.Bundesland.Niedersachsen) || (this.renverio.fst.bundesland == Fst.Bundesland.NordrheinWestfalen) || (this.renverio.fst.bundesland == Fst.Bundesland.RheinlandPfalz) || (this.renverio.fst.bundesland == Fst.Bundesland.Saarland))
             {
                 num = (((an.kist_speziell(An.Religion.roem_katholisch_sonst) + an.kist_speziell(An.Religion.mennonitisch_sonst)) + an.kist_speziell(An.Religion.evangelisch_sonst)) + an.kist_speziell(An.Religion.lutherisch_sonst)) + an.kist_speziell(An.Religion.vereinigt_sonst);
-                num += ((((an.kist_speziell(An.Religion.evangelisch_altreformiert) + an.kist_speziell(An.Religion.katholisch_erzdioezese)) + an.kist_speziell(An.Religion.konfessionslos)) + an.kist_speziell(An.Religion.alt_katholisch)) + an.kist_speziell(An.Religion.katholisch)) + an.kist_speziell(An.Religion.roemisch_katholisch);
+                num += ((((an.kist_speziell(An.Religion.evangelisch_altreformiert) + an.kist_speziell(An.Religion.katholisch_erzdioezese)) + an.kist_speziell(An.Religion.keine)) + an.kist_speziell(An.Religion.ak)) + an.kist_speziell(An.Religion.katholisch)) + an.kist_speziell(An.Religion.roemisch_katholisch);
                 num += an.kist_speziell(An.Religion.evangelisch_lutherisch) + an.kist_speziell(An.Religion.evangelisch_reformiert);
             }
             return num;

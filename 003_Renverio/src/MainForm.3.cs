@@ -172,7 +172,7 @@ namespace Renverio
 								// An unknown wage type or a missing entry throws here; the empty
 								// catch leaves that entry as it is.
 								Lohnart l = renverio.lohnarten[p.an.bezuege[n].lohnart];
-								if (l.sonst && l.typ == Lohnart.LohnTyp.LOHN)
+								if (l.sonst && l.typ == Lohnart.Typ.Bezug)
 								{
 									p.an.bezuege[n].betrag = 0;
 								} // Nachzahlung
@@ -258,7 +258,7 @@ namespace Renverio
 					// berechnungssumme is set to 0 here and to 99999999 after the loop; the
 					// calculation for each person runs between the two.
 					renverio.berechnungssumme = 0;
-					if (renverio.monate.letzter.jahr == 2013 && p.an.svp < 45000 && p.an.svp > 40000 && p.an.gleitzone == An.Gleitzone.alt6)
+					if (renverio.monate.letzter.jahr == 2013 && p.an.svp < 45000 && p.an.svp > 40000 && p.an.gleitzone == An.Gleitzone.staendig)
 					{
 						MessageBox.Show("Monatsgehalt von AN "+p.name+" unter € 450.\nTrotz Erhöhung des Gleitzonenbeginns ´von € 400 auf € 450\n"
 							+"kann der AN bis 31.12.2014 in der Gleitzone bleiben.\nDazu bitte unter <Personal> <Berechnungsdaten> unten\n"
@@ -556,7 +556,7 @@ namespace Renverio
 			long pkvzuschuss = 0;
 			// svp is in cents (400 to 450 euros). mkwarnung is cleared after a warning, so
 			// warnings that require it are not shown again.
-			if (aktPerson.an.jahr == 2013 && aktPerson.an.gleitzone == An.Gleitzone.alt6 && aktPerson.an.svp > 40000 && aktPerson.an.svp < 45000 && !aktPerson.an.gleitzone2013  && renverio.mkwarnung)
+			if (aktPerson.an.jahr == 2013 && aktPerson.an.gleitzone == An.Gleitzone.staendig && aktPerson.an.svp > 40000 && aktPerson.an.svp < 45000 && !aktPerson.an.gleitzone2013  && renverio.mkwarnung)
 			{ // nicht wichtig, da nach Hinweis Schalter gesetzt werden kann.
 				MessageBox.Show("Monatslohn von "+aktPerson.name+" unter € 450 und Gleitzone\naktiv. Dies ist nur möglich, wenn die Beschäftigung bereits im Dezember 2012\n"
 					+"bestand. In diesem Fall bitte unter <Personal> <Berechnungsdaten> unten\n"

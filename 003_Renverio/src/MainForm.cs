@@ -517,7 +517,7 @@ namespace Renverio
 			foreach (int key in renverio.lohnarten.Keys)
 			{
 				Lohnart l = renverio.lohnarten[key];
-				if (l.typ == Lohnart.Typ.BEZUG && l.ToString() == "Energiepreispauschale")
+				if (l.typ == Lohnart.Typ.Bezug && l.ToString() == "Energiepreispauschale")
 				{
 					hasLA = true;
 				}
@@ -527,7 +527,7 @@ namespace Renverio
 			{	
 				Lohnart l = renverio.lohnarten.neu();
 				l.name = "Energiepreispauschale";
-				l.typ = Lohnart.Typ.BEZUG;
+				l.typ = Lohnart.Typ.Bezug;
 				l.art = Lohnart.Art.NICHTS;
 				l.steuer = Lohnart.Steuer.KEINE;
 				l.svpfl = false;
@@ -539,7 +539,7 @@ namespace Renverio
 		private void initLohnarten()
 		{	try
 			{ComboBox [][]jeTyp = {bezugLohnarten, abzugLohnarten};
-				Lohnart.Typ []typen = {Lohnart.Typ.BEZUG, Lohnart.Typ.ABZUG};
+				Lohnart.Typ []typen = {Lohnart.Typ.Bezug, Lohnart.Typ.Abzug};
 				for (int t=0; t<2; t++)
 				{	foreach (ComboBox cb in jeTyp[t])
 					{	cb.Items.Clear();

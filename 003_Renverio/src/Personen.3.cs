@@ -264,7 +264,7 @@ namespace Renverio
                     person.an.check_iu = true;
                     person.an.check_u1 = true;
                     person.an.check_u2 = true;
-                    person.an.gleitzone = SyroZa.An.Gleitzone.nichts;
+                    person.an.gleitzone = SyroZa.An.Gleitzone.keine;
                 }
 
                 else if (nameeinlesedialog.vor == NameNeu.Vor.Angestellter)
@@ -272,7 +272,7 @@ namespace Renverio
                     person.an.check_iu = true;
                     person.an.check_u1 = true;
                     person.an.check_u2 = true;
-                    person.an.gleitzone = SyroZa.An.Gleitzone.nichts;
+                    person.an.gleitzone = SyroZa.An.Gleitzone.keine;
                     person.an.bgs = "1111";
                     person.an.pgs = 101;
                     person.an.bezuege[0].betrag = 100000;

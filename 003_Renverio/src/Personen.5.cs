@@ -747,7 +747,7 @@ namespace Renverio
       foreach (int key in renverio.lohnarten.Keys)
       {
         SyroZa.Lohnart lart = renverio.lohnarten[key];
-        if (lart.typ == SyroZa.Lohnart.Typ.verdienst)
+        if (lart.typ == SyroZa.Lohnart.Typ.Bezug)
         {
           s += lart.key + " " + lart.name + "\n";
         }
@@ -810,7 +810,7 @@ namespace Renverio
         foreach (int key in renverio.lohnarten.Keys)
         {
           SyroZa.Lohnart la = renverio.lohnarten[key];
-          if (la.key == dimp.la && la.typ == SyroZa.Lohnart.Typ.verdienst)
+          if (la.key == dimp.la && la.typ == SyroZa.Lohnart.Typ.Bezug)
           {
             foundla = true;
             break;
@@ -895,7 +895,7 @@ namespace Renverio
           foreach (int k in renverio.lohnarten.Keys)
           {
             SyroZa.Lohnart la = renverio.lohnarten[k];
-            if (la.key == imp.la && la.typ == SyroZa.Lohnart.Typ.verdienst)
+            if (la.key == imp.la && la.typ == SyroZa.Lohnart.Typ.Bezug)
             {
               if (ok && pers != null)
               {

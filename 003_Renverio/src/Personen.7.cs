@@ -384,10 +384,10 @@ namespace Renverio
                 switch (an.religion)
                 {
 
-                    case An.Religion.evangelisch:
+                    case An.Religion.ev:
                         clg = "ev.";
                         break;
-                    case An.Religion.katholisch:
+                    case An.Religion.rk:
                         clg = "rk.";
                         break;
                     default:
@@ -400,10 +400,10 @@ namespace Renverio
 
                 switch (an.religionEhegatte)
                 {
-                    case An.Religion.evangelisch:
+                    case An.Religion.ev:
                         clgp = "ev.";
                         break;
-                    case An.Religion.katholisch:
+                    case An.Religion.rk:
                         clgp = "rk.";
                         break;
                     default:

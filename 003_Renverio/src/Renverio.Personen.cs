@@ -200,9 +200,9 @@ public partial class Personen : System.Windows.Forms.Form
             kinder_pv.SelectedIndex = (int)b.kinder_pv;
             // gleitzone3 is not offered in the dialog; the record is switched to gleitzone2 before
             // the enum value is used as the list index.
-            if (b.gleitzone == An.Gleitzone.gleitzone3)
+            if (b.gleitzone == An.Gleitzone.wechselnd)
             {
-                b.gleitzone = An.Gleitzone.gleitzone2;
+                b.gleitzone = An.Gleitzone.staendig;
             }
 			Gleitzone.SelectedIndex = (int) b.gleitzone;
 			RvEigenanteil.Checked = b.rveigenanteil;

@@ -2748,7 +2748,7 @@ namespace Renverio
                             }
                             else
                             {
-                                if(lohnliste[i].gleitzone == SyroZa.An.Gleitzone.oberhalbMinijob_oberhalbMidijob_nichtErsichtlich || lohnliste[i].gleitzone == SyroZa.An.Gleitzone.oberhalbMinijob_oberhalbMidijpb_ersichtlich)
+                                if(lohnliste[i].gleitzone == SyroZa.An.Gleitzone.staendig || lohnliste[i].gleitzone == SyroZa.An.Gleitzone.wechselnd)
                                 {
                                     rvpflichtigesArbeitsentgelt += lohnliste[i].svp;
                                 }
@@ -2783,7 +2783,7 @@ namespace Renverio
                 }
                 else
                 {
-                    if(lohnliste[i-1].gleitzone == SyroZa.An.Gleitzone.oberhalbMinijob_oberhalbMidijob_nichtErsichtlich || lohnliste[i-1].gleitzone ==  SyroZa.An.Gleitzone.oberhalbMinijob_oberhalbMidijpb_ersichtlich)
+                    if(lohnliste[i-1].gleitzone == SyroZa.An.Gleitzone.staendig || lohnliste[i-1].gleitzone ==  SyroZa.An.Gleitzone.wechselnd)
                     {
                         entgelt = rvpflichtigesArbeitsentgelt;
                     }

@@ -407,9 +407,9 @@ namespace Renverio
 			SyroZa.An summen=SyroZa.LstaElster.Berechnen(renverio,monat);
 			
 			long netto=summen.lst_gesamt+summen.solz_gesamt+
-                       summen.kist_speziell(SyroZa.An.Religion.Ev)+
+                       summen.kist_speziell(SyroZa.An.Religion.ev)+
                        summen.kist_speziell(SyroZa.An.Religion.Kath)+
-                       summen.kist_speziell(SyroZa.An.Religion.röm); 
+                       summen.kist_speziell(SyroZa.An.Religion.rk); 
 
 			name="FINANZAMT (";
 			name+=BC.StrFn.CurrencyString(netto);

@@ -18,7 +18,11 @@ namespace SyroZa
 		/// bundeslandElstername, e.g. Bayern = 9 maps to "BY". Stored files hold these values, so
 		/// they must not be renumbered.
 		/// </summary>
-		public enum Bundesland { Unbekannt = 0, BadenWuerttemberg = 8, Bayern = 9, Berlin = 11, Brandenburg = 12, Bremen = 4, Hamburg = 2, Hessen = 6, MecklenburgVorpommern = 13, Niedersachsen = 3, NordrheinWestfalen = 5, RheinlandPfalz = 7, Saarland = 10, Sachsen = 14, SachsenAnhalt = 15, SchleswigHolstein = 1, Thueringen = 16 }
+		public enum Bundesland { Unbekannt = 0, BadenWuerttemberg = 8, Bayern = 9, Berlin = 11, Brandenburg = 12, Bremen = 4, Hamburg = 2, Hessen = 6, MecklenburgVorpommern = 13, Niedersachsen = 3, NordrheinWestfalen = 5, RheinlandPfalz = 7, Saarland = 10, Sachsen = 14, SachsenAnhalt = 15, SchleswigHolstein = 1, Thueringen = 16,
+			Nochkirchensteuer = 17,
+			// Names that Renverio.exe uses for the same values.
+			keine = Unbekannt, HE = Hessen, BB = Brandenburg, SN = Sachsen, sachsen = Sachsen,
+			MecklenburgVorpommen = MecklenburgVorpommern, Schleswig_Holstein = SchleswigHolstein }
 
 		/// <summary>
 		/// Bump this when adding a serialized field, and read the new field only when the stored

@@ -30,8 +30,19 @@ namespace SyroZa {
 		public enum Steuer {Tabelle, Pausch30 = 30,
 			Pausch25 = 25, Pausch20 = 20, 
 			Pausch15 = 15, Pausch5 = 5,
-			Pausch2 = 2}
-		public enum Art {Prg1, Prg2, Selbst}
+			Pausch2 = 2,
+			// Names that Renverio.exe uses for the same values.
+			KEINE = Tabelle, NormaleSteuer = Tabelle, nein = Tabelle,
+			pausch30 = Pausch30, pausch25 = Pausch25, pausch20 = Pausch20, pausch15 = Pausch15, pausch5 = Pausch5, pausch2 = Pausch2,
+			p30 = Pausch30, p25 = Pausch25, p20 = Pausch20, p15 = Pausch15, p5 = Pausch5, p2 = Pausch2}
+		/// <summary>
+		/// Personenabhaengig marks a deleted wage type that old months still use: the selection
+		/// lists leave it out. beschaeft and textfeld carry no amount, so their flags stay locked.
+		/// The other names are those Renverio.exe uses for the same values.
+		/// </summary>
+		public enum Art {Prg1, Prg2, Selbst, Personenabhaengig, beschaeft, textfeld,
+			Std = Prg1, Programm = Prg1, Eigen = Selbst, System = Selbst, zahlung = Selbst, NICHTS = Selbst,
+			Bezug = Personenabhaengig, SONSTIGE = Personenabhaengig}
 		public Art art = Art.Selbst;
 		public Typ typ;
 		public Steuer steuer;

@@ -23,7 +23,9 @@ namespace SyroZa
 			IstStorno=32,
 			KK=64,
 			BGS=128,
-			PGS=256
+			PGS=256,
+			grund=Grund,
+			allesAusser_Stornieren=Grund|Von|Bis|AZP|Entgelt|KK|BGS|PGS
 		}
 
 

@@ -387,7 +387,7 @@ namespace SyroZa {
         /// The numeric values matter: Laufend must stay 0 because WriteBWNAC compares the argument
         /// against 0 to detect it.
         /// </summary>
-        public enum Verarbeitungsmerkmal { Laufend = 0, Stornierung = 1, Ersetzung = 2, Differenz = 3 };
+        public enum Verarbeitungsmerkmal { Laufend = 0, Stornierung = 1, Ersetzung = 2, Differenz = 3, Nachweis = Laufend, Korrekturnachweis = Ersetzung };
         /// <summary>
         /// The 2011 layout of the same file. Dates are ddMMyyyy, every line ends with version "05"
         /// and test flag "E", and the closing line carries the grand total. Unlike WriteBWNAC, this

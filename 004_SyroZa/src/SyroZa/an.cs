@@ -319,7 +319,9 @@ namespace SyroZa {
       leer = 0,
       keine = 1,
       staendig = 2,
-      wechselnd = 3
+      wechselnd = 3,
+      rv = 4,
+      av = 5
     }
     public Gleitzone gleitzone = Gleitzone.keine;
     public enum Religion {
@@ -339,7 +341,11 @@ namespace SyroZa {
       iw = 29,
       jd = 30,
       jh = 31,
-      na = 32
+      na = 32,
+      // Further denominations that Renverio.exe lists apart from ev and rk.
+      katholisch, Kath, roemisch_katholisch, roem_katholisch_sonst, mennonitisch_sonst, evangelisch_sonst,
+      lutherisch_sonst, vereinigt_sonst, evangelisch_altreformiert, katholisch_erzdioezese,
+      evangelisch_lutherisch, evangelisch_reformiert
     };
 
     public long umlagestufe = 4;
