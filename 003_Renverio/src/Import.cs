@@ -144,7 +144,7 @@ namespace Renverio
 			mand.fst.ma.plz = old.fst.plz;
 			mand.fst.ma.ort = old.fst.ort;
 			// The old data holds no state, so every import is set to Bayern.
-			mand.fst.bundesland = Fst.Bundesland.Bayern;
+			mand.fst.bundesland = SyroZa.Fst.Bundesland.Bayern;
 			mand.fst.bnr = old.fst.betriebsnr;
 			mand.fst.stnr = old.fst.stnr;
 			mand.fst.bank.holder = old.fst.auftraggeber;

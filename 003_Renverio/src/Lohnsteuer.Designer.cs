@@ -227,15 +227,15 @@ namespace Renverio
             this.Ort.Text = a.ort;
             switch (renverio.fst.zeitraum)
             {
-                case Fst.Zeitraum.Monat:
+                case SyroZa.Fst.Zeitraum.Monat:
                     this.Zeitraum.SelectedIndex = 0;
                     return;
 
-                case Fst.Zeitraum.Quartal:
+                case SyroZa.Fst.Zeitraum.Quartal:
                     this.Zeitraum.SelectedIndex = 1;
                     return;
 
-                case Fst.Zeitraum.Jahr:
+                case SyroZa.Fst.Zeitraum.Jahr:
                     this.Zeitraum.SelectedIndex = 2;
                     return;
                 default:
@@ -265,15 +265,15 @@ namespace Renverio
             switch (this.Zeitraum.SelectedIndex)
             {
                 case 0:
-                    renverio.fst.zeitraum = Fst.Zeitraum.Monat;
+                    renverio.fst.zeitraum = SyroZa.Fst.Zeitraum.Monat;
                     return;
 
                 case 1:
-                    renverio.fst.zeitraum = Fst.Zeitraum.Quartal;
+                    renverio.fst.zeitraum = SyroZa.Fst.Zeitraum.Quartal;
                     return;
 
                 case 2:
-                    renverio.fst.zeitraum = Fst.Zeitraum.Jahr;
+                    renverio.fst.zeitraum = SyroZa.Fst.Zeitraum.Jahr;
                     return;
             }
         }
@@ -553,7 +553,7 @@ namespace Renverio
             }
             str2 = str2.Replace("[Jahr]", this.monat.jahr.ToString());
             SyroZa.An rueck = SyroZa.LstaElster.Berechnen(renverio, monat);
-            if (this.renverio.fst.bundesland == Fst.Bundesland.Hamburg)
+            if (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Hamburg)
             {
                 str2 = str2.Replace("[61]", "76");
                 str2 = str2.Replace("[62]", "77");
@@ -565,16 +565,16 @@ namespace Renverio
             }
 
             long kammer = 0;
-            if ((this.renverio.fst.bundesland == Fst.Bundesland.Bremen) || (this.renverio.fst.bundesland == Fst.Bundesland.Saarland))
+            if ((this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Bremen) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Saarland))
             {
                 str2 = str2.Replace("[KAMMER]", "Kammerbeitrag");
                 str2 = str2.Replace("[KA]", Gehalt.zahl10(kammer = rueck.kammer));
-                if (this.renverio.fst.bundesland == Fst.Bundesland.Bremen)
+                if (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Bremen)
                 {
                     str2 = str2.Replace("[KKA]", "68");
                 }
 
-                if (this.renverio.fst.bundesland == Fst.Bundesland.Saarland)
+                if (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Saarland)
                 {
                     str2 = str2.Replace("[KKA]", "70");
                 }
@@ -592,7 +592,7 @@ namespace Renverio
                 str2 = str2.Replace("[SOKIST]", "Sonstige Kirchensteuer");
                 str2 = str2.Replace("[SK]", Gehalt.zahl10(num3));
             }
-            else if ((this.monat.jahr == 2022) && (((this.monat.monat == 8) && (this.renverio.fst.zeitraum == Fst.Zeitraum.Monat)) || ((this.monat.monat == 9) && (this.renverio.fst.zeitraum == Fst.Zeitraum.Quartal)) || ((this.monat.monat == 12) && (this.renverio.fst.zeitraum == Fst.Zeitraum.Jahr))))
+            else if ((this.monat.jahr == 2022) && (((this.monat.monat == 8) && (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Monat)) || ((this.monat.monat == 9) && (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Quartal)) || ((this.monat.monat == 12) && (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Jahr))))
             {
                 str2 = str2.Replace("[SOKIST]", "Energiepreispauschale");
                 str2 = str2.Replace("[SK]", Gehalt.zahl10(rueck.energiepreispauschale));
@@ -634,8 +634,8 @@ namespace Renverio
         private long sonstigeKiSt(An an)
         {
             long num = 0L;
-            if ((this.renverio.fst.bundesland == Fst.Bundesland.Nochkirchensteuer) || (this.renverio.fst.bundesland == Fst.Bundesland.Bayern) || (this.renverio.fst.bundesland == Fst.Bundesland.Brandenburg) || (this.renverio.fst.bundesland == Fst.Bundesland.Hessen) ||
-                (this.renverio.fst.bundesland == Fst.Bundesland.Niedersachsen) || (this.renverio.fst.bundesland == Fst.Bundesland.NordrheinWestfalen) || (this.renverio.fst.bundesland == Fst.Bundesland.RheinlandPfalz) || (this.renverio.fst.bundesland == Fst.Bundesland.Saarland))
+            if ((this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Nochkirchensteuer) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Bayern) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Brandenburg) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Hessen) ||
+                (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Niedersachsen) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.NordrheinWestfalen) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.RheinlandPfalz) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Saarland))
             {
                 num = (((an.kist_speziell(An.Religion.roem_katholisch_sonst) + an.kist_speziell(An.Religion.mennonitisch_sonst)) + an.kist_speziell(An.Religion.evangelisch_sonst)) + an.kist_speziell(An.Religion.lutherisch_sonst)) + an.kist_speziell(An.Religion.vereinigt_sonst);
                 num += ((((an.kist_speziell(An.Religion.evangelisch_altreformiert) + an.kist_speziell(An.Religion.katholisch_erzdioezese)) + an.kist_speziell(An.Religion.keine)) + an.kist_speziell(An.Religion.ak)) + an.kist_speziell(An.Religion.katholisch)) + an.kist_speziell(An.Religion.roemisch_katholisch);

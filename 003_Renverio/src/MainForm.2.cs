@@ -263,7 +263,7 @@ namespace Renverio
                             updateRenverio();
 
                             renverio.fst.listname = "Testbetrieb";
-                            renverio.fst.bundesland = Fst.Bundesland.HE;
+                            renverio.fst.bundesland = SyroZa.Fst.Bundesland.HE;
                             renverio.fst.ma.name1 = "Testfirma Systemprüfung ITSG";
                             renverio.fst.bnr = "99999011";
                             renverio.fst.ma.strasse = "Seligenstädter Grund 11";
@@ -296,7 +296,7 @@ namespace Renverio
                             updateRenverio();
 
                             renverio.fst.listname = "Testbetrieb2";
-                            renverio.fst.bundesland = Fst.Bundesland.BB;
+                            renverio.fst.bundesland = SyroZa.Fst.Bundesland.BB;
                             renverio.fst.ma.name1 = "Testfirma Systemprüfung ITSG";
                             renverio.fst.bnr = "99999011";
                             renverio.fst.ma.strasse = "Seligenstädter Grund 11";
@@ -326,7 +326,7 @@ namespace Renverio
                             updateRenverio();
 
                             renverio.fst.listname = "Filiale Dresden";
-                            renverio.fst.bundesland = Fst.Bundesland.SN;
+                            renverio.fst.bundesland = SyroZa.Fst.Bundesland.SN;
                             renverio.fst.ma.name1 = "Testfirma Systemprüfung ITSG";
                             renverio.fst.bnr = "99999044";
                             renverio.fst.ma.strasse = "Seligenstädter Grund 11";

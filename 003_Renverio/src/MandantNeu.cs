@@ -50,52 +50,52 @@ namespace Renverio
 			// are the states in list order. Keep it in step with that list and with the reverse
 			// mapping in OK_Click.
 			switch(renverio.fst.bundesland) {
-				case Fst.Bundesland.BadenWuerttemberg:
+				case SyroZa.Fst.Bundesland.BadenWuerttemberg:
 					coBundesland.SelectedIndex=1;
 					break;
-				case Fst.Bundesland.Bayern:
+				case SyroZa.Fst.Bundesland.Bayern:
 					coBundesland.SelectedIndex=2;
 					break;
-				case Fst.Bundesland.Berlin:
+				case SyroZa.Fst.Bundesland.Berlin:
 					coBundesland.SelectedIndex=3;
 					break;
-				case Fst.Bundesland.Brandenburg:
+				case SyroZa.Fst.Bundesland.Brandenburg:
 					coBundesland.SelectedIndex=4;
 					break;
-				case Fst.Bundesland.Bremen:
+				case SyroZa.Fst.Bundesland.Bremen:
 					coBundesland.SelectedIndex=5;
 					break;
-				case Fst.Bundesland.Hamburg:
+				case SyroZa.Fst.Bundesland.Hamburg:
 					coBundesland.SelectedIndex=6;
 					break;
-				case Fst.Bundesland.Hessen:
+				case SyroZa.Fst.Bundesland.Hessen:
 					coBundesland.SelectedIndex=7;
 					break;
-				case Fst.Bundesland.MecklenburgVorpommen:
+				case SyroZa.Fst.Bundesland.MecklenburgVorpommen:
 					coBundesland.SelectedIndex=8;
 					break;
-				case Fst.Bundesland.Niedersachsen:
+				case SyroZa.Fst.Bundesland.Niedersachsen:
 					coBundesland.SelectedIndex=9;
 					break;
-				case Fst.Bundesland.NordrheinWestfalen:
+				case SyroZa.Fst.Bundesland.NordrheinWestfalen:
 					coBundesland.SelectedIndex=10;
 					break;
-				case Fst.Bundesland.RheinlandPfalz:
+				case SyroZa.Fst.Bundesland.RheinlandPfalz:
 					coBundesland.SelectedIndex=11;
 					break;
-				case Fst.Bundesland.Saarland:
+				case SyroZa.Fst.Bundesland.Saarland:
 					coBundesland.SelectedIndex=12;
 					break;
-				case Fst.Bundesland.Sachsen:
+				case SyroZa.Fst.Bundesland.Sachsen:
 					coBundesland.SelectedIndex=13;
 					break;
-				case Fst.Bundesland.SachsenAnhalt:
+				case SyroZa.Fst.Bundesland.SachsenAnhalt:
 					coBundesland.SelectedIndex=14;
 					break;
-				case Fst.Bundesland.Schleswig_Holstein:
+				case SyroZa.Fst.Bundesland.Schleswig_Holstein:
 					coBundesland.SelectedIndex=15;
 					break;
-				case Fst.Bundesland.Thueringen:
+				case SyroZa.Fst.Bundesland.Thueringen:
 					coBundesland.SelectedIndex=16;
 					break;
 				default:
@@ -404,55 +404,55 @@ namespace Renverio
 			// This is the inverse of the constructor mapping. Index 0 or -1 falls to the default.
 			switch(coBundesland.SelectedIndex){
 				case 1:
-					renverio.fst.bundesland=Fst.Bundesland.BadenWuerttemberg;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.BadenWuerttemberg;
 					break;
 				case 2:
-					renverio.fst.bundesland=Fst.Bundesland.Bayern;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Bayern;
 					break;
 				case 3:
-					renverio.fst.bundesland=Fst.Bundesland.Berlin;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Berlin;
 					break;
 				case 4:
-					renverio.fst.bundesland=Fst.Bundesland.Brandenburg;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Brandenburg;
 					break;
 				case 5:
-					renverio.fst.bundesland=Fst.Bundesland.Bremen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Bremen;
 					break;
 				case 6:
-					renverio.fst.bundesland=Fst.Bundesland.Hamburg;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Hamburg;
 					break;
 				case 7:
-					renverio.fst.bundesland=Fst.Bundesland.Hessen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Hessen;
 					break;
 				case 8:
-					renverio.fst.bundesland=Fst.Bundesland.MecklenburgVorpommen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.MecklenburgVorpommen;
 					break;
 				case 9:
-					renverio.fst.bundesland=Fst.Bundesland.Niedersachsen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Niedersachsen;
 					break;
 				case 10:
-					renverio.fst.bundesland=Fst.Bundesland.NordrheinWestfalen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.NordrheinWestfalen;
 					break;
 				case 11:
-					renverio.fst.bundesland=Fst.Bundesland.RheinlandPfalz;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.RheinlandPfalz;
 					break;
 				case 12:
-					renverio.fst.bundesland=Fst.Bundesland.Saarland;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Saarland;
 					break;
 				case 13:
-					renverio.fst.bundesland=Fst.Bundesland.Sachsen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Sachsen;
 					break;
 				case 14:
-					renverio.fst.bundesland=Fst.Bundesland.SachsenAnhalt;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.SachsenAnhalt;
 					break;
 				case 15:
-					renverio.fst.bundesland=Fst.Bundesland.Schleswig_Holstein;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Schleswig_Holstein;
 					break;
 				case 16:
-					renverio.fst.bundesland=Fst.Bundesland.Thueringen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.Thueringen;
 					break;
 				default:
-					renverio.fst.bundesland=Fst.Bundesland.NordrheinWestfalen;
+					renverio.fst.bundesland=SyroZa.Fst.Bundesland.NordrheinWestfalen;
 					break;
 			}
 

@@ -37,7 +37,7 @@ namespace Renverio
                 {
                     s2 = s2 + " - Ort fehlt / hat weniger als 2 Zeichen\n";
                 }
-                if (renverio.fst.bundesland == Fst.Bundesland.keine)
+                if (renverio.fst.bundesland == SyroZa.Fst.Bundesland.keine)
                 {
                     s2 = s2 + " - Bundesland ist nicht ausgewählt fehlt\n";
                 }

@@ -1078,7 +1078,7 @@ namespace Renverio
             {
                 if (renverio.fst.ma.plz.Length < 3 || p.anschrift.plz.Length < 3)
                 {
-                    a.bundesland = (Fst.Bundesland)0;
+                    a.bundesland = (SyroZa.Fst.Bundesland)0;
                     a.rechtskreisAbw = false;
                 }
                 else if (renverio.fst.ma.plz[0] != p.anschrift.plz[0] && renverio.fst.ma.plz[1] != p.anschrift.plz[1])
@@ -1091,7 +1091,7 @@ namespace Renverio
                     System.Windows.Forms.MessageBox.Show("\nDie PLZ der Firmenanschrift unterscheidet\n"
                                                        + "sich nicht von der PLZ der AN-Anschrift an den ersten beiden\n" + "Stellen.\n\nDas Feld 'Abw. Bundesland' unter <Sonstiges> wird auf Grund-\n"
                                                        + "einstellung zurückgesetzt", "Fehler: Abw. Bundesland");
-                    a.bundesland = (Fst.Bundesland)0;
+                    a.bundesland = (SyroZa.Fst.Bundesland)0;
                     a.rechtskreisAbw = false;
                 }
             }

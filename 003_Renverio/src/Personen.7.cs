@@ -200,7 +200,7 @@ namespace Renverio
                 // In Saxony the employee share is taken directly from pvprz_an because it is not
                 // half the total rate there; elsewhere half of pvprz, scaled by 10 to three
                 // decimals.
-                if (renverio.fst.bundesland == Fst.Bundesland.sachsen)
+                if (renverio.fst.bundesland == SyroZa.Fst.Bundesland.sachsen)
                 {
                     svpz = prgdat.pvprz_an;
 
