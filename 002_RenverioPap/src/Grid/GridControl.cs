@@ -79,9 +79,9 @@ namespace Grid
         private Timer timer;
         private Timer requeryTimer;
         private Timer navigationTimer;
-        private DwordArray* heights;
+        private DwordArray heights;
         private Hashtable rows;
-        private DwordArray* cacheIndices;
+        private DwordArray cacheIndices;
         private int cacheLineHeight;
         private int cacheSize;
         private sbyte* cacheBuf;
