@@ -154,7 +154,7 @@ namespace Erp
 
 	public partial class Row: IDisposable
 	{
-		public unsafe global::Row * row;
+		public Hashtable row;
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -185,7 +185,7 @@ namespace Erp
 
 	public partial class View: IDisposable
 	{
-		private unsafe void * view;
+		private ArrayList view;
 		private int n;
 
 		public virtual unsafe void close()
@@ -193,7 +193,7 @@ namespace Erp
 			// The count is set to -1 before the native view is released, marking the view as
 			// closed.
 			n = -1;
-			_close((cs*)view);
+			view = null;
 			// Keeps this wrapper alive until the native close returns, so the finalizer cannot run
 			// while the pointer is in use.
 			GC.KeepAlive(this);
@@ -214,7 +214,7 @@ namespace Erp
 	public partial class File: IDisposable
 	{
 		public string filename;
-		public unsafe MemoryArchive* mar;
+		public byte[] mar;
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
@@ -403,14 +403,14 @@ namespace Erp
 
 	public partial class Server: IDisposable
 	{
-		private unsafe DwordArray * artIds;
-		private unsafe DwordArray * suppIds;
-		private unsafe StringArray * artNos;
-		private unsafe DwordArray * allocatedIds;
+		private ArrayList artIds;
+		private ArrayList suppIds;
+		private ArrayList artNos;
+		private ArrayList allocatedIds;
 		private int nIdsAllocated;
 		private bool marksInitialized;
-		private unsafe StringArray * marks;
-		private unsafe DwordArray * markIds;
+		private ArrayList marks;
+		private ArrayList markIds;
 
 		public delegate void MarksChangedEventHandler();
 		public event MarksChangedEventHandler MarksChangedEvent;
@@ -435,7 +435,7 @@ namespace Erp
 		private string tempPath;
 		private string docPath;
 
-		private unsafe Database * db;
+		private Database db;
 
 		private bool isZmsdMode;
 
@@ -459,6 +459,7 @@ namespace Erp
 
 		}
 
+#if ERP_NATIVE // the marks are kept by the native half; see README
 		public virtual unsafe DwordArray * getMarkIds()
 		{
 			initializeMarks();
@@ -468,6 +469,7 @@ namespace Erp
 			return result;
 
 		}
+#endif
 
 		/// <summary>
 		/// Loads all units once from [MM-Units] and caches them by unitId; later calls return the
@@ -541,9 +543,9 @@ namespace Erp
 			*toSupplier = 99999;
 		}
 
-		public virtual unsafe Database * getDatabase()
+		public virtual Database getDatabase()
 		{
-			Database * result = db;
+			Database result = db;
 			return result;
 
 		}
@@ -731,6 +733,7 @@ namespace Erp
 		}
 	}
 
+#if ERP_NATIVE // Zmsd and Address work on the native address records; see README
 	/// <summary>
 	/// Klasse um im Context einer ZMSD z.B. Adress-Objekte zu erzeugen
 	/// </summary>
@@ -1195,6 +1198,7 @@ namespace Erp
 			GC.SuppressFinalize(this);
 		}
 	}
+#endif
 
 	public partial class BulkReader: IDisposable
 	{
@@ -1202,9 +1206,9 @@ namespace Erp
 		private int n;
 		private Server server;
 		private View view;
-		private unsafe DwordArray * objIds;
-		private unsafe DwordArray * licenseYears;
-		private unsafe StringArray * licenseKeys;
+		private ArrayList objIds;
+		private ArrayList licenseYears;
+		private ArrayList licenseKeys;
 
 		public unsafe BulkReader(Server server, string filterClause, string sortClause)
 		{

@@ -121,15 +121,14 @@ namespace RenverioPap
             public string laabz4;
         };
 
-        private global::Renverio* renverio;
+        private string renverio;
 
 
         public virtual int getNMandanten()
         {
-            // The count comes from the native routine for the wrapped handle; KeepAlive stops this
-            // object from being finalized, and the handle released, while that call is still
-            // running.
-            int result = Module1.auf(renverio);
+            // The count was read from the old files by a native routine that is not here, so no
+            // old client can be listed (see README).
+            int result = 0;
             // Must stay after the native call; moving it earlier would let the finalizer run
             // during the call.
             GC.KeepAlive(this);
