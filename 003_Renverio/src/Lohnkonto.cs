@@ -410,7 +410,7 @@ namespace Renverio
 			{
 				pdf.WriteLine(10, line, 1);
 			}
-			byte[] pdfdata = pdf.CreatePDF();
+			byte[] pdfdata = System.Text.Encoding.GetEncoding(1252).GetBytes(pdf.CreatePDF());
 			filename = SyroZa.Rtf.writeExt(pdfdata, "pdf");
 
 		}

@@ -32,6 +32,10 @@ namespace PDF
         /// <param name="creator"></param>
         /// <param name="number_pages"></param>
         /// <param name="page_titles"></param>
+        public PDF_Writer(string author, string creator) : this(author, creator, 0, new string[0])
+        {
+        }
+
         public PDF_Writer(string author, string creator, int number_pages, string[] page_titles)
         {
             Author = author;
