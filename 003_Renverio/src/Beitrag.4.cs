@@ -202,7 +202,7 @@ namespace Renverio
                                 {
                                     SyroZa.An panNeu = null;
                                     SyroZa.An panAlt = null;
-                                    if (pp.sucheAn(monat.monat, monat.jahr, ref panNeu, ref panAlt))
+                                    if (pp.sucheAn(monat.monat, monat.jahr, out panNeu, out panAlt))
                                     {
                                         SyroZa.Person ppn = new SyroZa.Person(pp);
                                         if (bnword == panAlt.kkasse)
@@ -409,7 +409,6 @@ namespace Renverio
                         "Musterstadt",
                         "0123456789", // Tel Absender
                         "kontakt@musterfirma.example", // Email Absender
-                        "", // EinrichtungsKennung2
                         "M", // Rechenzentrum ITSG
                         "J", // Elektronische Jahresmeldung
                         "", // RechenzentrumsWechsel
@@ -435,7 +434,6 @@ namespace Renverio
                         b.fKvPv,
                         0,
                         b.st, // Steuer
-                        "",
                         // Absender
                         renverio.fst.ma.name1, // Name1
                         renverio.fst.ma.name2, // Name2
