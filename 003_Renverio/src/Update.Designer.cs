@@ -81,9 +81,9 @@ namespace Renverio
 			// 
 			// Ok
 			// 
-			this.Ok.Location = new System.Drawing.Point(282, 254);
+			this.Ok.Location = new System.Drawing.Point(262, 254);
 			this.Ok.Name = "Ok";
-			this.Ok.Size = new System.Drawing.Size(90, 23);
+			this.Ok.Size = new System.Drawing.Size(110, 23);
 			this.Ok.TabIndex = 5;
 			this.Ok.Text = "&Update starten";
 			this.Ok.Click += new System.EventHandler(this.Ok_Click);

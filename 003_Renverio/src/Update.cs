@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -8,15 +9,31 @@ namespace Renverio
 {
 	/// <summary>
 	/// Programmupdate aus einem Update-Verzeichnis (Registry HKLM\Software\Microlobu\Updateverzeichnis).
-	/// Die Dateien aus filenames werden in den Unterordner "update" des Programms kopiert; die dortige
+	/// Die Programmdateien dort werden in den Unterordner "update" des Programms kopiert; die dortige
 	/// Kopie wird mit "-copy_new" gestartet und kopiert sich über das Programm (Main in MainForm.2.cs),
 	/// das danach mit "-remove_tmp" die Kopie löscht.
 	/// </summary>
 	public partial class Update : System.Windows.Forms.Form
 	{
-		/// <summary>The files that make up the program, relative to its folder.</summary>
-		public static string[] filenames = { "Renverio.exe", "SyroZa.dll", "RenverioPap.dll", "BC.dll", "ICSharpCode.SharpZipLib.dll",
-			"WebDriver.dll", "WebDriver.Support.dll" };
+		/// <summary>
+		/// The files that make up the program, relative to its folder: every file there and below,
+		/// except the folder "update" and debug symbols. Main copies and removes the same list.
+		/// </summary>
+		public static string[] filenames = programmdateien(AppDomain.CurrentDomain.BaseDirectory);
+
+		public static string[] programmdateien(string ordner)
+		{
+			List<string> dateien = new List<string>();
+			if (!Directory.Exists(ordner)) return dateien.ToArray();
+			ordner = Path.GetFullPath(ordner).TrimEnd('\\', '/');
+			foreach (string f in Directory.GetFiles(ordner, "*", SearchOption.AllDirectories))
+			{
+				string r = f.Substring(ordner.Length + 1);
+				if (r.StartsWith("update" + Path.DirectorySeparatorChar) || r.EndsWith(".pdb")) continue;
+				dateien.Add(r);
+			}
+			return dateien.ToArray();
+		}
 
 		private const string regKey = @"Software\Microlobu";
 		private const string regWert = "Updateverzeichnis";
@@ -41,11 +58,11 @@ namespace Renverio
 				listDateien.Items.Add("Update-Verzeichnis nicht gefunden.");
 				return;
 			}
-			foreach (string f in filenames)
+			foreach (string f in programmdateien(txtPfad.Text))
 			{
 				string neu = Path.Combine(txtPfad.Text, f);
 				string alt = Path.Combine(Application.StartupPath, f);
-				listDateien.Items.Add(f.PadRight(32) + (File.Exists(neu) ? File.GetLastWriteTime(neu).ToString("dd.MM.yyyy HH:mm") : "fehlt")
+				listDateien.Items.Add(f.PadRight(40) + File.GetLastWriteTime(neu).ToString("dd.MM.yyyy HH:mm")
 					+ "   (installiert: " + (File.Exists(alt) ? File.GetLastWriteTime(alt).ToString("dd.MM.yyyy HH:mm") : "-") + ")");
 			}
 		}
@@ -66,13 +83,11 @@ namespace Renverio
 		private void Ok_Click(object sender, System.EventArgs e)
 		{
 			string von = txtPfad.Text;
-			foreach (string f in filenames)
+			string[] neu = programmdateien(von);
+			if (Array.IndexOf(neu, "Renverio.exe") < 0)
 			{
-				if (!File.Exists(Path.Combine(von, f)))
-				{
-					MessageBox.Show("Im Update-Verzeichnis fehlt die Datei \"" + f + "\".", "Update nicht möglich", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-					return;
-				}
+				MessageBox.Show("Das Update-Verzeichnis enthält kein Programm (Renverio.exe).", "Update nicht möglich", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
 			}
 			try
 			{
@@ -87,7 +102,7 @@ namespace Renverio
 			string tmp = Path.Combine(Application.StartupPath, "update");
 			try
 			{
-				foreach (string f in filenames)
+				foreach (string f in neu)
 				{
 					Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(tmp, f)));
 					File.Copy(Path.Combine(von, f), Path.Combine(tmp, f), true);

@@ -1,0 +1,101 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Text.RegularExpressions;
+using SyroZa;
+using Xunit;
+
+public class FormsTests : IDisposable
+{
+    readonly string dir = Path.Combine(Path.GetTempPath(), "renverio-" + Guid.NewGuid().ToString("N"));
+    readonly SyroZa.Renverio renverio;
+    readonly Person person;
+
+    // A client with one employee paid in January and February 2024, both months computed.
+    public FormsTests()
+    {
+        Directory.CreateDirectory(dir);
+        renverio = new SyroZa.Renverio(dir);
+        renverio.create(Path.Combine(dir, "100.sal"), 2024, 1);
+        renverio.fst.ma.name1 = "Muster GmbH";
+        renverio.fst.stnr = "06001/12345";
+        renverio.fst.fanr = "2806";
+        Monat januar = renverio.monate.letzter;
+        person = januar.personen.neu(renverio.fst.kistrk);
+        person.name = "Muster, Max";
+        person.anschrift.name1 = "Muster";
+        person.anschrift.vorname = "Max";
+        person.geburtstag = new DateTime(1980, 5, 17);
+        person.IdNr = "12345678901";
+        person.an.eintritt = new DateTime(2020, 1, 1);
+        person.an.monat = 1;
+        person.an.jahr = 2024;
+        person.an.bezuege[0].betrag = 350000;
+        person.an.bezuege[0].lohnart = 1;
+        renverio.monatNeuberechnen(januar);
+        Monat februar = renverio.monate.neu(2024, 2);
+        Person p2 = new Person(person);
+        p2.an.monat = 2;
+        februar.personen[person.key] = p2;
+        renverio.monatNeuberechnen(februar);
+    }
+
+    public void Dispose()
+    {
+        Directory.Delete(dir, true);
+    }
+
+    static string betrag(long cent)
+    {
+        return (cent / 100) + "." + (cent % 100).ToString("00");
+    }
+
+    // The certificate sums the computed months of the year, names the employee by eTIN and the
+    // employer by its ELSTER tax number in the KmId, and marks corrections and cancellations.
+    [Fact]
+    public void LstbDatenteilSumsTheYearAndMarksCorrections()
+    {
+        Monat februar = renverio.monate.letzter;
+        ArrayList monate;
+        Lstform lb = Lstform.buildWerte(renverio, februar, person, out monate, 0, 0);
+        string daten = Renverio.Lstb.createDatenteil(renverio, februar, person, lb, "", false, "", "2024");
+
+        long stpfl = 0, lst = 0;
+        foreach (Monat m in new[] { renverio.monate[0], februar })
+        {
+            stpfl += m.personen[person.key].an.stpfl;
+            lst += m.personen[person.key].an.lst;
+        }
+        Assert.Contains("<Kz03>" + betrag(stpfl) + "</Kz03>", daten);
+        Assert.Contains("<Kz04>" + betrag(lst) + "</Kz04>", daten);
+        Assert.Contains("<Anfang>2024-01-01</Anfang>", daten);
+        Assert.Contains("<Ende>2024-02-29</Ende>", daten);
+        string kmId = Helpers.GetXMLStringFromNode(daten, "<KmId>");
+        Assert.Matches("^2024-LST-" + person.eTIN + "-2806000112345-[0-9]{14}$", kmId);
+        Assert.Contains("<Anweisungsart>Neu</Anweisungsart>", daten);
+
+        string korrektur = Renverio.Lstb.createDatenteil(renverio, februar, person, lb, "", false, kmId, "2024");
+        Assert.Contains("<Anweisungsart>Korrektur</Anweisungsart>", korrektur);
+        Assert.Contains("<RefKmId>" + kmId + "</RefKmId>", korrektur);
+        string storno = Renverio.Lstb.createDatenteil(renverio, februar, person, lb, "storno", true, kmId, "2024");
+        Assert.Contains("<Anweisungsart>Storno</Anweisungsart>", storno);
+        Assert.DoesNotContain("<Besteuerung>", storno);
+    }
+
+    // Earlier certificates count for an employee when their period overlaps the one asked for.
+    [Fact]
+    public void OldTicketsAreFoundByEmployeeAndOverlappingPeriod()
+    {
+        ArrayList monate;
+        Lstform lb = Lstform.buildWerte(renverio, renverio.monate.letzter, person, out monate, 0, 0);
+        SyroZa.Lstb.Ticket t = new SyroZa.Lstb.Ticket();
+        t.content = Renverio.Lstb.createDatenteil(renverio, renverio.monate.letzter, person, lb, "", false, "", "2024");
+        renverio.lstb.tickets.Add(t);
+        string kmId = Helpers.GetXMLStringFromNode(t.content, "<KmId>");
+
+        Assert.Equal(new[] { kmId }, Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2024, "1502", "3112", false));
+        Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2024, "0103", "3112", false));
+        Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, "ANDERERAN80E17W", 2024, "0101", "3112", false));
+        Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2023, "0101", "3112", false));
+    }
+}
