@@ -18,7 +18,8 @@ namespace Renverio
 	/// erfolgt mit dem ELSTER-Zertifikat (login.name: Pfad der .pfx-Datei, login.password: PIN).
 	/// Gesendet wird im Portal vom Anwender selbst.
 	/// Einstellungen (HKLM\Software\Microlobu): SvMeldeportal (Adresse der Anmeldeseite),
-	/// WebDriverPfad (Ordner des Treibers) und BrowserPfad (Programmdatei des Browsers).
+	/// WebDriverPfad (Ordner des Treibers), BrowserPfad (Programmdatei des Browsers) und
+	/// BrowserArgumente (zusätzliche Startargumente, durch Leerzeichen getrennt).
 	/// </summary>
 	public partial class SVSenden : System.Windows.Forms.Form
 	{
@@ -76,14 +77,17 @@ namespace Renverio
 		{
 			string treiber = einstellung("WebDriverPfad", "");
 			string browser = einstellung("BrowserPfad", "");
+			string[] argumente = einstellung("BrowserArgumente", "").Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (chrome)
 			{
 				ChromeOptions o = new ChromeOptions();
 				if (browser != "") o.BinaryLocation = browser;
+				o.AddArguments(argumente);
 				return new ChromeDriver(treiber != "" ? ChromeDriverService.CreateDefaultService(treiber) : ChromeDriverService.CreateDefaultService(), o);
 			}
 			EdgeOptions e = new EdgeOptions();
 			if (browser != "") e.BinaryLocation = browser;
+			e.AddArguments(argumente);
 			return new EdgeDriver(treiber != "" ? EdgeDriverService.CreateDefaultService(treiber) : EdgeDriverService.CreateDefaultService(), e);
 		}
 
