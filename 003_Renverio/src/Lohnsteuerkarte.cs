@@ -51,7 +51,7 @@ namespace Renverio
 		/// ELSTER tax number and either the employee (registration, deregistration, change) or a
 		/// retrieval request for new features.
 		/// </summary>
-		public static string datenteil(SyroZa.Renverio renverio, ElstamTransmission.Art art, string idNr, string geburtsdatum, string refDatum, bool hauptAG)
+		private static string datenteil(SyroZa.Renverio renverio, ElstamTransmission.Art art, string idNr, string geburtsdatum, string refDatum, bool hauptAG)
 		{
 			string stnr;
 			Lstb.checkElsterSteuerNr(renverio, "", out stnr);
@@ -105,7 +105,7 @@ namespace Renverio
 		/// konfession and ehegkonfession; Steuerfreibetrag with jahr, monat, woche, tag), plus idnr
 		/// (attribute of itself or of its parent) and an optional Fehler text.
 		/// </summary>
-		public static List<sLohnsteuerkarte> lesen(string antwort)
+		private static List<sLohnsteuerkarte> lesen(string antwort)
 		{
 			List<sLohnsteuerkarte> liste = new List<sLohnsteuerkarte>();
 			int i = antwort == null ? -1 : antwort.IndexOf('<');

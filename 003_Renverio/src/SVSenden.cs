@@ -61,14 +61,14 @@ namespace Renverio
 		}
 
 		/// <summary>A setting under HKLM\Software\Microlobu, or vorgabe when it is not set.</summary>
-		public static string einstellung(string name, string vorgabe)
+		private static string einstellung(string name, string vorgabe)
 		{
 			RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"Software\Microlobu");
 			string wert = reg == null ? null : reg.GetValue(name) as string;
 			return wert == null || wert == "" ? vorgabe : wert;
 		}
 
-		public static string portal
+		private static string portal
 		{
 			get { return einstellung("SvMeldeportal", "https://app.sv-meldeportal.de/de/login"); }
 		}

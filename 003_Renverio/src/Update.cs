@@ -21,7 +21,7 @@ namespace Renverio
 		/// </summary>
 		public static string[] filenames = programmdateien(AppDomain.CurrentDomain.BaseDirectory);
 
-		public static string[] programmdateien(string ordner)
+		private static string[] programmdateien(string ordner)
 		{
 			List<string> dateien = new List<string>();
 			if (!Directory.Exists(ordner)) return dateien.ToArray();
