@@ -35,6 +35,7 @@ namespace Renverio
 				"Kirchensteuer ev", StrFn.CurrencyString(a.kist_speziell(An.Religion.ev)),
 				"Kirchensteuer rk", StrFn.CurrencyString(a.kist_speziell(An.Religion.rk)),
 				"Kirchensteuer gesamt", StrFn.CurrencyString(a.kist_gesamt));
+			txtWerte.Select(0, 0);
 		}
 
 		private void btnSenden_Click(object sender, System.EventArgs e)
