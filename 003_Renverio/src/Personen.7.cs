@@ -1,6 +1,5 @@
 using System;
 using BC;
-using erp;
 using System.Windows.Forms;
 using SyroZa;
 using RenverioPap;
@@ -201,7 +200,7 @@ namespace Renverio
                 // In Saxony the employee share is taken directly from pvprz_an because it is not
                 // half the total rate there; elsewhere half of pvprz, scaled by 10 to three
                 // decimals.
-                if (renverio.fst.bundesland == Fst.Bundesland.sachsen)
+                if (renverio.fst.bundesland == SyroZa.Fst.Bundesland.sachsen)
                 {
                     svpz = prgdat.pvprz_an;
 
@@ -257,14 +256,14 @@ namespace Renverio
                 return;
             }
 
-            Bank bank;
+            SyroZa.Bank bank;
             // displayedBank 0 is the salary account, 1 to 4 index bankNetto from zero; other
             // values, or an empty slot, use a fresh Bank.
             if (displayedBank == 0)
             {
                 if (person.bankGehalt == null)
                 {
-                    bank = new Bank();
+                    bank = new SyroZa.Bank();
                 }
                 else
                 {
@@ -275,7 +274,7 @@ namespace Renverio
             {
                 if (person.bankNetto[displayedBank - 1] == null)
                 {
-                    bank = new Bank();
+                    bank = new SyroZa.Bank();
                 }
                 else
                 {
@@ -284,7 +283,7 @@ namespace Renverio
             }
             else
             {
-                bank = new Bank();
+                bank = new SyroZa.Bank();
             }
             // The entered text is written into the stored Bank object itself when one exists, so
             // opening this link changes the person's bank data before the IBAN is shown.
@@ -385,10 +384,10 @@ namespace Renverio
                 switch (an.religion)
                 {
 
-                    case An.Religion.evangelisch:
+                    case An.Religion.ev:
                         clg = "ev.";
                         break;
-                    case An.Religion.katholisch:
+                    case An.Religion.rk:
                         clg = "rk.";
                         break;
                     default:
@@ -401,10 +400,10 @@ namespace Renverio
 
                 switch (an.religionEhegatte)
                 {
-                    case An.Religion.evangelisch:
+                    case An.Religion.ev:
                         clgp = "ev.";
                         break;
-                    case An.Religion.katholisch:
+                    case An.Religion.rk:
                         clgp = "rk.";
                         break;
                     default:
