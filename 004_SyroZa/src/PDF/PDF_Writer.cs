@@ -535,7 +535,7 @@ namespace PDF
             {
                 // Content stream i is object 4+i. /Length comes from the page and must match the
                 // bytes between "stream" and "endstream" for readers that trust it.
-                Objects[3 +i] = (4 + i) + " 0 obj<< /Length " + Pages[i].Length + ">>stream " + SPACE + Pages[i].Content + SPACE + "endstream" + SPACE + "endobj" + SPACE ;
+                Objects[3 +i] = (4 + i) + " 0 obj<< /Length " + Pages[i].Length + ">>stream" + SPACE + Pages[i].Content + SPACE + "endstream" + SPACE + "endobj" + SPACE ;
             }
 
             string pages_ids = "";
@@ -576,9 +576,9 @@ namespace PDF
             for (int i = 0; i < i1-1; i++)
             {
                 // Each offset is the summed length of all earlier slots, which only equals the
-                // byte offset while every character encodes as one byte. The leading SPACE in most
-                // slots shifts the object start two characters past the offset written here.
-                Objects[i1 - 1] += SPACE + Helpers.TrimStringRight(GetStartOfObject(i).ToString(),10) +  " 00000 n ";
+                // byte offset while every character encodes as one byte. Most slots begin with
+                // SPACE, so their object starts two characters after the slot.
+                Objects[i1 - 1] += SPACE + Helpers.TrimStringRight((GetStartOfObject(i) + (Objects[i].StartsWith(SPACE) ? 2 : 0)).ToString(),10) +  " 00000 n ";
             }
 
             // Trailer
