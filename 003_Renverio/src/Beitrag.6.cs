@@ -747,10 +747,10 @@ namespace Renverio
                     MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
 
             {
-                // A missing help file or PDF viewer is ignored silently.
+                // Without a PDF viewer Rtf.open says where the file lies.
                 try
                 {
-                    System.Diagnostics.Process.Start(@"Resources\MeldewesenHilfe.pdf");
+                    SyroZa.Rtf.open(System.IO.Path.Combine(Application.StartupPath, "Resources", "MeldewesenHilfe.pdf"));
                 }
                 catch
                 {

@@ -524,7 +524,11 @@ namespace Renverio
             // help folder is then taken next to the project directory.
             if (hlpbasisfile.EndsWith("\\bin\\Debug") || hlpbasisfile.EndsWith("\\bin\\Release"))
                 hlpbasisfile = hlpbasisfile.Substring(0, hlpbasisfile.Length - 6 - 4) + "\\RenverioHelp";
-            Help.ShowHelp(this, hlpbasisfile + "\\RenverioHelp.chm");
+            // Mono's Help.ShowHelp does nothing, so there the file goes to the system's viewer.
+            if (Type.GetType("Mono.Runtime") != null)
+                SyroZa.Rtf.open(Path.Combine(hlpbasisfile, "RenverioHelp.chm"));
+            else
+                Help.ShowHelp(this, hlpbasisfile + "\\RenverioHelp.chm");
 		}
 
         private void linkUpdate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -3174,7 +3174,7 @@ namespace Renverio
             {
                 try
                 {
-                    System.Diagnostics.Process.Start(@"Resources\MeldewesenHilfe.pdf");
+                    SyroZa.Rtf.open(System.IO.Path.Combine(Application.StartupPath, "Resources", "MeldewesenHilfe.pdf"));
                 }
                 catch { }
 

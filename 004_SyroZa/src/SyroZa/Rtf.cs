@@ -25,11 +25,12 @@ namespace SyroZa
         }
 
         /// <summary>
-        /// Schreibt RTF in eine neue Datei und gibt ihren Namen zurück.
+        /// Schreibt RTF in eine neue Datei und gibt ihren Namen zurück; Text, der kein RTF ist
+        /// (eine Meldung, ein leeres Lohnkonto), kommt in eine .txt-Datei.
         /// </summary>
         public static string write(string text)
         {
-            return writeExt(text, "rtf");
+            return writeExt(text ?? "", text != null && text.StartsWith("{\\rtf") ? "rtf" : "txt");
         }
 
         public static void write(string text, string filename)
