@@ -3143,8 +3143,8 @@ namespace Renverio
                             m.bVersendet = true;
                             string tempPfad = Path.GetTempFileName();
 
-                            File.WriteAllText(tempPfad + ".pdf", m.GenerierePDF(), System.Text.Encoding.Default);
-                            System.Diagnostics.Process.Start(tempPfad + ".pdf");
+                            File.WriteAllText(tempPfad + ".pdf", m.GenerierePDF(), System.Text.Encoding.GetEncoding(1252));
+                            SyroZa.Rtf.open(tempPfad + ".pdf");
                         }
                     }
                 }
