@@ -119,6 +119,22 @@ public class BerechnungTests : IDisposable
         Assert.Equal(Anteil(pd.kvgrenze, pd.pvprz), an.pv);
     }
 
+    // Entry on the 17th leaves 15 tax days; five days of sick pay are no SV days, and the
+    // ceilings shrink with the SV days.
+    [Fact]
+    public void EntryAndAbsenceShortenTheDaysAndCeilings()
+    {
+        Person p = Person(900000, 1, "1111");
+        p.an.eintritt = new DateTime(2024, 1, 17);
+        p.an.ub[0] = new[] { 20, 24, 1 };
+        new Berechnung(p, p.an, renverio, monat);
+
+        Assert.Equal(15, p.an.sttage);
+        Assert.Equal(10, p.an.svtage);
+        Assert.Equal(5, p.an.kranktage);
+        Assert.Equal(pd.kvgrenze * 10 / 30, p.an.kvp);
+    }
+
     [Fact]
     public void ChurchTaxOnlyWithAReligion()
     {

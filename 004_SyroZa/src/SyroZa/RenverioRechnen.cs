@@ -238,7 +238,7 @@ namespace SyroZa {
         if (x.betrag != y.betrag || x.lohnart != y.lohnart || x.stAnz != y.stAnz || x.stLohn != y.stLohn)
           return false;
       }
-      for (int i = 0; i < 3; i++)
+      for (int i = 0; i < 3 && a.ub != null && b.ub != null; i++)
         for (int j = 0; j < 3; j++)
           if (a.ub[i][j] != b.ub[i][j])
             return false;
@@ -337,6 +337,11 @@ namespace SyroZa {
     /// are not SV days but stay tax days.
     /// </summary>
     internal void svTage(Monat monat, Person p, An an) {
+      if (an.ub == null) {
+        an.ub = new int[4][];
+        for (int i = 0; i < an.ub.Length; i++)
+          an.ub[i] = new int[3];
+      }
       DateTime beginn = new DateTime(1, 1, 1), d = beginn;
       int grund = 0;
       an.unterbrgrundvm = getUnterbrechung(monat, p, ref beginn, ref grund, ref d, ref d, ref d) ? grund : 0;
@@ -364,7 +369,7 @@ namespace SyroZa {
     public bool getUnterbrkrank(An an) {
       int tage = an.jahr > 0 && an.monat >= 1 && an.monat <= 12 ? DateTime.DaysInMonth(an.jahr, an.monat) : 30, g;
       an.kranktage = 0;
-      for (int t = 1; t <= tage; t++)
+      for (int t = 1; t <= tage && an.ub != null; t++)
         if (fehltag(an, t, an.unterbrgrundvm, out g) && Array.IndexOf(krankGruende, g) >= 0)
           an.kranktage++;
       return an.kranktage > 0;
@@ -377,7 +382,7 @@ namespace SyroZa {
     /// </summary>
     static int fehlzeitStand(An an, out int grund, out int start) {
       grund = start = 0;
-      for (int j = 2; j >= 0; j--) {
+      for (int j = 2; j >= 0 && an.ub != null; j--) {
         if (an.ub[j][0] == 0 && an.ub[j][1] == 0 && an.ub[j][2] == 0)
           continue;
         grund = an.ub[j][2];
@@ -453,7 +458,7 @@ namespace SyroZa {
     public void setEndeFZ(An an) {
       int ende = an.austritt.Year == an.jahr && an.austritt.Month == an.monat ? an.austritt.Day
         : DateTime.DaysInMonth(an.jahr, an.monat < 1 || an.monat > 12 ? 1 : an.monat);
-      for (int j = 0; j < 3; j++)
+      for (int j = 0; j < 3 && an.ub != null; j++)
         if ((an.ub[j][0] != 0 || j == 0 && an.ub[0][2] != 0) && an.ub[j][1] == 0)
           an.ub[j][1] = ende;
     }
@@ -518,7 +523,7 @@ namespace SyroZa {
       for (int i = 0; i < monate.Count; i++) {
         Monat m = monate[i];
         Person q = m.personen[p.key];
-        if (q == null || !alleJahre && (m.jahr != monat.jahr || m.monat > monat.monat))
+        if (q == null || q.an.ub == null || !alleJahre && (m.jahr != monat.jahr || m.monat > monat.monat))
           continue;
         int tage = DateTime.DaysInMonth(m.jahr, m.monat);
         for (int j = 0; j < 3; j++) {
