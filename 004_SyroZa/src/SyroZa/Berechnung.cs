@@ -115,24 +115,26 @@ namespace SyroZa {
     }
 
     /// <summary>
-    /// Employee and employer share of one branch on the base bmg. In the sliding zone the total
-    /// is taken on the reduced base; before October 2022 the employer pays his half of the actual
-    /// pay ae and the employee the rest, from then on the employee pays his half of beAn and the
-    /// employer the rest. For low earners (kvzbAg) the employer pays both halves.
+    /// Employee and employer share of one branch on the base bmg, an2 and ag2 the halves of the
+    /// rate, nur2 what the employee pays alone. In the sliding zone the total is taken on the
+    /// reduced base; before October 2022 the employer pays his half of the actual pay ae and the
+    /// employee the rest, from then on the employee pays his part of beAn and the employer the
+    /// rest. For low earners (kvzbAg) the employer pays everything.
     /// </summary>
-    void anteile(long bmg, long ae, long beAn, bool gleitzone, bool agTraegtAlles, long an2, long ag2, out long an, out long ag) {
+    void anteile(long bmg, long ae, long beAn, bool gleitzone, bool agTraegtAlles, long an2, long ag2, long nur2,
+        out long an, out long ag) {
       if (agTraegtAlles) {
         an = 0;
-        ag = betrag(bmg, an2 + ag2);
+        ag = betrag(bmg, an2 + ag2 + nur2);
       } else if (!gleitzone) {
-        an = betrag(bmg, an2);
+        an = betrag(bmg, an2 + nur2);
         ag = betrag(bmg, ag2);
       } else if (jahr * 12 + monat < 2022 * 12 + 10) {
         ag = betrag(ae, ag2);
-        an = Math.Max(0, betrag(bmg, an2 + ag2) - ag);
+        an = Math.Max(0, betrag(bmg, an2 + ag2 + nur2) - ag);
       } else {
-        an = betrag(beAn, an2);
-        ag = Math.Max(0, betrag(bmg, an2 + ag2) - an);
+        an = betrag(beAn, an2 + nur2);
+        ag = Math.Max(0, betrag(bmg, an2 + ag2) - betrag(beAn, an2));
       }
     }
 
@@ -150,7 +152,7 @@ namespace SyroZa {
       bool minijob = an.pgs == 109 || an.bgs[0] == '6';
       long[] bmg = { an.kvp, an.rvp, an.avp, an.pvp };
       long[] sons = { an.kvp_sons, an.rvp_sons, an.avp_sons, an.pvp_sons };
-      long[] anSatz = new long[4], agSatz = new long[4], anTeil = new long[4], agTeil = new long[4], anLfd = new long[4], agLfd = new long[4];
+      long[] anSatz = new long[4], agSatz = new long[4], nurAn = new long[4], anTeil = new long[4], agTeil = new long[4], anLfd = new long[4], agLfd = new long[4];
       // KV: general or reduced rate; the extra contribution is the employee's alone until 2018
       // (before 2015 the special contribution kvauf), split from 2019.
       char k = an.bgs[0];
@@ -160,8 +162,8 @@ namespace SyroZa {
       if (k == '6') {
         agSatz[0] = 2 * pd.kv_pauschprz;
       } else if (k != '0' && k != ' ') {
-        anSatz[0] = jahr < 2015 ? satz + 2 * pd.kvauf : jahr < 2019 ? satz + 2 * zb : satz + zb;
-        agSatz[0] = jahr < 2019 ? satz : satz + zb;
+        anSatz[0] = agSatz[0] = jahr < 2019 ? satz : satz + zb;
+        nurAn[0] = jahr < 2015 ? 2 * pd.kvauf : jahr < 2019 ? 2 * zb : 0;
       }
       // RV: 1 full, 3 employer half only, 5 flat rate of a minijob.
       char r = an.bgs[1];
@@ -182,13 +184,13 @@ namespace SyroZa {
           agSatz[3] = 2 * pd.pvprz - anSatz[3];
         }
         if (renverio.isAufschlagKinderlos(monat, p))
-          anSatz[3] += 2 * pd.pvauf;
+          nurAn[3] = 2 * pd.pvauf;
         else if (jahr * 12 + monat.monat >= 2023 * 12 + 7 && an.kinder_pv > 1)
-          anSatz[3] -= 50 * Math.Min(an.kinder_pv - 1, 4);
+          nurAn[3] = -50 * Math.Min(an.kinder_pv - 1, 4);
       }
       for (int i = 0; i < 4; i++) {
-        anteile(bmg[i], an.svp, beAn, gleitzone, agTraegtAlles, anSatz[i], agSatz[i], out anTeil[i], out agTeil[i]);
-        anteile(bmg[i] - sons[i], an.svp, beAn, gleitzone, agTraegtAlles, anSatz[i], agSatz[i], out anLfd[i], out agLfd[i]);
+        anteile(bmg[i], an.svp, beAn, gleitzone, agTraegtAlles, anSatz[i], agSatz[i], nurAn[i], out anTeil[i], out agTeil[i]);
+        anteile(bmg[i] - sons[i], an.svp, beAn, gleitzone, agTraegtAlles, anSatz[i], agSatz[i], nurAn[i], out anLfd[i], out agLfd[i]);
       }
       // A minijob liable to pension insurance: the employee tops the flat rate up to the full
       // rate, at least on the minimum base.
