@@ -309,26 +309,24 @@ namespace SyroZa
         /// </summary>
         static readonly string[] fehlzeiten = {
             "",
-            "Mutterschutz (51)",
-            "Krankengeld (51)",
-            "Kinderkrankengeld (51)",
-            "Verletztengeld (51)",
-            "Kurzarbeit",
-            "Übergangsgeld (51)",
-            "Elternzeit (52)",
-            "Wehrdienst, Dienstpflicht (53)",
-            "unbez. Urlaub bis 1 Monat",
-            "unbez. Urlaub mehr als 1 Monat (34)",
-            "Rechtm. Streik mehr als 1 Monat (35)",
-            "Rechtm. Streik bis 1 Monat",
-            "Elternzeit nach Mutterschutz (52)",
-            "Pflegezeit bis 10 Tage",
-            "Pflegezeit mehr als 10 Tage (30)",
-            "Arbeitsunfähigkeit ohne Entgelt",
-            "Freiwilliger Wehrdienst (53)",
-            "Freistellung mehr als 1 Monat (34)",
-            "Sonstige Unterbrechung mehr als 1 Monat (34)" };
-        static readonly int[] meldegruende = { 0, 51, 51, 51, 51, 0, 51, 52, 53, 0, 34, 35, 0, 52, 0, 30, 0, 53, 34, 34 };
+            "1. Krankengeld (51)",
+            "2. Krankes Kind (51)",
+            "3. Mutterschutzfrist (51)",
+            "4. Verletztengeld (51)",
+            "5. Langzeitpflege (30)",
+            "6. Kurzzeitpflege (34)",
+            "7. Elternzeit (52)",
+            "8. unbesetzt (34)",
+            "9. Eignungsübung (53)",
+            "10.unbez. Urlaub (34)",
+            "11.sonst. unbez. FZ (34)",
+            "12.rechtm. Streik (35)",
+            "13.Aussteuerung (34)",
+            "14.Krank bei Vollrente (34)",
+            "15.unbesetzt",
+            "16.unbesetzt",
+            "17.unbesetzt" };
+        static readonly int[] meldegruende = { 0, 51, 51, 51, 51, 30, 34, 52, 34, 53, 34, 34, 35, 34, 34, 0, 0, 0 };
 
         public static string[] GetFehlzeiten()
         {
