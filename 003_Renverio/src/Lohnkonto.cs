@@ -432,14 +432,14 @@ namespace Renverio
 			{
 				// Any earlier export folder is removed with its contents, so only this run's files
 				// remain. Failure is ignored, and the folder is created afresh below.
-				Directory.Delete(this.renverio.path + "\\gdpdu", true);
+				Directory.Delete(Path.Combine(this.renverio.path, "gdpdu"), true);
 			}
 			catch {}
-			if (!Directory.Exists(this.renverio.path + "\\gdpdu"))
+			if (!Directory.Exists(Path.Combine(this.renverio.path, "gdpdu")))
 			{
-				Directory.CreateDirectory(this.renverio.path + "\\gdpdu");
+				Directory.CreateDirectory(Path.Combine(this.renverio.path, "gdpdu"));
 			}
-			string pfad = this.renverio.path + "\\gdpdu";
+			string pfad = Path.Combine(this.renverio.path, "gdpdu");
 			string s = "";
 			int jahr = monat.jahr;
 			
@@ -447,7 +447,7 @@ namespace Renverio
 			pruefungsCdLohnkonten(jahr, ar, out text, out kto, out rtf, out fPstd, out tlasum);
 			// The file name carries the two-digit year. For example, 2023 gives
 			// "LohnartSummen23.csv".
-			SyroZa.Rtf.write(tlasum, pfad + "\\LohnartSummen" + jahr.ToString().Substring(2,2) + ".csv");
+			SyroZa.Rtf.write(tlasum, Path.Combine(pfad, "LohnartSummen" + jahr.ToString().Substring(2,2) + ".csv"));
 			s += "LohnartSummen" + jahr.ToString().Substring(2,2) + ".csv\n";
 
 			MessageBox.Show("Daten werden gespeichert im Pfad:\n\n" + pfad 
