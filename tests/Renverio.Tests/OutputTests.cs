@@ -19,6 +19,7 @@ public class OutputTests : IDisposable
     readonly string dir = Path.Combine(Path.GetTempPath(), "output-" + Guid.NewGuid().ToString("N"));
     readonly string ausgabe = Path.Combine(Path.GetTempPath(), "Renverio");
     readonly System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
+    readonly string pfad = Environment.GetEnvironmentVariable("PATH");
     readonly SyroZa.Renverio renverio;
     readonly Monat monat;
     readonly Person max, erika;
@@ -27,6 +28,13 @@ public class OutputTests : IDisposable
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         Directory.CreateDirectory(dir);
+        // The system's viewer and printer answer at once and show nothing.
+        foreach (string programm in new[] { "xdg-open", "lp" })
+        {
+            File.WriteAllText(Path.Combine(dir, programm), "#!/bin/sh\nexit 0\n");
+            System.Diagnostics.Process.Start("/bin/chmod", "+x " + Path.Combine(dir, programm)).WaitForExit();
+        }
+        Environment.SetEnvironmentVariable("PATH", dir + ":" + pfad);
         renverio = new SyroZa.Renverio(dir);
         renverio.create(Path.Combine(dir, "100.sal"), 2024, 1);
         monat = renverio.monate.letzter;
@@ -53,6 +61,7 @@ public class OutputTests : IDisposable
     public void Dispose()
     {
         System.Threading.Thread.CurrentThread.CurrentCulture = kultur;
+        Environment.SetEnvironmentVariable("PATH", pfad);
         Directory.Delete(dir, true);
     }
 
@@ -80,12 +89,18 @@ public class OutputTests : IDisposable
         return p;
     }
 
-    // Runs the job with every message box closed (answering No) and returns the file it wrote to
-    // the output folder.
+    // The file the job wrote to the output folder.
     string Datei(Action job)
     {
         Directory.CreateDirectory(ausgabe);
         string[] vorher = Directory.GetFiles(ausgabe);
+        OhneMeldungen(job);
+        return Directory.GetFiles(ausgabe).Except(vorher).OrderBy(File.GetLastWriteTime).Last();
+    }
+
+    // Runs the job with every message box closed (answering No).
+    static void OhneMeldungen(Action job)
+    {
         var t = new Timer { Interval = 100 };
         t.Tick += (s, e) =>
         {
@@ -97,7 +112,6 @@ public class OutputTests : IDisposable
         };
         t.Start();
         try { job(); } finally { t.Stop(); }
-        return Directory.GetFiles(ausgabe).Except(vorher).OrderBy(File.GetLastWriteTime).Last();
     }
 
     // The payslip form for all persons ("<Alle>"), as the main window opens it on a person.
@@ -213,6 +227,9 @@ public class OutputTests : IDisposable
         Assert.Contains("Mustermann", konto);
         Assert.Contains(StrFn.CurrencyString(max.an.lst), konto);
         Assert.Contains(StrFn.CurrencyString(max.an.kv), konto);
+        OhneMeldungen(() => Klick(lohnkonto, "LASummen_Click"));
+        string summen = Text(Path.Combine(dir, "gdpdu", "LohnartSummen24.csv"));
+        Assert.Contains("Gesamtsummen;;Gehalt;    " + StrFn.CurrencyString(max.an.calcBrutto + erika.an.calcBrutto), summen);
     }
 
     [Fact]
