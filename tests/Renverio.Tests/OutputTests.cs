@@ -75,6 +75,7 @@ public class OutputTests : IDisposable
         p.geburtstag = new DateTime(1980, 5, 1);
         p.IdNr = "";
         p.rvsnr = "";
+        p.an.taetigkeit = p.an.b1 = p.an.b2 = p.an.b3 = p.an.b4 = "";
         p.bankGehalt.account = konto;
         p.bankGehalt.bankcode = "37040044";
         p.an.monat = monat.monat;
@@ -262,6 +263,23 @@ public class OutputTests : IDisposable
             xml.Descendants(ns + "IBAN").Select(e => e.Value).OrderBy(s => s));
         Assert.Contains("MUSTERMANN, MAX", textSepa);
         Assert.Contains("Köln", text);
+    }
+
+    // The audit data (DLS) of a year: every table the index describes, its header and the persons.
+    [Fact]
+    public void AuditDataHoldsEveryTable()
+    {
+        string ordner = Path.Combine(Path.GetTempPath(), "DLS", "2024");
+        OhneMeldungen(() => new DLS(renverio, 2024, 2024));
+        XDocument index = XDocument.Load(Path.Combine(ordner, "index.xml"));
+        foreach (XElement tabelle in index.Descendants("Table"))
+        {
+            string[] zeilen = File.ReadAllLines(Path.Combine(ordner, tabelle.Element("URL").Value), Encoding.Default);
+            Assert.Equal(string.Join(";", tabelle.Descendants("VariableColumn").Select(c => c.Element("Name").Value)), zeilen[0]);
+        }
+        string stammdaten = File.ReadAllText(Path.Combine(ordner, "arbeitnehmerstammdaten.csv"), Encoding.Default);
+        Assert.Contains("Mustermann", stammdaten);
+        Assert.Contains("Erika", stammdaten);
     }
 
     // German IBAN check digits (ISO 7064 MOD 97-10) of a known account.

@@ -74,8 +74,8 @@ namespace SyroZa
 
             }
 
-            // The folder is opened through the shell with the default file browser.
-            Process.Start(tempFolder);
+            // The folder is opened with the system's file browser, or its place is shown.
+            Rtf.open(tempFolder);
         }
 
         private string ReadIndexXML(string filename)
