@@ -14,9 +14,10 @@ namespace Renverio
   {
   public class Hotline : System.Windows.Forms.Form
     {
-    static string server= "ftp://ftp.example/httpdocs/hotline/";
-    static string user = "<ftp-user>";
-    static string password = "<ftp-password>";
+    // Server und Zugang aus den Einstellungen (HKLM\Software\Microlobu), ohne sie die des Herstellers.
+    static string server= SyroZa.Helpers.Einstellung("HotlineServer", "ftp://ftp.example/httpdocs/hotline/");
+    static string user = SyroZa.Helpers.Einstellung("HotlineBenutzer", "<ftp-user>");
+    static string password = SyroZa.Helpers.Einstellung("HotlineKennwort", "<ftp-password>");
     static string sfiles = null;
 
     private SyroZa.Renverio renverio;
@@ -201,8 +202,7 @@ namespace Renverio
       for (int attempt = 3; attempt >= 0; attempt--)
         try
           {
-          Uri ut = new Uri("ftp://ftp.example");
-          Uri u = new Uri(ut, "httpdocs/hotline");
+          Uri u = new Uri(server);
           FtpWebRequest request = (FtpWebRequest)WebRequest.Create(u);
           request.Credentials = new NetworkCredential(user, password);
           request.Method = WebRequestMethods.Ftp.ListDirectory;

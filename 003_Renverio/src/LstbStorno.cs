@@ -549,7 +549,7 @@ namespace Renverio
                 try
                 {
                     WebClient client = new WebClient();
-                    client.DownloadString("https://www.server3.mmsgmbh.example/cgi-bin/elsterlog.cgi?" + protokoll);
+                    client.DownloadString(SyroZa.Helpers.Adresse("ElsterServer", "https://www.server3.mmsgmbh.example/cgi-bin/elsterlog.cgi?") + protokoll);
                 }
                 catch
                 {

@@ -14,8 +14,7 @@ namespace fts
     {
         public FileTransferService()
         {
-            Url = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Microlobu", "FileTransferService", null) as string
-                ?? "http://127.0.0.1:8082/FileTransferService.asmx";
+            Url = SyroZa.Helpers.Einstellung("FileTransferService", "http://127.0.0.1:8082/FileTransferService.asmx");
         }
 
         /// <summary>

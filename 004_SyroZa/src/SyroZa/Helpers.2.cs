@@ -716,10 +716,16 @@ namespace SyroZa
 
 
     
+        /// <summary>
+        /// Die Windows-Codepage der Zielrechner (dort Encoding.Default): jedes Byte bleibt beim Weg
+        /// über einen String erhalten, auch unter Mono, dessen Encoding.Default UTF-8 ist.
+        /// </summary>
+        static readonly System.Text.Encoding ansi = System.Text.Encoding.GetEncoding(1252);
+
         public static string EncodeTo64(string toEncode)
         {
             byte[] toEncodeAsBytes
-                  = System.Text.Encoding.Default.GetBytes(toEncode);
+                  = ansi.GetBytes(toEncode);
             string returnValue
                   = System.Convert.ToBase64String(toEncodeAsBytes);
             return returnValue;
@@ -727,7 +733,7 @@ namespace SyroZa
         public static string DecodeFrom64(string toDecode)
         {
             byte[] toEncodeAsBytes
-                  = System.Text.Encoding.Default.GetBytes(toDecode);
+                  = ansi.GetBytes(toDecode);
             byte[] toDecodeAsBytes = System.Convert.FromBase64String(
                 Helpers.ByteToString(toEncodeAsBytes));
 
@@ -758,12 +764,12 @@ namespace SyroZa
 
         public static string ByteToString(byte[] input)
         {
-            return System.Text.Encoding.Default.GetString(input);
+            return ansi.GetString(input);
         }
 
         public static byte[] StringToByte(string input)
         {
-            return System.Text.Encoding.Default.GetBytes(input);
+            return ansi.GetBytes(input);
         }
 
 

@@ -27,9 +27,27 @@ namespace SyroZa
             return ende < 0 ? "" : xml.Substring(start, ende - start);
         }
 
+        /// <summary>
+        /// Einstellung name aus HKLM\Software\Microlobu; vorgabe, wenn sie fehlt.
+        /// </summary>
+        public static string Einstellung(string name, string vorgabe)
+        {
+            return Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Microlobu", name, null) as string ?? vorgabe;
+        }
+
+        /// <summary>
+        /// Die Adresse url, bei gesetzter Einstellung name auf deren Server umgelenkt (Schema,
+        /// Rechner und Port von dort; Pfad und Abfrage bleiben).
+        /// </summary>
+        public static string Adresse(string name, string url)
+        {
+            string server = Einstellung(name, null);
+            return server == null ? url : new Uri(new Uri(server), new Uri(url).PathAndQuery).ToString();
+        }
+
         static string ElsterServer
         {
-            get { return Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Microlobu", "ElsterServer", null) as string ?? "http://127.0.0.1:8081/"; }
+            get { return Einstellung("ElsterServer", "http://127.0.0.1:8081/"); }
         }
 
         /// <summary>

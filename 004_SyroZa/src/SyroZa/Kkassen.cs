@@ -917,9 +917,9 @@ namespace SyroZa
 
 
             path = getPathKK();
-            pathzip = path + @"\KkSaetze.xml.zip";
-            pathxml = path + @"\KkSaetze.xml";
-            string kkSaetze_ges = path + @"\KkSaetze_ges.xml";
+            pathzip = path + "/KkSaetze.xml.zip";
+            pathxml = path + "/KkSaetze.xml";
+            string kkSaetze_ges = path + "/KkSaetze_ges.xml";
 
             Renverio.Log("KkSaetze-Pfad: " + pathxml + " sowie " + kkSaetze_ges);
             string itsgMsg =
@@ -940,7 +940,7 @@ namespace SyroZa
                 try
                 {
                     Renverio.Log("starte MMS-Download...");
-                    mmsClient.DownloadFile("http://203.0.113.10/kksaetze.aspx?format=zip", pathzip);
+                    mmsClient.DownloadFile(Helpers.Adresse("Downloadserver", "http://203.0.113.10/kksaetze.aspx?format=zip"), pathzip);
                     Renverio.Log("...erfolgreich");
 
                 }
@@ -948,7 +948,7 @@ namespace SyroZa
                 {
                     Renverio.Log("...fehlgeschlagen: " + exc.ToString());
                     Renverio.Log("Versuche MMS-Server 3");
-                    mmsClient.DownloadFile("https://www.server3.mmsgmbh.de/cgi-bin/redirect.cgi?kksaetze_zip", pathzip);
+                    mmsClient.DownloadFile(Helpers.Adresse("Downloadserver", "https://www.server3.mmsgmbh.de/cgi-bin/redirect.cgi?kksaetze_zip"), pathzip);
                     Renverio.Log("...erfolgreich");
                 }
                 File.Delete(pathxml);
@@ -980,7 +980,7 @@ namespace SyroZa
                 try
                 {
                     Renverio.Log("starte ITSG-Download...");
-                    itsgClient.DownloadFile("https://beitragssatz.itsg.de/Downloads/Beitragssatzdatei.aspx?Version=90", kkSaetze_ges + ".zip");
+                    itsgClient.DownloadFile(Helpers.Adresse("Downloadserver", "https://beitragssatz.itsg.de/Downloads/Beitragssatzdatei.aspx?Version=90"), kkSaetze_ges + ".zip");
                     Renverio.Log("...erfolgreich");
                 }
                 catch (Exception exc)
@@ -989,7 +989,7 @@ namespace SyroZa
                     Renverio.Log("Versuche ohne SSL");
                     try
                     {
-                        itsgClient.DownloadFile("https://beitragssatz.itsg.de/Downloads/Beitragssatzdatei.aspx?Version=90", kkSaetze_ges + ".zip");
+                        itsgClient.DownloadFile(Helpers.Adresse("Downloadserver", "https://beitragssatz.itsg.de/Downloads/Beitragssatzdatei.aspx?Version=90"), kkSaetze_ges + ".zip");
                         Renverio.Log("...erfolgreich");
                     }
                     catch (Exception e2)
@@ -998,7 +998,7 @@ namespace SyroZa
                         Renverio.Log("nutze gespielte Datei");
                         try
                         {
-                            itsgClient.DownloadFile("http://203.0.113.10:81/KkSaetze_Ges.zip", kkSaetze_ges + ".zip");
+                            itsgClient.DownloadFile(Helpers.Adresse("Downloadserver", "http://203.0.113.10:81/KkSaetze_Ges.zip"), kkSaetze_ges + ".zip");
                             Renverio.Log("...erfolgreich");
                         }
                         catch { }

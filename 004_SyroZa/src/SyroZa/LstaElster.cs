@@ -1098,7 +1098,7 @@ namespace SyroZa {
 			try {
 				// Webserverkontakt
 				System.Net.WebClient wc=new System.Net.WebClient();
-				wc.DownloadString("https://log.example/cgi-bin/elsterlog.cgi?"+interneSchluessel).ToString();
+				wc.DownloadString(Helpers.Adresse("ElsterServer", "https://log.example/cgi-bin/elsterlog.cgi?")+interneSchluessel).ToString();
 			} catch {} // wenn Webserver nicht erreichbar
 		}
 

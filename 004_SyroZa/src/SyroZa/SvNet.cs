@@ -186,11 +186,11 @@ namespace SyroZa
                     {
                         try
                         {
-                            ergebnis = webClient.DownloadString("http://203.0.113.10/elster.aspx?sid=" + sessionID);
+                            ergebnis = webClient.DownloadString(Helpers.Adresse("Registrierserver", "http://203.0.113.10/elster.aspx?sid=") + sessionID);
                         }
                         catch
                         {
-                            ergebnis = webClient.DownloadString("http://203.0.113.11/elster.aspx?sid=" + sessionID);
+                            ergebnis = webClient.DownloadString(Helpers.Adresse("Registrierserver", "http://203.0.113.11/elster.aspx?sid=") + sessionID);
                         }
 
                     }

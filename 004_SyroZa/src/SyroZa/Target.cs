@@ -204,7 +204,7 @@ namespace SyroZa {
         WebClient client = new WebClient();
         // Any network or parse failure makes the method return null, so callers must handle null
         // as "date unknown".
-        byte[] result = client.DownloadData("http://www.lohnprogramm.example/download/download.html");
+        byte[] result = client.DownloadData(Helpers.Adresse("Downloadserver", "http://www.lohnprogramm.example/download/download.html"));
         htmlCode = Encoding.ASCII.GetString(result);
       
         // String suchen Anfang
