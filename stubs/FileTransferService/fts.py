@@ -45,6 +45,11 @@ def ablegen(daten, folder, docname, dokument):
             if p.returncode:
                 raise ValueError("Datensatz nicht entschlüsselbar: " + p.stderr.decode(errors="replace"))
             inhalt = p.stdout
+            if inhalt[:1] == b"\x04":  # as on Windows, the content was enveloped as a DER OCTET STRING
+                n = inhalt[1] & 0x7F if inhalt[1] & 0x80 else 0
+                laenge = int.from_bytes(inhalt[2:2 + n], "big") if n else inhalt[1]
+                if laenge == len(inhalt) - 2 - n:
+                    inhalt = inhalt[2 + n:]
         with open(os.path.join(ordner, name), "wb") as f:
             f.write(inhalt)
 
