@@ -144,12 +144,12 @@ namespace Renverio
 			mand.fst.ma.plz = old.fst.plz;
 			mand.fst.ma.ort = old.fst.ort;
 			// The old data holds no state, so every import is set to Bayern.
-			mand.fst.bundesland = Fst.Bundesland.Bayern;
+			mand.fst.bundesland = SyroZa.Fst.Bundesland.Bayern;
 			mand.fst.bnr = old.fst.betriebsnr;
 			mand.fst.stnr = old.fst.stnr;
 			mand.fst.bank.holder = old.fst.auftraggeber;
-			mand.fst.bank.bankcode = (long)old.fst.blz;
-			mand.fst.bank.account = (long)old.fst.kto;
+			mand.fst.bank.bankcode = old.fst.blz;
+			mand.fst.bank.account = old.fst.kto;
 			mand.fst.ber.name1 = old.fst.berName;
 			mand.fst.ber.titel = old.fst.berTitel;
 			mand.fst.ber.strasse = old.fst.berStrasse;
@@ -171,7 +171,7 @@ namespace Renverio
 				anr.name = op.listname;
 				An an = anr.an;
 
-				an.gleitzone = (op.gleitzone ? An.Gleitzone.gz : An.Gleitzone.normal);
+				an.gleitzone = (op.gleitzone ? An.Gleitzone.staendig : An.Gleitzone.keine);
 				an.bgs = op.bgs;
 				an.pgs = op.pgs;
 				an.check_u1 = op.u1;
@@ -270,7 +270,7 @@ namespace Renverio
 		{
 			Gehaltsposten gp = an.bezuege[i];
 
-			gp.typ = Lohnart.Typ.Lohnart;
+			gp.typ = Lohnart.Typ.Bezug;
 
 			if (st != 0)
 			{

@@ -410,7 +410,7 @@ namespace Renverio
 			{
 				pdf.WriteLine(10, line, 1);
 			}
-			byte[] pdfdata = pdf.CreatePDF();
+			byte[] pdfdata = System.Text.Encoding.GetEncoding(1252).GetBytes(pdf.CreatePDF());
 			filename = SyroZa.Rtf.writeExt(pdfdata, "pdf");
 
 		}
@@ -836,14 +836,14 @@ namespace Renverio
 
 			switch (an.religion)
 			{
-				case SyroZa.An.Religion.evangelisch : s6 = "ev."; break;
+				case SyroZa.An.Religion.ev : s6 = "ev."; break;
 				case SyroZa.An.Religion.rk: s6 = "rk."; break;
 				default: s6 = " ";break;
 			}
 			s6 = s6.PadRight(7);
 			switch (an.religionEhegatte)
 			{
-				case SyroZa.An.Religion.evangelisch : s5 = "ev."; break;
+				case SyroZa.An.Religion.ev : s5 = "ev."; break;
 				case SyroZa.An.Religion.rk: s5 = "rk."; break;
 				default: s5 = " ";break;
 			}
@@ -1123,7 +1123,7 @@ namespace Renverio
 					else
 						ss = "  O";
 				}
-				if (an.gleitzone == SyroZa.An.Gleitzone.keine || an.gleitzone == SyroZa.An.Gleitzone.arl)
+				if (an.gleitzone == SyroZa.An.Gleitzone.keine || an.gleitzone == SyroZa.An.Gleitzone.leer)
 					ss +=  "     ";
 				else
 					ss +=  "  " + an.gleitzone.ToString() + "  ";
@@ -1520,9 +1520,9 @@ namespace Renverio
 				ss2 += "  ";
  				ss2 += StrFn.RightAligned(sss, 6);
 				ss2 += " ";
-				if (a.gleitzone == SyroZa.An.Gleitzone.gz && !((SyroZa.Target)renverio).isGleitzone(a, 0))
+				if (a.gleitzone == SyroZa.An.Gleitzone.staendig && !((SyroZa.Target)renverio).isGleitzone(a, 0))
 					ss2 += "2";
-				else if (a.gleitzone == SyroZa.An.Gleitzone.gz)
+				else if (a.gleitzone == SyroZa.An.Gleitzone.staendig)
 					ss2 += "1";
 				else
 					ss2 += "0";
@@ -1901,14 +1901,14 @@ namespace Renverio
 			string a;
 			switch (an.religion)
 			{
-				case SyroZa.An.Religion.evangelisch : s = "ev."; break;
+				case SyroZa.An.Religion.ev : s = "ev."; break;
 				case SyroZa.An.Religion.rk: s = "rk."; break;
 				default: s = " ";break;
 			}
 			s = s.PadRight(7);
 			switch (an.religionEhegatte)
 			{
-				case SyroZa.An.Religion.evangelisch : s5 = "ev."; break;
+				case SyroZa.An.Religion.ev : s5 = "ev."; break;
 				case SyroZa.An.Religion.rk: s5 = "rk."; break;
 				default: s5 = " ";break;
 			}
@@ -2065,7 +2065,7 @@ namespace Renverio
 
 								// The old and new state for the corrected month come from sucheAn.
 								// Months without a correction are skipped.
-								if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, ref iano, ref ian)) continue;
+								if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, out iano, out ian)) continue;
 								tmpSucheAN.muladd(iano, 1);
 								tmpSucheAN.muladd(ian, -1);
 								if (fstime)
@@ -2304,7 +2304,7 @@ namespace Renverio
 									SyroZa.An iano = null;
 									SyroZa.An ian = null;
 
-									if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, ref iano, ref ian))
+									if (!saisonP.sucheAn(tmonat.monat, tmonat.jahr, out iano, out ian))
 										continue;
 
 									// Any change in the carried-forward values between the old and
@@ -2981,7 +2981,7 @@ namespace Renverio
 			lohnkonto += Gehalt.tzahl12(an.stpfl) + s;
 			d += s;
 			long SVLBtg = 0, rv_ag = 0, kv_ag = 0, au_Ag = 0, insovs_ag = 0, iu_ag = 0, IU = 0;
-			renverio.getLohnartTags(an, ref SVLBtg, ref rv_ag, ref kv_ag, ref au_Ag, ref insovs_ag, ref iu_ag, ref IU);
+			renverio.getLohnartTags(an, out SVLBtg, out rv_ag, out kv_ag, out au_Ag, out insovs_ag, out iu_ag, out IU);
 			// For bgs position 0 equal to '9', the employer KV share is taken from the account
 			// instead of the wage-type tags.
 			if (an.bgs[0] == '9') kv_ag = an.kv_ag;
