@@ -214,4 +214,32 @@ public class TransportTests : IDisposable
         Assert.False(SvNet.updatePruefung(renverio, SvNet.Typ.Beitragsnachweis, out meldung));
         Assert.Equal("Keine Registriernummer vorhanden. Bitte prüfen.", meldung);
     }
+
+    // A client file to the hotline and back: into the customer folder (first five digits of the
+    // registration number), listed there, and downloaded unchanged.
+    [Fact]
+    public void HotlineUploadAndDownload()
+    {
+        string daten = Daten("hotline");
+        int port = Starte("hotline/ftp.py", "--daten", daten, "--benutzer", "hotline", "--kennwort", "geheim");
+        Setze("Software\\Microlobu", "HotlineServer", "ftp://127.0.0.1:" + port + "/httpdocs/hotline/");
+        Setze("Software\\Microlobu", "HotlineBenutzer", "hotline");
+        Setze("Software\\Microlobu", "HotlineKennwort", "geheim");
+        string datei = Path.Combine(dir, "100.sal");
+
+        Renverio.Hotline.upload(datei, "100_1.sal");
+        Assert.Equal(File.ReadAllBytes(datei), File.ReadAllBytes(Path.Combine(daten, "httpdocs", "hotline", "12345", "100_1.sal")));
+        Assert.Contains("12345", Renverio.Hotline.getDirectory("Kunde"));
+        Renverio.Hotline.download("100_1.sal", Path.Combine(dir, "zurueck.sal"));
+        Assert.Equal(File.ReadAllBytes(datei), File.ReadAllBytes(Path.Combine(dir, "zurueck.sal")));
+    }
+
+    // The licence check behind the send buttons: no registration number passes it.
+    [Fact]
+    public void NotRegistered()
+    {
+        Assert.False(Renverio.Registrierung.isRegistered(renverio, 2025));
+        renverio.DeleteRegistriernummer();
+        Assert.False(Renverio.Registrierung.isRegistered(renverio, 2025));
+    }
 }
