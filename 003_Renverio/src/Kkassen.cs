@@ -102,8 +102,9 @@ public class Kkassen : System.Windows.Forms.Form
 		else
 			{
 			    listeAktualisieren();
-                // With no fund given, the first entry of the first tab is preselected.
-                Liste.SelectedIndex = 0;
+                // With no fund given, the first entry of the first tab is preselected (none before
+                // the first download of the rate files).
+                if (Liste.Items.Count > 0) Liste.SelectedIndex = 0;
             }
 
 		// Datum der Beitragssätze aus Datei ermitteln

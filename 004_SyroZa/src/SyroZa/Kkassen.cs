@@ -308,7 +308,7 @@ namespace SyroZa
             15027365;TK    
             99990001;unbek.";
 
-        private Hashtable kassen;
+        private Hashtable kassen = new Hashtable();
         private Hashtable adressen;
         private List<Zusatzbeitraege> zusatzbeitraege;
         private const byte actVer = 1;
