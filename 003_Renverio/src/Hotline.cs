@@ -201,7 +201,7 @@ namespace Renverio
       for (int attempt = 3; attempt >= 0; attempt--)
         try
           {
-          Uri u = new Uri(server);
+          Uri u = new Uri(server.TrimEnd('/'));
           FtpWebRequest request = (FtpWebRequest)WebRequest.Create(u);
           request.Credentials = new NetworkCredential(user, password);
           request.Method = WebRequestMethods.Ftp.ListDirectory;

@@ -301,11 +301,8 @@ namespace Renverio
                 upLoadText.Text = "";
 				return;
 			}
-			// These three steps cut the client file name out of the local path, so that only the
-			// name is used on the server.
-			filename = StrFn.mirror(locfilename);
-			filename = filename.Substring(0, filename.IndexOf('\\'));
-			filename = StrFn.mirror(filename);
+			// Only the client file name, without the local path, is used on the server.
+			filename = Path.GetFileName(locfilename);
 			string dupl = "";
 			// Looks for the smallest unused three-digit suffix among the server entries. For
 			// example, i = 7 gives "0007", which becomes "007" and then "_007". The loop ends only
