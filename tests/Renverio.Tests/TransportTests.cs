@@ -229,7 +229,7 @@ public class TransportTests : IDisposable
 
         Renverio.Hotline.upload(datei, "100_1.sal");
         Assert.Equal(File.ReadAllBytes(datei), File.ReadAllBytes(Path.Combine(daten, "httpdocs", "hotline", "12345", "100_1.sal")));
-        Assert.Contains("12345", Renverio.Hotline.getDirectory("Kunde"));
+        Assert.Contains("hotline/12345", Renverio.Hotline.getDirectory("Kunde"));
         Renverio.Hotline.download("100_1.sal", Path.Combine(dir, "zurueck.sal"));
         Assert.Equal(File.ReadAllBytes(datei), File.ReadAllBytes(Path.Combine(dir, "zurueck.sal")));
     }
