@@ -242,4 +242,42 @@ public class TransportTests : IDisposable
         renverio.DeleteRegistriernummer();
         Assert.False(Renverio.Registrierung.isRegistered(renverio, 2025));
     }
+
+    // The SV-Meldeportal dialog, constructed directly behind the registration gate, logs in with
+    // the certificate file and fills the contribution statement; the user sends it in the portal.
+    [Fact]
+    public void MeldeportalFillsStatement()
+    {
+        string daten = Daten("portal");
+        Setze("Software\\Microlobu", "SvMeldeportal", "http://127.0.0.1:" + Starte("meldeportal/portal.py", "--daten", daten) + "/de/login");
+        string browser = Path.Combine(dir, "chromium.sh");
+        File.WriteAllText(browser, "#!/bin/sh\nexec /usr/bin/chromium --headless --no-sandbox --disable-gpu --no-first-run --disable-background-networking --disable-component-update --disable-sync \"$@\"\n");
+        Process.Start("chmod", "+x " + browser).WaitForExit();
+        Setze("Software\\Microlobu", "BrowserPfad", browser);
+        Setze("Software\\Microlobu", "WebDriverPfad", "/usr/bin");
+        string pfx = Path.Combine(dir, "elster.pfx");
+        File.WriteAllBytes(pfx, new byte[] { 48, 0 });
+        var login = new Renverio.BeitragSenden.LoginDaten { number = "12345678", name = pfx, password = "1234" };
+        var b = new Renverio.Beitrag.Bdaten { bn = "87654321", von = "01.01.2025", bis = "31.01.2025", west = "W", bg1000Ne = 45678, bgU1 = 1234, korrektur = true };
+        var form = new Renverio.SVSenden(true, renverio, login, new System.Collections.ArrayList { b }, renverio.monate.letzter, true, true);
+        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+        List<string> meldungen = OhneMeldungen(() =>
+        {
+            typeof(Renverio.SVSenden).GetMethod("btnAnmelden_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+            typeof(Renverio.SVSenden).GetMethod("btnAusfuellen_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+        });
+        var driver = (OpenQA.Selenium.IWebDriver)typeof(Renverio.SVSenden).GetField("driver", flags).GetValue(form);
+        driver.FindElement(OpenQA.Selenium.By.Id("senden")).Click();
+        string quittung = driver.PageSource;
+        driver.Quit();
+        Assert.Contains("eingegangen", quittung);
+
+        Assert.Empty(meldungen);
+        string eingang = File.ReadAllText(Path.Combine(daten, "eingang.jsonl"));
+        Assert.Contains("\"betriebsnummer\": \"12345678\", \"krankenkasse\": \"87654321\", \"zeitraumVon\": \"01.01.2025\"", eingang);
+        Assert.Contains("\"bg1000\": \"456,78\"", eingang);
+        Assert.Contains("\"u1\": \"12,34\"", eingang);
+        Assert.Contains("\"korrektur\": \"1\"", eingang);
+    }
 }
