@@ -9,7 +9,8 @@
   POST /ixveto    LStB/LStA/ELStAM deliveries are checked as XML and stored under a new ticket;
                   ElsterLohnDaten requests (Datenabholung) are answered from what is stored:
                   Anfrage lieferticket=T lists the protocol id, Abholung id=I returns the protocol.
-                  The answer is {"code":...,"description":<ELSTER XML>,"pdf":""}.
+                  The answer is {"code":...,"description":<ELSTER XML>,"pdf":""}; the XML quotes
+                  its attributes with ' so that the JSON needs no escapes inside it.
   GET /cgi-bin/elsterlog.cgi?line   appends the line to elsterlog.txt.
 
 Start: python3 stubs/elster/elster.py --port 8081 --daten /tmp/elster   (port 0: a free one;
@@ -24,11 +25,11 @@ ENVELOPED_DATA = bytes.fromhex("06092a864886f70d010703")  # OID 1.2.840.113549.1
 
 
 def esc(s):
-    return s.replace("&", "&amp;").replace("<", "&lt;").replace(">", "&gt;").replace('"', "&quot;")
+    return s.replace("&", "&amp;").replace("<", "&lt;").replace(">", "&gt;").replace("'", "&apos;")
 
 
 def elster(verfahren, datenart, ticket, code, text, datenteil=""):
-    return ('<?xml version="1.0" encoding="UTF-8"?><Elster xmlns="%s"><TransferHeader version="11">'
+    return ("<?xml version='1.0' encoding='UTF-8'?><Elster xmlns='%s'><TransferHeader version='11'>"
             "<Verfahren>%s</Verfahren><DatenArt>%s</DatenArt><Vorgang>send-Auth</Vorgang>"
             "<TransferTicket>%s</TransferTicket><RC><Rueckgabe><Code>%s</Code><Text>%s</Text></Rueckgabe></RC>"
             "</TransferHeader>%s</Elster>" % (NS, esc(verfahren), esc(datenart), ticket, code, esc(text), datenteil))
@@ -108,20 +109,20 @@ class Handler(BaseHTTPRequestHandler):
         abholung = re.search(r'<Abholung id="([^"]*)"', teil)
         if anfrage:
             treffer = [l for l in self.lieferungen() if l["ticket"] == anfrage.group(1)]
-            ids = "".join('<Id groesse="%d">%s</Id>' % (len(l["datenteil"]), l["protokoll"]) for l in treffer)
-            inhalt = ('<Anfrage lieferticket="%s"><Text>Ihre Anfrage wurde bearbeitet, es wurde(n) %d Element(e) '
+            ids = "".join("<Id groesse='%d'>%s</Id>" % (len(l["datenteil"]), l["protokoll"]) for l in treffer)
+            inhalt = ("<Anfrage lieferticket='%s'><Text>Ihre Anfrage wurde bearbeitet, es wurde(n) %d Element(e) "
                       "gefunden.</Text>%s</Anfrage>" % (esc(anfrage.group(1)), len(treffer), ids))
         elif abholung:
             treffer = [l for l in self.lieferungen() if l["protokoll"] == abholung.group(1)]
             if not treffer:
                 return elster("ElsterLohnDaten", "ElsterLohnDaten", "", "309001026", "Kein Ergebnis zum Suchbegriff")
-            inhalt = '<Abholung id="%s"><Datenpaket>%s</Datenpaket></Abholung>' % (abholung.group(1), protokoll(treffer[0]))
+            inhalt = "<Abholung id='%s'><Datenpaket>%s</Datenpaket></Abholung>" % (abholung.group(1), protokoll(treffer[0]))
         else:
             return elster("ElsterLohnDaten", "ElsterLohnDaten", "", "1", "Weder Anfrage noch Abholung")
         return elster("ElsterLohnDaten", "ElsterLohnDaten", uuid.uuid4().hex, 0, "Verarbeitung erfolgreich",
-                      '<DatenTeil><Nutzdatenblock><NutzdatenHeader version="11"><NutzdatenTicket>1</NutzdatenTicket>'
-                      '</NutzdatenHeader><Nutzdaten><Datenabholung xmlns="http://finkonsens.de/elster/elsterdatenabholung/v2" '
-                      'version="12">%s</Datenabholung></Nutzdaten></Nutzdatenblock></DatenTeil>' % inhalt)
+                      "<DatenTeil><Nutzdatenblock><NutzdatenHeader version='11'><NutzdatenTicket>1</NutzdatenTicket>"
+                      "</NutzdatenHeader><Nutzdaten><Datenabholung xmlns='http://finkonsens.de/elster/elsterdatenabholung/v2' "
+                      "version='12'>%s</Datenabholung></Nutzdaten></Nutzdatenblock></DatenTeil>" % inhalt)
 
 
 def protokoll(lieferung):
@@ -132,15 +133,15 @@ def protokoll(lieferung):
         fehlt = [n for n in ("NutzdatenHeader/NutzdatenTicket", "NutzdatenHeader/Empfaenger", "Nutzdaten")
                  if b.find(n) is None or (n == "Nutzdaten" and len(b.find(n)) == 0)]
         if fehlt:
-            fehler.append('<Nutzdatenblock nr="%d"><NdSFehler xmlns="">Nutzdatenblock %d: es fehlt %s</NdSFehler></Nutzdatenblock>'
+            fehler.append("<Nutzdatenblock nr='%d'><NdSFehler xmlns=''>Nutzdatenblock %d: es fehlt %s</NdSFehler></Nutzdatenblock>"
                           % (i + 1, i + 1, ", ".join(fehlt)))
     if not bloecke:
-        fehler.append('<Nutzdatenblock><NdSFehler xmlns="">Kein Nutzdatenblock in der Datenlieferung</NdSFehler></Nutzdatenblock>')
+        fehler.append("<Nutzdatenblock><NdSFehler xmlns=''>Kein Nutzdatenblock in der Datenlieferung</NdSFehler></Nutzdatenblock>")
     text = ("Datenlieferung ok" if not fehler else
             "Datenlieferung konnte gar nicht verarbeitet werden - alle Nutzdatenblöcke fehlerhaft."
             if len(fehler) >= len(bloecke) else "Datenlieferung teilweise fehlerhaft")
-    return ('<Protokoll xmlns="http://www.elsterfachmethodik.de/protokollverfahren/version6/XMLSchema">'
-            '<DatenTeil text="%s" transferticket="%s" bloecke="%d">%s</DatenTeil></Protokoll>'
+    return ("<Protokoll xmlns='http://www.elsterfachmethodik.de/protokollverfahren/version6/XMLSchema'>"
+            "<DatenTeil text='%s' transferticket='%s' bloecke='%d'>%s</DatenTeil></Protokoll>"
             % (esc(text), lieferung["ticket"], len(bloecke), "".join(fehler)))
 
 

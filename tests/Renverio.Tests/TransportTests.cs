@@ -108,7 +108,7 @@ public class TransportTests : IDisposable
         string id = liste.Substring(liste.IndexOf("<Id groesse="));
         id = id.Substring(id.IndexOf(">") + 1, 32);
         string protokoll = LstbTransmission.getResponseLstbViaEricServer(id, ref renverio, "2025", false, "", renverio.GetRegistriernummer(), renverio.fst.stnr);
-        Assert.Contains("text=\\\"Datenlieferung ok\\\" transferticket=\\\"" + ticket, protokoll);
+        Assert.Contains("text='Datenlieferung ok' transferticket='" + ticket, protokoll);
     }
 
     // LStA the direct way: the header goes in clear text, the data encrypted for ELSTER; the

@@ -100,10 +100,9 @@ namespace SyroZa
 
         static bool transmitViaERiCServer(string dienst, string datenteil, string verfahren, string jahr, out string response, string testmerker, string kdNr, string regNr, string stNr)
         {
-            string daten = "verfahren=" + Uri.EscapeDataString(verfahren) + "&jahr=" + Uri.EscapeDataString(jahr)
-                + "&testmerker=" + Uri.EscapeDataString(testmerker) + "&kdnr=" + Uri.EscapeDataString(kdNr)
-                + "&regnr=" + Uri.EscapeDataString(regNr) + "&stnr=" + Uri.EscapeDataString(stNr)
-                + "&datenteil=" + Uri.EscapeDataString(datenteil);
+            Func<string, string> f = wert => Uri.EscapeDataString(wert ?? "");
+            string daten = "verfahren=" + f(verfahren) + "&jahr=" + f(jahr) + "&testmerker=" + f(testmerker)
+                + "&kdnr=" + f(kdNr) + "&regnr=" + f(regNr) + "&stnr=" + f(stNr) + "&datenteil=" + f(datenteil);
             try
             {
                 response = SendViaHttp(new Uri(new Uri(ElsterServer), dienst).ToString(), daten);
