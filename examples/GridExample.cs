@@ -2,8 +2,8 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-// Example for the library parts no screen uses (see README): "grid [seconds]" shows a
-// Grid.GridControl over a small Content; with seconds it closes by itself.
+// "Examples.exe grid [seconds]" shows a Grid.GridControl over a small Content and prints its row
+// events; with seconds it closes by itself.
 class GridExample
 {
 	// A Content over a list of rows; the id of a row is its index.
@@ -17,7 +17,7 @@ class GridExample
 		public override int addRow(Grid.Row row) { list.Add(row); RaiseContentChanged(); return list.Count - 1; }
 	}
 
-	static void Main(string[] args)
+	public static void Run(string[] args)
 	{
 		Form form = new Form();
 		form.Text = "Grid";
@@ -46,10 +46,10 @@ class GridExample
 		grid.RowDoubleClickEvent += delegate(int id) { Console.WriteLine("RowDoubleClickEvent: row " + id + " (" + names[id] + ")"); };
 		grid.RowRightClickEvent += delegate(int id, System.Drawing.Point pos) { Console.WriteLine("RowRightClickEvent: row " + id + " at " + pos); };
 
-		if (args.Length > 0)
+		if (args.Length > 1)
 		{
 			Timer timer = new Timer();
-			timer.Interval = int.Parse(args[0]) * 1000;
+			timer.Interval = int.Parse(args[1]) * 1000;
 			timer.Tick += delegate { form.Close(); };
 			timer.Start();
 		}

@@ -24,12 +24,10 @@ namespace Grid
             lineHeight = font.Height + 4;
             penBlack = new Pen(Color.Black);
             penRed = new Pen(Color.Red);
-            brushBlack = new SolidBrush(Color.Black);
             brushWhite = new SolidBrush(Color.White);
             brushLightBlue = new SolidBrush(Color.FromArgb(232, 240, 255));
             brushWhiteSelected = new SolidBrush(Color.FromArgb(182, 189, 210));
             brushLightBlueSelected = new SolidBrush(Color.FromArgb(172, 179, 200));
-            brushYellow = new SolidBrush(Color.FromArgb(255, 255, 192));
 
             heights = new DwordArray();
             cacheIndices = new DwordArray();
@@ -134,7 +132,7 @@ namespace Grid
         /// <summary>
         /// Paints into the bitmap first: the rows alternate white and light blue, the selected one
         /// darker, and the renderer draws their cells through a device context of the bitmap. The
-        /// type-ahead text shows in a yellow box at the bottom, the panning anchor as a red circle.
+        /// panning anchor shows as a red circle.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -190,16 +188,6 @@ namespace Grid
             {
                 Rectangle rect = getRowRectangle(selRow - topIdx);
                 bmpGraphics.DrawRectangle(penBlack, rect.X, rect.Y, rect.Width - 1, rect.Height - 1);
-            }
-
-            if (navigation.Length > 0)
-            {
-                yellowWidth = (int)bmpGraphics.MeasureString(navigation, font).Width + 8;
-                yellowHeight = lineHeight;
-                int y = heights.get(heights.count() - 1) - yellowHeight;
-                bmpGraphics.FillRectangle(brushYellow, 2, y, yellowWidth, yellowHeight);
-                bmpGraphics.DrawRectangle(penBlack, 2, y, yellowWidth, yellowHeight);
-                bmpGraphics.DrawString(navigation, font, brushBlack, 6, y + 2);
             }
 
             if (panningX >= 0)
@@ -359,12 +347,10 @@ namespace Grid
             renderer.Dispose();
             penBlack.Dispose();
             penRed.Dispose();
-            brushBlack.Dispose();
             brushWhite.Dispose();
             brushLightBlue.Dispose();
             brushWhiteSelected.Dispose();
             brushLightBlueSelected.Dispose();
-            brushYellow.Dispose();
             font.Dispose();
             if (bmpGraphics != null)
                 bmpGraphics.Dispose();
