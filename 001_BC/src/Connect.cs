@@ -168,7 +168,6 @@ namespace BC
 			// 
 			// OK
 			// 
-			this.OK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.OK.Location = new System.Drawing.Point(104, 232);
 			this.OK.Name = "OK";
 			this.OK.Size = new System.Drawing.Size(75, 23);
@@ -318,15 +317,16 @@ namespace BC
 						"Fehler bei Verbindungsaufbau",
 						MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
-				// OK has DialogResult.OK and would close the dialog. This flag makes
-				// Connect_Closing cancel that one close, so the user can correct the input.
-				cancelClosing = true;
+				// The dialog stays open, so the user can correct the input. (OK closes it only
+				// on success: Mono closes a dialog on a button's DialogResult before its Click
+				// runs, so cancelling that close in Connect_Closing came too late.)
 				return;
 			}
 			serverAddress = Server.Text + ":" + Port.Text;
 			login = Login.Text;
 			password = passwd;
 			savePassword = PasswortSpeichern.Checked;
+			DialogResult = DialogResult.OK;
 		}
 		/// <summary>
 		/// The flag is reset here so that a later close, for example with Abbrechen, is not
@@ -501,6 +501,7 @@ namespace BC
 						password = connectDlg.password;
 						server = new Erp.Server (serverName, login, password, app, Application.StartupPath);
 						saveConnectionParameters (serverName, login, password);
+						return server;
 					}
 					else
 					{
