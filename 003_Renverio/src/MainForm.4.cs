@@ -541,6 +541,8 @@ namespace Renverio
             // with it.
             renverio.close();
             renverio.open(filename);
+            // open liest den Mandanten neu ein, die Anzeige muss auf die neuen Monate zeigen
+            updateRenverio();
             SichernImport sichern = new SichernImport(renverio);
             sichern.ShowDialog();
             if (sichern.updateRenverio)

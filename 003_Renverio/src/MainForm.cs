@@ -234,6 +234,8 @@ namespace Renverio
 						}
 					}
 
+					// Mono/Linux: Windows-Pfadtrenner umsetzen, wie SyroZa.Renverio es für seine Dateien tut
+					path = path.Replace('\\', Path.DirectorySeparatorChar);
 					SyroZa.Renverio.Log("Pfad: " +  path);
 
 					if (!Directory.Exists(path))
