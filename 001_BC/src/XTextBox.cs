@@ -32,6 +32,24 @@ namespace BC
 			set { mode = value; }
 		}
 
+		/// <summary>
+		/// In the number modes the program sets a stored amount as its plain integer in the
+		/// smallest unit (betrag.ToString()); it is shown as StrFn.CurrencyString shows it, which
+		/// StrFn.CurrencyInt reads back to the same value.
+		/// </summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set
+			{
+				long v;
+				if ((mode == TextBoxModes.Number || mode == TextBoxModes.Decimal || mode == TextBoxModes.Money)
+					&& value != null && long.TryParse(value, System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out v))
+					value = StrFn.CurrencyString(v, digits, true, !hideNull);
+				base.Text = value;
+			}
+		}
+
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
 			if (!char.IsControl(e.KeyChar))
