@@ -370,6 +370,8 @@ namespace Renverio
 									, ex2);
 							}
 							renverio.monate.letzter.personen.neuRelease();
+							// Die Beispielperson kommt ohne Monat; ohne ihn lehnt checkKeys das Speichern ab.
+							renverio.personenIdsReparieren();
 						}
 						else
 						{	throw new Exception("Zuletzt bearbeiteter Mandant \"" + lastmandant + "\" konnte nicht geöffnet werden.", ex);

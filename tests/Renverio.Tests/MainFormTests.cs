@@ -60,6 +60,7 @@ public class MainFormTests : IDisposable
             Assert.Equal(renverio.monate.letzter.ToString(), Feld<Label>(f, "labelAktMonat").Text);
             Assert.Equal("01/" + (renverio.programmjahr % 100), Feld<Label>(f, "labelAktMonat").Text);
             Assert.Equal("Jedermann, E.", Feld<ComboBox>(f, "Personen").Text);
+            renverio.checkKeys();   // the sample client can be saved on closing
         }
         finally
         {
