@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using Microsoft.Win32;
 using System.Security.Cryptography;
-using OpenQA.Selenium;
 
 
 using BC;
@@ -235,6 +234,8 @@ namespace Renverio
 						}
 					}
 
+					// Mono/Linux: Windows-Pfadtrenner umsetzen, wie SyroZa.Renverio es für seine Dateien tut
+					path = path.Replace('\\', Path.DirectorySeparatorChar);
 					SyroZa.Renverio.Log("Pfad: " +  path);
 
 					if (!Directory.Exists(path))
@@ -369,6 +370,8 @@ namespace Renverio
 									, ex2);
 							}
 							renverio.monate.letzter.personen.neuRelease();
+							// Die Beispielperson kommt ohne Monat; ohne ihn lehnt checkKeys das Speichern ab.
+							renverio.personenIdsReparieren();
 						}
 						else
 						{	throw new Exception("Zuletzt bearbeiteter Mandant \"" + lastmandant + "\" konnte nicht geöffnet werden.", ex);
@@ -518,7 +521,7 @@ namespace Renverio
 			foreach (int key in renverio.lohnarten.Keys)
 			{
 				Lohnart l = renverio.lohnarten[key];
-				if (l.typ == Lohnart.Typ.BEZUG && l.ToString() == "Energiepreispauschale")
+				if (l.typ == Lohnart.Typ.Bezug && l.ToString() == "Energiepreispauschale")
 				{
 					hasLA = true;
 				}
@@ -528,7 +531,7 @@ namespace Renverio
 			{	
 				Lohnart l = renverio.lohnarten.neu();
 				l.name = "Energiepreispauschale";
-				l.typ = Lohnart.Typ.BEZUG;
+				l.typ = Lohnart.Typ.Bezug;
 				l.art = Lohnart.Art.NICHTS;
 				l.steuer = Lohnart.Steuer.KEINE;
 				l.svpfl = false;
@@ -540,7 +543,7 @@ namespace Renverio
 		private void initLohnarten()
 		{	try
 			{ComboBox [][]jeTyp = {bezugLohnarten, abzugLohnarten};
-				Lohnart.Typ []typen = {Lohnart.Typ.BEZUG, Lohnart.Typ.ABZUG};
+				Lohnart.Typ []typen = {Lohnart.Typ.Bezug, Lohnart.Typ.Abzug};
 				for (int t=0; t<2; t++)
 				{	foreach (ComboBox cb in jeTyp[t])
 					{	cb.Items.Clear();

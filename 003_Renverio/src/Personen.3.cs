@@ -2,7 +2,6 @@ using System;
 
 using SyroZa;
 using BC;
-using erp;
 
 using System.Windows.Forms;
 
@@ -38,7 +37,7 @@ namespace Renverio
                 {
                     s2 = s2 + " - Ort fehlt / hat weniger als 2 Zeichen\n";
                 }
-                if (renverio.fst.bundesland == Fst.Bundesland.keine)
+                if (renverio.fst.bundesland == SyroZa.Fst.Bundesland.keine)
                 {
                     s2 = s2 + " - Bundesland ist nicht ausgewählt fehlt\n";
                 }
@@ -265,7 +264,7 @@ namespace Renverio
                     person.an.check_iu = true;
                     person.an.check_u1 = true;
                     person.an.check_u2 = true;
-                    person.an.gleitzone = SyroZa.An.Gleitzone.nichts;
+                    person.an.gleitzone = SyroZa.An.Gleitzone.keine;
                 }
 
                 else if (nameeinlesedialog.vor == NameNeu.Vor.Angestellter)
@@ -273,7 +272,7 @@ namespace Renverio
                     person.an.check_iu = true;
                     person.an.check_u1 = true;
                     person.an.check_u2 = true;
-                    person.an.gleitzone = SyroZa.An.Gleitzone.nichts;
+                    person.an.gleitzone = SyroZa.An.Gleitzone.keine;
                     person.an.bgs = "1111";
                     person.an.pgs = 101;
                     person.an.bezuege[0].betrag = 100000;

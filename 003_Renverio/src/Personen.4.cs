@@ -598,7 +598,7 @@ namespace Renverio
                         for (; m1 != null && pe1 != null; m1 = m, pe1 = pe)
                         {
                             fehler = false;
-                            this.renverio.monate.folgemonatPerson(m1, pe1, ref m, ref pe);
+                            this.renverio.monate.folgemonatPerson(m1, pe1, out m, out pe);
                             if (pe != null && m != null)
                             {
                                 if (pe.an.svp_sonst > 30000 && pe.an.svtage > 0)
@@ -638,11 +638,11 @@ namespace Renverio
                         bool setCorr = false;
                         // th and the keep the first following month; the substitute end entry is
                         // always written there, not in the month where the conflict was found.
-                        renverio.monate.folgemonatPerson(m1, pe1, ref th, ref the);
+                        renverio.monate.folgemonatPerson(m1, pe1, out th, out the);
                         for (; m1 != null && pe1 != null; m1 = m, pe1 = pe)
                         {
                             fehler = false;
-                            renverio.monate.folgemonatPerson(m1, pe1, ref m, ref pe);
+                            renverio.monate.folgemonatPerson(m1, pe1, out m, out pe);
                             if (pe == null || m == null) break;
                             string sCorr = "";
                             // Wenn im Folgemonat keine Fehlzeit eingetragen, aber OZ/UZ oder WDL
@@ -742,7 +742,7 @@ namespace Renverio
 
                         for (; ; )
                         {
-                            renverio.monate.folgemonatPerson(ex, pex, ref ac, ref pi);
+                            renverio.monate.folgemonatPerson(ex, pex, out ac, out pi);
                             // Stops at the first following month that has its own absence start,
                             // because from there on the end entries belong to that new period.
                             if (pi == null || ac == null || pi.an.ub[0][0] != 0) break;
@@ -765,7 +765,7 @@ namespace Renverio
                                 // found.
                                 for (int i = 0; i < 5; i++)
                                 {
-                                    renverio.monate.folgemonatPerson(mi, pStart, ref ac, ref pi);
+                                    renverio.monate.folgemonatPerson(mi, pStart, out ac, out pi);
                                     if (pi == null || ac == null) break;
                                     try
                                     {
@@ -1078,7 +1078,7 @@ namespace Renverio
             {
                 if (renverio.fst.ma.plz.Length < 3 || p.anschrift.plz.Length < 3)
                 {
-                    a.bundesland = (Fst.Bundesland)0;
+                    a.bundesland = (SyroZa.Fst.Bundesland)0;
                     a.rechtskreisAbw = false;
                 }
                 else if (renverio.fst.ma.plz[0] != p.anschrift.plz[0] && renverio.fst.ma.plz[1] != p.anschrift.plz[1])
@@ -1091,7 +1091,7 @@ namespace Renverio
                     System.Windows.Forms.MessageBox.Show("\nDie PLZ der Firmenanschrift unterscheidet\n"
                                                        + "sich nicht von der PLZ der AN-Anschrift an den ersten beiden\n" + "Stellen.\n\nDas Feld 'Abw. Bundesland' unter <Sonstiges> wird auf Grund-\n"
                                                        + "einstellung zurückgesetzt", "Fehler: Abw. Bundesland");
-                    a.bundesland = (Fst.Bundesland)0;
+                    a.bundesland = (SyroZa.Fst.Bundesland)0;
                     a.rechtskreisAbw = false;
                 }
             }
