@@ -19,10 +19,6 @@ public class TransportTests : IDisposable
 
     public TransportTests()
     {
-        // The program is German: rates and amounts are read with German number formats.
-        System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
-        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-        zurueck.Add(() => System.Threading.Thread.CurrentThread.CurrentCulture = kultur);
         Directory.CreateDirectory(dir);
         Setze("Software\\Microlobu", "Registriernummer", "1234567890");
         renverio = new SyroZa.Renverio(dir);
