@@ -301,11 +301,8 @@ namespace Renverio
                 upLoadText.Text = "";
 				return;
 			}
-			// These three steps cut the client file name out of the local path, so that only the
-			// name is used on the server.
-			filename = StrFn.mirror(locfilename);
-			filename = filename.Substring(0, filename.IndexOf('\\'));
-			filename = StrFn.mirror(filename);
+			// Only the client file name, without the local path, is used on the server.
+			filename = Path.GetFileName(locfilename);
 			string dupl = "";
 			// Looks for the smallest unused three-digit suffix among the server entries. For
 			// example, i = 7 gives "0007", which becomes "007" and then "_007". The loop ends only
@@ -524,7 +521,11 @@ namespace Renverio
             // help folder is then taken next to the project directory.
             if (hlpbasisfile.EndsWith("\\bin\\Debug") || hlpbasisfile.EndsWith("\\bin\\Release"))
                 hlpbasisfile = hlpbasisfile.Substring(0, hlpbasisfile.Length - 6 - 4) + "\\RenverioHelp";
-            Help.ShowHelp(this, hlpbasisfile + "\\RenverioHelp.chm");
+            // Mono's Help.ShowHelp does nothing, so there the file goes to the system's viewer.
+            if (Type.GetType("Mono.Runtime") != null)
+                SyroZa.Rtf.open(Path.Combine(hlpbasisfile, "RenverioHelp.chm"));
+            else
+                Help.ShowHelp(this, hlpbasisfile + "\\RenverioHelp.chm");
 		}
 
         private void linkUpdate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -541,6 +542,8 @@ namespace Renverio
             // with it.
             renverio.close();
             renverio.open(filename);
+            // open liest den Mandanten neu ein, die Anzeige muss auf die neuen Monate zeigen
+            updateRenverio();
             SichernImport sichern = new SichernImport(renverio);
             sichern.ShowDialog();
             if (sichern.updateRenverio)

@@ -234,6 +234,8 @@ namespace Renverio
 						}
 					}
 
+					// Mono/Linux: Windows-Pfadtrenner umsetzen, wie SyroZa.Renverio es für seine Dateien tut
+					path = path.Replace('\\', Path.DirectorySeparatorChar);
 					SyroZa.Renverio.Log("Pfad: " +  path);
 
 					if (!Directory.Exists(path))
@@ -368,6 +370,8 @@ namespace Renverio
 									, ex2);
 							}
 							renverio.monate.letzter.personen.neuRelease();
+							// Die Beispielperson kommt ohne Monat; ohne ihn lehnt checkKeys das Speichern ab.
+							renverio.personenIdsReparieren();
 						}
 						else
 						{	throw new Exception("Zuletzt bearbeiteter Mandant \"" + lastmandant + "\" konnte nicht geöffnet werden.", ex);

@@ -27,9 +27,27 @@ namespace SyroZa
             return ende < 0 ? "" : xml.Substring(start, ende - start);
         }
 
+        /// <summary>
+        /// Einstellung name aus HKLM\Software\Microlobu; vorgabe, wenn sie fehlt.
+        /// </summary>
+        public static string Einstellung(string name, string vorgabe)
+        {
+            return Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Microlobu", name, null) as string ?? vorgabe;
+        }
+
+        /// <summary>
+        /// Die Adresse url, bei gesetzter Einstellung name auf deren Server umgelenkt (Schema,
+        /// Rechner und Port von dort; Pfad und Abfrage bleiben).
+        /// </summary>
+        public static string Adresse(string name, string url)
+        {
+            string server = Einstellung(name, null);
+            return server == null ? url : new Uri(new Uri(server), new Uri(url).PathAndQuery).ToString();
+        }
+
         static string ElsterServer
         {
-            get { return Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Microlobu", "ElsterServer", null) as string ?? "http://127.0.0.1:8081/"; }
+            get { return Einstellung("ElsterServer", "http://127.0.0.1:8081/"); }
         }
 
         /// <summary>
@@ -82,10 +100,9 @@ namespace SyroZa
 
         static bool transmitViaERiCServer(string dienst, string datenteil, string verfahren, string jahr, out string response, string testmerker, string kdNr, string regNr, string stNr)
         {
-            string daten = "verfahren=" + Uri.EscapeDataString(verfahren) + "&jahr=" + Uri.EscapeDataString(jahr)
-                + "&testmerker=" + Uri.EscapeDataString(testmerker) + "&kdnr=" + Uri.EscapeDataString(kdNr)
-                + "&regnr=" + Uri.EscapeDataString(regNr) + "&stnr=" + Uri.EscapeDataString(stNr)
-                + "&datenteil=" + Uri.EscapeDataString(datenteil);
+            Func<string, string> f = wert => Uri.EscapeDataString(wert ?? "");
+            string daten = "verfahren=" + f(verfahren) + "&jahr=" + f(jahr) + "&testmerker=" + f(testmerker)
+                + "&kdnr=" + f(kdNr) + "&regnr=" + f(regNr) + "&stnr=" + f(stNr) + "&datenteil=" + f(datenteil);
             try
             {
                 response = SendViaHttp(new Uri(new Uri(ElsterServer), dienst).ToString(), daten);
