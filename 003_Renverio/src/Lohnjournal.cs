@@ -29,7 +29,7 @@ namespace Renverio
 		/// <summary>
 		/// The journal text; persons without gross pay and payout are left out, as on the payslips.
 		/// </summary>
-		private static string journal(SyroZa.Renverio renverio, Monat monat)
+		public static string journal(SyroZa.Renverio renverio, Monat monat)
 		{
 			StringBuilder s = new StringBuilder();
 			s.Append("Lohnjournal " + monat.ToString() + "    " + renverio.ToString().Trim() + "\r\n\r\n");
