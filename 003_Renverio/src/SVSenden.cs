@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using BC;
-using Microsoft.Win32;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using OpenQA.Selenium.Edge;
@@ -60,24 +59,16 @@ namespace Renverio
 			if (listDaten.Items.Count > 0) listDaten.SelectedIndex = 0;
 		}
 
-		/// <summary>A setting under HKLM\Software\Microlobu, or vorgabe when it is not set.</summary>
-		private static string einstellung(string name, string vorgabe)
-		{
-			RegistryKey reg = Registry.LocalMachine.OpenSubKey(@"Software\Microlobu");
-			string wert = reg == null ? null : reg.GetValue(name) as string;
-			return wert == null || wert == "" ? vorgabe : wert;
-		}
-
 		private static string portal
 		{
-			get { return einstellung("SvMeldeportal", "https://app.sv-meldeportal.de/de/login"); }
+			get { return Helpers.Einstellung("SvMeldeportal", "https://app.sv-meldeportal.de/de/login"); }
 		}
 
 		private IWebDriver starteBrowser()
 		{
-			string treiber = einstellung("WebDriverPfad", "");
-			string browser = einstellung("BrowserPfad", "");
-			string[] argumente = einstellung("BrowserArgumente", "").Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			string treiber = Helpers.Einstellung("WebDriverPfad", "");
+			string browser = Helpers.Einstellung("BrowserPfad", "");
+			string[] argumente = Helpers.Einstellung("BrowserArgumente", "").Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (chrome)
 			{
 				ChromeOptions o = new ChromeOptions();
