@@ -111,7 +111,7 @@ public class Kkassen : System.Windows.Forms.Form
 		string file = "kkSaetze.xml";
 		// The update date is the last write time of the rate file. The field keeps its designer
 		// text if the file does not exist.
-		file = renverio.kkassen.getPathKK() + "\\kksaetze.xml";
+		file = Path.Combine(renverio.kkassen.getPathKK(), "KkSaetze.xml");
 		if(File.Exists(file))
 			{
 			DateTime d = Directory.GetLastWriteTime(file);

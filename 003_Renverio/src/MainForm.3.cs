@@ -43,7 +43,7 @@ namespace Renverio
 				DateTime anfang = DateTime.Today;
 				bool ok = false;
 				string datei = "KkSaetze.xml";
-				datei = renverio.kkassen.getPathKK()+"\\KkSaetze.xml";
+				datei = Path.Combine(renverio.kkassen.getPathKK(), "KkSaetze.xml");
 				if (File.Exists(datei))
 				{
 					anfang = System.IO.Directory.GetLastWriteTime(datei);
