@@ -643,6 +643,7 @@ namespace Renverio
         {
             person.GetVortragswerte(renverio);
             Vortrag fenster = new Vortrag(person, renverio, monat);
+            fenster.ShowDialog();
         }
     }
 }
