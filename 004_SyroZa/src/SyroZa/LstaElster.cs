@@ -612,8 +612,7 @@ namespace SyroZa {
 			string ma_plz_xml = StrFn.convertXml(StrFn.Left(renverio.fst.ma.plz,12));
 			string ma_ort_xml = StrFn.convertXml(StrFn.Left(renverio.fst.ma.ort,30));
 
-			// Remove(5) throws if the registration number has fewer than 5 characters.
-			string regNr5zeichen=renverio.GetRegistriernummer().Remove(5);
+			string regNr5zeichen=StrFn.Left(renverio.GetRegistriernummer(),5);
 
 			string datenLieferantStr=
 				ma_name_xml + " " + regNr5zeichen + "\n"
