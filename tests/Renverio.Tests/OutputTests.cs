@@ -276,6 +276,7 @@ public class OutputTests : IDisposable
         {
             string[] zeilen = File.ReadAllLines(Path.Combine(ordner, tabelle.Element("URL").Value), Encoding.Default);
             Assert.Equal(string.Join(";", tabelle.Descendants("VariableColumn").Select(c => c.Element("Name").Value)), zeilen[0]);
+            Assert.All(zeilen.Skip(1), z => Assert.Equal(zeilen[0].Split(';').Length, z.Split(';').Length));
         }
         string stammdaten = File.ReadAllText(Path.Combine(ordner, "arbeitnehmerstammdaten.csv"), Encoding.Default);
         Assert.Contains("Mustermann", stammdaten);
