@@ -73,7 +73,6 @@ public class OutputTests : IDisposable
         p.anschrift.name1 = name;
         p.anschrift.vorname = vorname;
         p.geburtstag = new DateTime(1980, 5, 1);
-        p.IdNr = "";
         p.rvsnr = "";
         p.an.taetigkeit = p.an.b1 = p.an.b2 = p.an.b3 = p.an.b4 = "";
         p.bankGehalt.account = konto;

@@ -200,6 +200,7 @@ namespace SyroZa
 			name = "";
 			listname = "";
 			rvsnr = "";
+			IdNr = "";
 			maennlich = true;
 			gebvorsatz = gebzusatz = gebname = "";
 			letzterElstamWechsel = new DateTime();
