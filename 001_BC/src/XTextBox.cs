@@ -35,11 +35,12 @@ namespace BC
 		/// <summary>
 		/// In the number modes the program sets a stored amount as its plain integer in the
 		/// smallest unit (betrag.ToString()); it is shown as StrFn.CurrencyString shows it, which
-		/// StrFn.CurrencyInt reads back to the same value.
+		/// StrFn.CurrencyInt reads back to the same value. An empty whole-number field that hides
+		/// its zero reads as "0" (the vacation days of the person screen).
 		/// </summary>
 		public override string Text
 		{
-			get { return base.Text; }
+			get { return mode == TextBoxModes.Integer && hideNull && base.Text == "" ? "0" : base.Text; }
 			set
 			{
 				long v;

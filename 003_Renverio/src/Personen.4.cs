@@ -943,7 +943,7 @@ namespace Renverio
             if (p.urlaub == null) p.urlaub = new Person.Urlaub();
             p.urlaub.resturlaub = (int)StrFn.CurrencyInt(this.Resturlaub.Text);
             p.urlaub.zugang = (int)StrFn.CurrencyInt(this.Zugang.Text);
-            // Convert.ToInt32 throws on empty or non-numeric text, and nothing here catches it.
+            // An empty day field reads as "0" (XTextBox, whole-number mode that hides its zero).
             p.urlaub.von1 = Convert.ToInt32(this.Von1.Text);
             p.urlaub.bis1 = Convert.ToInt32(this.Bis1.Text);
             p.urlaub.tage1 = (int)StrFn.CurrencyInt(this.Tage1.Text);

@@ -92,7 +92,7 @@ namespace Renverio
     private void Resturlaub_TextChanged(object sender, System.EventArgs e)
     {
       SyroZa.Person.Urlaub u = new SyroZa.Person.Urlaub();
-      // Convert.ToInt32 throws on an empty or non-numeric Von or Bis field.
+      // An empty Von or Bis field reads as "0" (XTextBox, whole-number mode that hides its zero).
       u.resturlaub = (int)StrFn.CurrencyInt(Resturlaub.Text);
       u.zugang = (int)StrFn.CurrencyInt(Zugang.Text);
       u.von1 = Convert.ToInt32(Von1.Text);

@@ -98,4 +98,26 @@ public class FormsTests : IDisposable
         Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, "ANDERERAN80E17W", 2024, "0101", "3112", false));
         Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2023, "0101", "3112", false));
     }
+
+    // The person screen saves the shown person before it shows the chosen one, also when the
+    // shown person has no vacation data yet (its day fields are empty).
+    [Fact]
+    public void PersonScreenSwitchesBetweenPersons()
+    {
+        Monat februar = renverio.monate.letzter;
+        Person neu = februar.personen.neu(renverio.fst.kistrk);
+        neu.name = "Neu, Nina";
+        neu.rvsnr = februar.personen[person.key].rvsnr = "12150380S004";
+        using (Renverio.Personen dialog = new Renverio.Personen(renverio, februar, neu.key, false))
+        {
+            dialog.Show();
+            System.Windows.Forms.ComboBox liste = (System.Windows.Forms.ComboBox)typeof(Renverio.Personen)
+                .GetField("Person", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+            Assert.Equal(neu.key, dialog.displayedKey);
+            liste.SelectedItem = februar.personen[person.key];
+            Assert.Equal(person.key, dialog.displayedKey);
+            liste.SelectedItem = neu;
+            Assert.Equal(neu.key, dialog.displayedKey);
+        }
+    }
 }
