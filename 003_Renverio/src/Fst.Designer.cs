@@ -46,6 +46,10 @@ namespace Renverio
 		private System.Windows.Forms.TextBox txtBic;
 		private System.Windows.Forms.Label lblInhaber;
 		private System.Windows.Forms.TextBox txtInhaber;
+		private System.Windows.Forms.Label lblKonto;
+		private System.Windows.Forms.TextBox txtKonto;
+		private System.Windows.Forms.Label lblBlz;
+		private System.Windows.Forms.TextBox txtBlz;
 		private System.Windows.Forms.Label lblBerName;
 		private System.Windows.Forms.TextBox txtBerName;
 		private System.Windows.Forms.Label lblBerStrasse;
@@ -124,6 +128,10 @@ namespace Renverio
 			this.txtBic = new System.Windows.Forms.TextBox();
 			this.lblInhaber = new System.Windows.Forms.Label();
 			this.txtInhaber = new System.Windows.Forms.TextBox();
+			this.lblKonto = new System.Windows.Forms.Label();
+			this.txtKonto = new System.Windows.Forms.TextBox();
+			this.lblBlz = new System.Windows.Forms.Label();
+			this.txtBlz = new System.Windows.Forms.TextBox();
 			this.lblBerName = new System.Windows.Forms.Label();
 			this.txtBerName = new System.Windows.Forms.TextBox();
 			this.lblBerStrasse = new System.Windows.Forms.Label();
@@ -216,6 +224,10 @@ namespace Renverio
 			this.tabBank.Controls.Add(this.txtBic);
 			this.tabBank.Controls.Add(this.lblInhaber);
 			this.tabBank.Controls.Add(this.txtInhaber);
+			this.tabBank.Controls.Add(this.lblKonto);
+			this.tabBank.Controls.Add(this.txtKonto);
+			this.tabBank.Controls.Add(this.lblBlz);
+			this.tabBank.Controls.Add(this.txtBlz);
 			this.tabBank.Name = "tabBank";
 			this.tabBank.TabIndex = 3;
 			this.tabBank.Text = "Bank";
@@ -548,6 +560,36 @@ namespace Renverio
 			this.txtInhaber.Name = "txtInhaber";
 			this.txtInhaber.Size = new System.Drawing.Size(300, 20);
 			this.txtInhaber.TabIndex = 7;
+			// 
+			// lblKonto
+			// 
+			this.lblKonto.Location = new System.Drawing.Point(8, 117);
+			this.lblKonto.Name = "lblKonto";
+			this.lblKonto.Size = new System.Drawing.Size(130, 16);
+			this.lblKonto.TabIndex = 8;
+			this.lblKonto.Text = "Kon&to:";
+			// 
+			// txtKonto
+			// 
+			this.txtKonto.Location = new System.Drawing.Point(138, 114);
+			this.txtKonto.Name = "txtKonto";
+			this.txtKonto.Size = new System.Drawing.Size(120, 20);
+			this.txtKonto.TabIndex = 9;
+			// 
+			// lblBlz
+			// 
+			this.lblBlz.Location = new System.Drawing.Point(8, 143);
+			this.lblBlz.Name = "lblBlz";
+			this.lblBlz.Size = new System.Drawing.Size(130, 16);
+			this.lblBlz.TabIndex = 10;
+			this.lblBlz.Text = "B&LZ:";
+			// 
+			// txtBlz
+			// 
+			this.txtBlz.Location = new System.Drawing.Point(138, 140);
+			this.txtBlz.Name = "txtBlz";
+			this.txtBlz.Size = new System.Drawing.Size(120, 20);
+			this.txtBlz.TabIndex = 11;
 			// 
 			// lblBerName
 			// 

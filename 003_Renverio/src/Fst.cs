@@ -42,6 +42,8 @@ namespace Renverio
 			txtIban.Text = f.bank.iban;
 			txtBic.Text = f.bank.bic;
 			txtInhaber.Text = f.bank.holder;
+			txtKonto.Text = f.bank.account;
+			txtBlz.Text = f.bank.bankcode;
 			txtBerName.Text = f.ber.name1;
 			txtBerStrasse.Text = f.ber.strasse;
 			txtBerPlz.Text = f.ber.plz;
@@ -79,6 +81,8 @@ namespace Renverio
 			f.bank.iban = txtIban.Text.Replace(" ", "");
 			f.bank.bic = txtBic.Text.Trim();
 			f.bank.holder = txtInhaber.Text;
+			f.bank.account = txtKonto.Text.Trim();
+			f.bank.bankcode = txtBlz.Text.Trim();
 			f.ber.name1 = txtBerName.Text;
 			f.ber.strasse = txtBerStrasse.Text;
 			f.ber.plz = txtBerPlz.Text;
