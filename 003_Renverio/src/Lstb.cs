@@ -360,7 +360,7 @@ namespace Renverio
 
 		/// <summary>
 		/// The printout of the certificate built from the data part and the annual values, as RTF.
-		/// It holds the placeholders [DatumTransfer] and [DatumProtokoll], which the callers fill
+		/// It holds the placeholder [DatumProtokoll] (before 2012 also [DatumTransfer]), which the callers fill
 		/// after sending and after fetching the protocol. vorschau marks a print before sending.
 		/// </summary>
 		public static string lstbDruck(SyroZa.Renverio renverio, Monat monat, Person person, string daten, Lstform lb, bool vorschau, string kennwort, bool storno)
@@ -392,7 +392,8 @@ namespace Renverio
 				foreach (object[] z in zeilen(lb))
 					s.Append(StrFn.LeftAligned(((string)z[0]).PadLeft(3) + ". " + z[1], 62) + StrFn.CurrencyString((long)z[2]).PadLeft(14) + "\n");
 			}
-			s.Append("\n[DatumTransfer]\n[DatumProtokoll]\n");
+			// From 2012 on the ticket line carries the send date, and LstbProtokoll fills only [DatumProtokoll].
+			s.Append(monat.jahr < 2012 ? "\n[DatumTransfer]\n[DatumProtokoll]\n" : "\n[DatumProtokoll]\n");
 			return rtf(s.ToString());
 		}
 
