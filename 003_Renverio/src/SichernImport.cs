@@ -76,11 +76,11 @@ namespace Renverio
 			{
 				foreach (string maname in Mandanten.CheckedItems)
 				{
-					File.Copy (renverio.path + "\\" + maname + ".sal", pfad + "\\" + maname + ".sal", true);	
+					File.Copy (Path.Combine(renverio.path, maname + ".sal"), Path.Combine(pfad, maname + ".sal"), true);	
 				}
 				foreach (string maname in Mandanten.CheckedItems)
 				{
-					if (!File.Exists (pfad + "\\" + maname + ".sal"))
+					if (!File.Exists (Path.Combine(pfad, maname + ".sal")))
 					{
 						nicht_gesichert += maname + "; ";
 					}
@@ -130,15 +130,15 @@ namespace Renverio
 					{
 						updateRenverio = true;
 						string orgname = renverio.filename;
-						if (!File.Exists(renverio.path + "\\" + importiert + ".sal"))
+						if (!File.Exists(Path.Combine(renverio.path, importiert + ".sal")))
 						{
 							MessageBox.Show ("Fehler bei Import. Datei zu geöffnetem Mandanten nicht vorhanden.", "Fehler bei Import", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);	
 							return;
 						}
 						renverio.close ();
 
-						File.Copy (renverio.path + "\\" + importiert + ".sal", renverio.path + "\\" + importiert + ".bak", true);
-						File.Copy (savefile.FileName, renverio.path + "\\" + importiert + ".sal", true);
+						File.Copy (Path.Combine(renverio.path, importiert + ".sal"), Path.Combine(renverio.path, importiert + ".bak"), true);
+						File.Copy (savefile.FileName, Path.Combine(renverio.path, importiert + ".sal"), true);
 						try 
 						{						
 							renverio.open (orgname);
@@ -146,18 +146,18 @@ namespace Renverio
 						catch 
 						{
 							renverio.close ();
-							File.Copy (renverio.path + "\\" + importiert + ".bak", renverio.path + "\\" + importiert + ".sal", true);
+							File.Copy (Path.Combine(renverio.path, importiert + ".bak"), Path.Combine(renverio.path, importiert + ".sal"), true);
 							renverio.open (orgname);
 							throw; 
 						}
 					}
 					else
 					{
-						if (File.Exists(renverio.path + "\\" + importiert + ".sal")) 
+						if (File.Exists(Path.Combine(renverio.path, importiert + ".sal"))) 
 						{ 
-							File.Copy (renverio.path + "\\" + importiert + ".sal", renverio.path + "\\" + importiert + ".bak", true);
+							File.Copy (Path.Combine(renverio.path, importiert + ".sal"), Path.Combine(renverio.path, importiert + ".bak"), true);
 						}
-						File.Copy (savefile.FileName, renverio.path + "\\" + importiert + ".sal", true);
+						File.Copy (savefile.FileName, Path.Combine(renverio.path, importiert + ".sal"), true);
 						mlist = SyroZa.Renverio.Mandantenliste.getListe (renverio.path);
 						SichernImport_Load (sender,e);
 					}
