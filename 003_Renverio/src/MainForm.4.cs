@@ -808,9 +808,9 @@ namespace Renverio
 			try
 			{
 				if (menuFehlerinfos.Checked)
-					File.WriteAllText(renverio.path + @"\debug.txt", "");
+					File.WriteAllText(Path.Combine(renverio.path, "debug.txt"), "");
 				else
-					File.Delete(renverio.path + @"\debug.txt");
+					File.Delete(Path.Combine(renverio.path, "debug.txt"));
 			}
             catch (Exception e2)
             {

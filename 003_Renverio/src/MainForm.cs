@@ -672,7 +672,7 @@ namespace Renverio
 				berechne();
 				try
 				{
-					menuFehlerinfos.Checked = File.Exists(renverio.path + @"\debug.txt");
+					menuFehlerinfos.Checked = File.Exists(Path.Combine(renverio.path, "debug.txt"));
 				}
 				catch
 				{}
