@@ -27,7 +27,8 @@ namespace Renverio
 			zeile(s, "RV-Satz %", pd.rvprz);
 			zeile(s, "AV-Satz %", pd.avprz);
 			zeile(s, "PV-Satz %", pd.pvprz);
-			zeile(s, "PV-Satz AN-Anteil %", pd.pvprz_an);
+			// pvprz_an is the employee share in Saxony, in thousandths of a percent (2200 = 2,200 %).
+			s.AppendFormat("{0,-30}{1,14}\r\n", "PV-Satz AN-Anteil Sachsen %", StrFn.CurrencyString(pd.pvprz_an, 3));
 			zeile(s, "PV-Zuschlag Kinderlose %", pd.pvauf);
 			zeile(s, "Insolvenzgeldumlage %", pd.iu);
 			zeile(s, "Pauschalbeitrag RV %", pd.rv_pauschprz);
