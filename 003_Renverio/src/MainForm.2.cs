@@ -189,6 +189,9 @@ namespace Renverio
                     string n;
 
                     SyroZa.Renverio.Mandantenliste.Mandant[] ml = SyroZa.Renverio.Mandantenliste.getListe(renverio.path);
+                    // Detached while the list is refilled, as in mi_openMandant_Click, so selecting the new client
+                    // does not reopen it and refill the list in the middle of this loop.
+                    comboMandant.SelectedIndexChanged -= new System.EventHandler(comboMandant_SelectedIndexChanged);
                     comboMandant.Items.Clear();
                     foreach (SyroZa.Renverio.Mandantenliste.Mandant m in ml)
                     {
@@ -208,6 +211,7 @@ namespace Renverio
                         // Compares the untrimmed name to keep the new client selected.
                         if (m.name == renverio.maName) comboMandant.SelectedIndex = comboMandant.Items.Count - 1;
                     }
+                    comboMandant.SelectedIndexChanged += new System.EventHandler(comboMandant_SelectedIndexChanged);
 
                     updateRenverio();
 
