@@ -12,9 +12,10 @@ does not decrypt is refused with a SOAP fault.
 Start: python3 stubs/FileTransferService/fts.py --port 8082 --daten /tmp/fts   (port 0: a free
 one; the first line printed is "port N").
 """
-import argparse, base64, os, re, subprocess
+import base64, os, re, subprocess, sys
 import xml.etree.ElementTree as ET
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+sys.path.insert(0, os.path.dirname(os.path.dirname(os.path.abspath(__file__))))
+import standin
 
 TNS = "{http://tempuri.org/}"
 SCHLUESSEL = os.path.join(os.path.dirname(os.path.abspath(__file__)), "server_key.pem")
@@ -54,7 +55,7 @@ def ablegen(daten, folder, docname, dokument):
             f.write(inhalt)
 
 
-class Handler(BaseHTTPRequestHandler):
+class Handler(standin.Handler):
     def do_POST(self):
         try:
             umschlag = ET.fromstring(self.rfile.read(int(self.headers.get("Content-Length", 0))))
@@ -65,20 +66,8 @@ class Handler(BaseHTTPRequestHandler):
         except Exception as e:
             status, body = 500, antwort("<soap:Fault><faultcode>soap:Server</faultcode><faultstring>%s</faultstring>"
                                         "</soap:Fault>" % str(e).replace("&", "&amp;").replace("<", "&lt;"))
-        self.send_response(status)
-        self.send_header("Content-Type", "text/xml; charset=utf-8")
-        self.send_header("Content-Length", str(len(body)))
-        self.end_headers()
-        self.wfile.write(body)
+        self.senden(body, "text/xml; charset=utf-8", status)
 
 
 if __name__ == "__main__":
-    a = argparse.ArgumentParser()
-    a.add_argument("--port", type=int, default=8082)
-    a.add_argument("--daten", default="/tmp/fts")
-    args = a.parse_args()
-    os.makedirs(args.daten, exist_ok=True)
-    server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
-    server.daten = args.daten
-    print("port", server.server_address[1], flush=True)
-    server.serve_forever()
+    standin.starte(Handler, 8082, ("daten", "/tmp/fts"))

@@ -15,9 +15,10 @@ see kassen.json beside this file), in the XML shapes that the program reads:
 Start: python3 stubs/download/download.py --port 8083 --kassen stubs/download/kassen.json
 (port 0: a free one; the first line printed is "port N").
 """
-import argparse, datetime, io, json, zipfile
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+import datetime, io, json, os, sys, zipfile
 from xml.sax.saxutils import escape
+sys.path.insert(0, os.path.dirname(os.path.dirname(os.path.abspath(__file__))))
+import standin
 
 
 def monat(datum):  # "2025-01-01" -> "01/2025"
@@ -81,7 +82,7 @@ def gezippt(name, text):
     return puffer.getvalue()
 
 
-class Handler(BaseHTTPRequestHandler):
+class Handler(standin.Handler):
     def do_GET(self):
         with open(self.server.kassen, encoding="utf-8") as f:
             d = json.load(f)
@@ -96,19 +97,8 @@ class Handler(BaseHTTPRequestHandler):
                     "</body></html>" % escape(d["versionsdatum"])).encode("ascii")
         else:
             return self.send_error(404)
-        self.send_response(200)
-        self.send_header("Content-Type", typ)
-        self.send_header("Content-Length", str(len(body)))
-        self.end_headers()
-        self.wfile.write(body)
+        self.senden(body, typ)
 
 
 if __name__ == "__main__":
-    a = argparse.ArgumentParser()
-    a.add_argument("--port", type=int, default=8083)
-    a.add_argument("--kassen", required=True)
-    args = a.parse_args()
-    server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
-    server.kassen = args.kassen
-    print("port", server.server_address[1], flush=True)
-    server.serve_forever()
+    standin.starte(Handler, 8083, ("kassen", None))

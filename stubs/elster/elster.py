@@ -16,9 +16,10 @@
 Start: python3 stubs/elster/elster.py --port 8081 --daten /tmp/elster   (port 0: a free one;
 the first line printed is "port N"). Everything received lands in the --daten folder.
 """
-import argparse, base64, json, os, re, uuid, urllib.parse
+import base64, json, os, re, sys, uuid, urllib.parse
 import xml.etree.ElementTree as ET
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+sys.path.insert(0, os.path.dirname(os.path.dirname(os.path.abspath(__file__))))
+import standin
 
 NS = "http://www.elster.de/elsterxml/schema/v11"
 ENVELOPED_DATA = bytes.fromhex("06092a864886f70d010703")  # OID 1.2.840.113549.1.7.3
@@ -35,14 +36,9 @@ def elster(verfahren, datenart, ticket, code, text, datenteil=""):
             "</TransferHeader>%s</Elster>" % (NS, esc(verfahren), esc(datenart), ticket, code, esc(text), datenteil))
 
 
-class Handler(BaseHTTPRequestHandler):
+class Handler(standin.Handler):
     def antwort(self, text, typ="text/xml; charset=utf-8"):
-        body = text.encode("utf-8")
-        self.send_response(200)
-        self.send_header("Content-Type", typ)
-        self.send_header("Content-Length", str(len(body)))
-        self.end_headers()
-        self.wfile.write(body)
+        self.senden(text.encode("utf-8"), typ)
 
     def ablage(self, name):
         return os.path.join(self.server.daten, name)
@@ -146,12 +142,4 @@ def protokoll(lieferung):
 
 
 if __name__ == "__main__":
-    a = argparse.ArgumentParser()
-    a.add_argument("--port", type=int, default=8081)
-    a.add_argument("--daten", default="/tmp/elster")
-    args = a.parse_args()
-    os.makedirs(args.daten, exist_ok=True)
-    server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
-    server.daten = args.daten
-    print("port", server.server_address[1], flush=True)
-    server.serve_forever()
+    standin.starte(Handler, 8081, ("daten", "/tmp/elster"))

@@ -12,8 +12,9 @@ and SV reports through a browser (Selenium).
 Start: python3 stubs/meldeportal/portal.py --port 8085 --daten /tmp/meldeportal   (port 0: a free
 one; the first line printed is "port N"). Setting SvMeldeportal = http://127.0.0.1:8085/de/login.
 """
-import argparse, email.parser, email.policy, html, json, os, re, uuid, urllib.parse
-from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+import email.parser, email.policy, html, json, os, re, sys, uuid, urllib.parse
+sys.path.insert(0, os.path.dirname(os.path.dirname(os.path.abspath(__file__))))
+import standin
 
 FORMULARE = {
     "beitragsnachweis": ("Beitragsnachweis", "betriebsnummer krankenkasse zeitraumVon zeitraumBis rechtskreis bg1000 bg3000 "
@@ -29,22 +30,16 @@ def seite(titel, inhalt):
             % (titel, titel, inhalt)).encode("utf-8")
 
 
-class Handler(BaseHTTPRequestHandler):
-    def senden(self, body, status=200, kopf=()):
-        self.send_response(status)
-        for k, v in kopf:
-            self.send_header(k, v)
-        self.send_header("Content-Type", "text/html; charset=utf-8")
-        self.send_header("Content-Length", str(len(body)))
-        self.end_headers()
-        self.wfile.write(body)
+class Handler(standin.Handler):
+    def html(self, body, status=200, kopf=()):
+        self.senden(body, "text/html; charset=utf-8", status, kopf)
 
     def angemeldet(self):
         m = re.search(r"sitzung=(\w+)", self.headers.get("Cookie", ""))
         return m and m.group(1) in self.server.sitzungen
 
     def anmeldeseite(self, grund=""):
-        self.senden(seite("SV-Meldeportal Anmeldung", "<p>%s</p><form method='post' action='/de/login' "
+        self.html(seite("SV-Meldeportal Anmeldung", "<p>%s</p><form method='post' action='/de/login' "
                           "enctype='multipart/form-data'>Zertifikat <input type='file' name='zertifikat'> PIN "
                           "<input type='password' name='pin'> <button type='submit'>Anmelden</button></form>"
                           % html.escape(grund)))
@@ -54,16 +49,16 @@ class Handler(BaseHTTPRequestHandler):
         if pfad == "/de/login" or not self.angemeldet():
             return self.anmeldeseite()
         if pfad == "/de/start":
-            return self.senden(seite("SV-Meldeportal", "".join("<p><a href='/de/%s'>%s</a></p>" % (k, v[0])
+            return self.html(seite("SV-Meldeportal", "".join("<p><a href='/de/%s'>%s</a></p>" % (k, v[0])
                                                                 for k, v in FORMULARE.items())))
         name = pfad.rsplit("/", 1)[-1]
         if name not in FORMULARE:
-            return self.senden(seite("Nicht gefunden", ""), 404)
+            return self.html(seite("Nicht gefunden", ""), 404)
         titel, felder = FORMULARE[name]
         zeilen = "".join("<p>%s <input type='text' name='%s'></p>" % (f, f) for f in felder.split())
         if name == "beitragsnachweis":
             zeilen += "<p>Korrektur <input type='checkbox' name='korrektur' value='1'></p>"
-        self.senden(seite(titel, "<form method='post' action='/de/%s'>%s<button type='submit' id='senden'>Senden"
+        self.html(seite(titel, "<form method='post' action='/de/%s'>%s<button type='submit' id='senden'>Senden"
                                  "</button></form>" % (name, zeilen)))
 
     def do_POST(self):
@@ -79,28 +74,20 @@ class Handler(BaseHTTPRequestHandler):
                 return self.anmeldeseite("Keine PIN angegeben.")
             sitzung = uuid.uuid4().hex
             self.server.sitzungen.add(sitzung)
-            return self.senden(b"", 303, [("Location", "/de/start"), ("Set-Cookie", "sitzung=%s; Path=/" % sitzung)])
+            return self.html(b"", 303, [("Location", "/de/start"), ("Set-Cookie", "sitzung=%s; Path=/" % sitzung)])
         name = pfad.rsplit("/", 1)[-1]
         if not self.angemeldet() or name not in FORMULARE:
             return self.anmeldeseite("Bitte anmelden.")
         werte = {k: v[0] for k, v in urllib.parse.parse_qs(daten.decode("utf-8"), keep_blank_values=True).items()}
         fehler = [f for f in ("betriebsnummer", "krankenkasse") if not re.fullmatch(r"\d{8}", werte.get(f, ""))]
         if fehler:
-            return self.senden(seite("Fehler", "<p>Ungültig: %s</p>" % ", ".join(fehler)))
+            return self.html(seite("Fehler", "<p>Ungültig: %s</p>" % ", ".join(fehler)))
         werte["formular"] = name
         with open(os.path.join(self.server.daten, "eingang.jsonl"), "a", encoding="utf-8") as f:
             f.write(json.dumps(werte, ensure_ascii=False) + "\n")
-        self.senden(seite("Eingangsbestätigung", "<p>%s für %s eingegangen.</p>"
+        self.html(seite("Eingangsbestätigung", "<p>%s für %s eingegangen.</p>"
                           % (FORMULARE[name][0], html.escape(werte["krankenkasse"]))))
 
 
 if __name__ == "__main__":
-    a = argparse.ArgumentParser()
-    a.add_argument("--port", type=int, default=8085)
-    a.add_argument("--daten", default="/tmp/meldeportal")
-    args = a.parse_args()
-    os.makedirs(args.daten, exist_ok=True)
-    server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
-    server.daten, server.sitzungen = args.daten, set()
-    print("port", server.server_address[1], flush=True)
-    server.serve_forever()
+    standin.starte(Handler, 8085, ("daten", "/tmp/meldeportal"), sitzungen=set())
