@@ -63,14 +63,6 @@ namespace Renverio
 				{
 					return true;
 				}
-				if (File.Exists (@"C:\programme\microlobu\sonderlizenz1.txt")) 
-				{
-					return true;
-				}
-				if (File.Exists (@"C:\microlobu\mandant\sonderlizenz2.sal")) 
-				{
-					return true;
-				}
 				return false;
 			} catch
 			{
