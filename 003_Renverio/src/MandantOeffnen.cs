@@ -391,20 +391,20 @@ namespace Renverio {
 					// copy is made first so the old data can be restored if the imported file
 					// fails to open.
 					if (renverio.maName.ToUpper()==filename.ToUpper()) {
-						if (!File.Exists(renverio.path+"\\"+filename+".sal")) {
+						if (!File.Exists(Path.Combine(renverio.path, filename+".sal"))) {
 							MessageBox.Show("Fehler bei Import. Datei zu geöffnetem Mandanten nicht vorhanden.", "Fehler bei Import", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 							return ;
 						}
 						// close() must come before the copies so the open client file is not
 						// overwritten while renverio still holds it.
 						renverio.close() ;
-						File.Copy(renverio.path+"\\"+filename+".sal", renverio.path+"\\"+filename+".bak", true);
-						File.Copy(dlg.FileName, renverio.path+"\\"+filename+".sal", true) ;
+						File.Copy(Path.Combine(renverio.path, filename+".sal"), Path.Combine(renverio.path, filename+".bak"), true);
+						File.Copy(dlg.FileName, Path.Combine(renverio.path, filename+".sal"), true) ;
 						try {
 							renverio.open(prevFilename) ;
 						} catch {
 							renverio.close() ;
-							File.Copy(renverio.path+"\\"+filename+".bak", renverio.path+"\\"+filename+".sal", true);
+							File.Copy(Path.Combine(renverio.path, filename+".bak"), Path.Combine(renverio.path, filename+".sal"), true);
 							renverio.open(prevFilename) ;
 							// Rethrown after restoring the backup so the outer handler reports the
 							// failure instead of the success message.
@@ -427,7 +427,7 @@ namespace Renverio {
 						}
 						// The copy keeps the source file name, so an existing client with the same
 						// name in the data folder is overwritten.
-						File.Copy(dlg.FileName, renverio.path+"\\"+filename+".sal", true) ;
+						File.Copy(dlg.FileName, Path.Combine(renverio.path, filename+".sal"), true) ;
 						mlist = null ;
 						mlist = SyroZa.Renverio.Mandantenliste.getListe(renverio.path) ;
 						Liste.Items.Clear() ;
