@@ -1538,9 +1538,9 @@ namespace Renverio
 			string f0="";
 			// A GEHALT.RTF in the program folder takes precedence over the built-in lohn.rtf. A
 			// read error is only shown, and processing continues with an empty template.
-			if(System.IO.File.Exists(Application.StartupPath + "\\GEHALT.RTF"))
+			if(System.IO.File.Exists(System.IO.Path.Combine(Application.StartupPath, "GEHALT.RTF")))
 			{
-				file=Application.StartupPath + "\\GEHALT.RTF";
+				file=System.IO.Path.Combine(Application.StartupPath, "GEHALT.RTF");
 				try
 				{
 					rtfvorlage=SyroZa.Rtf.readDiskVorlage(file);
