@@ -384,41 +384,7 @@ namespace SyroZa
                 zeitraum_ = new Zeitraum();
                 zeitraum.Add(zeitraum_);
             }
-            // A new month is added only when the period is empty or ends before this month's first
-            // day. Closing the same month again overwrites its days in place.
-            if (zeitraum_.laenge == 0 || zeitraum_.bis < new DateTime(jahr, monat, 1)) zeitraum_.neuerMonat(monat, jahr, an.pgs, an.bgs, an.kkasse);
-            for (int i = 1; i <= DateTime.DaysInMonth(jahr, monat); i++)//Alle Tage
-            {
-                Tag t = zeitraum_[i, monat, jahr];
-                t.pgs = an.pgs;
-                t.bgs = an.bgs;
-                t.kkasse = an.kkasse;
-                // rechtskreisAbw flips the legal area of the installation for this employment.
-                t.bWest = an.rechtskreisAbw ? !renverio.isWest() : renverio.isWest();
-                // Entry, exit and interruption flags are reset per day so that re-closing a month
-                // does not keep markers from an earlier run.
-                t.eintritt = t.austritt = t.unterbrechnung = t.wiederbeginn = false;
-                t.Gleitzone = an.gleitzone2;
-                t.eintrittsgrund = t.austrittsgrund = 0;
-                try
-                {
-                    if (an.eintritt == zeitraum_[i, monat, jahr])
-                    {
-                        t.eintritt = true;
-                        t.eintrittsgrund = an.eintrittsgrund;
-                    }
-                }
-                catch { }
-                if (an.austritt == zeitraum_[i, monat, jahr])
-                {
-                    t.austritt = true;
-                    t.austrittsgrund = an.austrittsgrund;
-                }
-                zeitraum_[i, monat, jahr] = t;
-            }
-            // Interruptions are continued from the state of the last day before the month, so an
-            // absence running over the month boundary is not treated as starting anew.
-            zeitraum_.SetUnterbrechungen(monat, jahr, an.ub, zeitraum_.getVortag(1, monat, jahr).unterbrechnung, zeitraum_.getVortag(1, monat, jahr).unterbrechungsgrund);
+            MonatEintragen(zeitraum_, monat, jahr, an);
             #region PNr-Änderung im Meldearchiv nachrechnen
             // The personnel number changed in this month. The old key's history is rebuilt first,
             // so its reports and period data are current before they are carried over.
@@ -458,6 +424,49 @@ namespace SyroZa
                 meldungen.AddRange(GeneriereMeldungAnhandDerZeitraeume(Vormonat.Month, Vormonat.Year, monat, jahr, Abrechnungszeitpunkt, zeitraum_, p, an, fst));
             }
             catch { }
+        }
+        /// <summary>
+        /// Enters the month's days into the period with the An's groups, fund, legal area, entry,
+        /// exit and interruptions; Renverio.meldegrund builds its period with it as well.
+        /// </summary>
+        internal void MonatEintragen(Zeitraum zeitraum_, int monat, int jahr, An an)
+        {
+            Renverio renverio = (Renverio)parent;
+            // A new month is added only when the period is empty or ends before this month's first
+            // day. Closing the same month again overwrites its days in place.
+            if (zeitraum_.laenge == 0 || zeitraum_.bis < new DateTime(jahr, monat, 1)) zeitraum_.neuerMonat(monat, jahr, an.pgs, an.bgs, an.kkasse);
+            for (int i = 1; i <= DateTime.DaysInMonth(jahr, monat); i++)//Alle Tage
+            {
+                Tag t = zeitraum_[i, monat, jahr];
+                t.pgs = an.pgs;
+                t.bgs = an.bgs;
+                t.kkasse = an.kkasse;
+                // rechtskreisAbw flips the legal area of the installation for this employment.
+                t.bWest = an.rechtskreisAbw ? !renverio.isWest() : renverio.isWest();
+                // Entry, exit and interruption flags are reset per day so that re-closing a month
+                // does not keep markers from an earlier run.
+                t.eintritt = t.austritt = t.unterbrechnung = t.wiederbeginn = false;
+                t.Gleitzone = an.gleitzone2;
+                t.eintrittsgrund = t.austrittsgrund = 0;
+                try
+                {
+                    if (an.eintritt == zeitraum_[i, monat, jahr])
+                    {
+                        t.eintritt = true;
+                        t.eintrittsgrund = an.eintrittsgrund;
+                    }
+                }
+                catch { }
+                if (an.austritt == zeitraum_[i, monat, jahr])
+                {
+                    t.austritt = true;
+                    t.austrittsgrund = an.austrittsgrund;
+                }
+                zeitraum_[i, monat, jahr] = t;
+            }
+            // Interruptions are continued from the state of the last day before the month, so an
+            // absence running over the month boundary is not treated as starting anew.
+            zeitraum_.SetUnterbrechungen(monat, jahr, an.ub, zeitraum_.getVortag(1, monat, jahr).unterbrechnung, zeitraum_.getVortag(1, monat, jahr).unterbrechungsgrund);
         }
         public void RemoveMonat(int jahr, int monat)
         {
