@@ -51,6 +51,7 @@ namespace SyroZa {
       brutto(an, renverio);
       sozialversicherung(p, an, renverio, monat, pd);
       steuer(p, an, renverio, monat, pd);
+      an.meldegrund = renverio.meldegrund(monat, p, an);
     }
 
     #region Brutto

@@ -34,6 +34,40 @@ namespace SyroZa {
     public void monatPersonNeuberechnen(Monat monat, Person p) {
       new Berechnung(p, p.an, this, monat);
     }
+
+    /// <summary>
+    /// The DEÜV reason of the person's month (An.meldegrund, which the SV-Meldung lists), by the
+    /// reporting archive's rules: the person's months from January of the previous year on (as
+    /// the archive is rebuilt on loading), this one with an, go into a Zeitraum of their own, and
+    /// the month's reports are generated from it by an empty archive, so the client's archive stays
+    /// untouched. As in MonatAbschliessen the start of that Zeitraum counts as registered, unless
+    /// the month is the person's first. The first registration (10–13) goes before the first end
+    /// (30–36, 49, 51–53); 10 with 30 is 40.
+    /// </summary>
+    internal int meldegrund(Monat monat, Person p, An an) {
+      Meldearchiv2 archiv = new Meldearchiv2(this);
+      Zeitraum z = new Zeitraum();
+      DateTime erster = new DateTime(monat.jahr, monat.monat, 1), vormonat = erster.AddMonths(-1);
+      for (int i = 0; i < monate.Count; i++) {
+        Person q = monate[i].personen[p.key];
+        if (q != null && monate[i].jahr >= monat.jahr - 1 && new DateTime(monate[i].jahr, monate[i].monat, 1) < erster)
+          archiv.MonatEintragen(z, monate[i].monat, monate[i].jahr, q.an);
+      }
+      archiv.MonatEintragen(z, monat.monat, monat.jahr, an);
+      Tag start = z[0];
+      start.eintritt |= z.von < erster;
+      z[0] = start;
+      int anmeldung = 0, ende = 0;
+      try {
+        foreach (Meldung m in archiv.GeneriereMeldungAnhandDerZeitraeume(vormonat.Month, vormonat.Year, monat.monat, monat.jahr, erster, z, p, an, fst))
+          if (!m.storno && m.grund >= 10 && m.grund <= 13 && anmeldung == 0)
+            anmeldung = m.grund;
+          else if (!m.storno && m.grund >= 30 && m.grund <= 53 && m.grund != 50 && ende == 0)
+            ende = m.grund;
+      } catch {
+      }
+      return anmeldung == 10 && ende == 30 ? 40 : anmeldung != 0 ? anmeldung : ende;
+    }
     #endregion
 
     #region Lohnarten und Bemessungsgrundlagen
