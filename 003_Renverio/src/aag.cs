@@ -345,6 +345,8 @@ namespace Renverio
 
 			string an;
 			string adr;
+			// The tax office's address is made when first needed, as the wage-tax forms do.
+			if (renverio.fst.fa == null) renverio.fst.fa = new Anschrift();
 			// The first space splits the street into an and adr. When there is no space, IndexOf
 			// returns -1 and Substring throws. The catch then puts the whole street into an and
 			// leaves adr empty.

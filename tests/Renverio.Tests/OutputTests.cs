@@ -18,7 +18,6 @@ public class OutputTests : IDisposable
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "output-" + Guid.NewGuid().ToString("N"));
     readonly string ausgabe = Path.Combine(Path.GetTempPath(), "Renverio");
-    readonly System.Globalization.CultureInfo kultur = System.Threading.Thread.CurrentThread.CurrentCulture;
     readonly string pfad = Environment.GetEnvironmentVariable("PATH");
     readonly SyroZa.Renverio renverio;
     readonly Monat monat;
@@ -26,7 +25,6 @@ public class OutputTests : IDisposable
 
     public OutputTests()
     {
-        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
         Directory.CreateDirectory(dir);
         // The system's viewer and printer answer at once and show nothing.
         foreach (string programm in new[] { "xdg-open", "lp" })
@@ -60,7 +58,6 @@ public class OutputTests : IDisposable
 
     public void Dispose()
     {
-        System.Threading.Thread.CurrentThread.CurrentCulture = kultur;
         Environment.SetEnvironmentVariable("PATH", pfad);
         Directory.Delete(dir, true);
     }
@@ -280,6 +277,39 @@ public class OutputTests : IDisposable
         string stammdaten = File.ReadAllText(Path.Combine(ordner, "arbeitnehmerstammdaten.csv"), Encoding.Default);
         Assert.Contains("Mustermann", stammdaten);
         Assert.Contains("Erika", stammdaten);
+    }
+
+    // The person screen: the absence list of a person, and the town its postcode list offers.
+    [Fact]
+    public void AbsenceListAndPostcodeOfThePersonScreen()
+    {
+        max.an.ub[0] = new[] { 5, 12, 1 };
+        using (Renverio.Personen personen = new Renverio.Personen(renverio, monat, max.key, false))
+        {
+            personen.Show();
+            string liste = Text(Datei(() => Klick(personen, "FehlzeitListe_Click")));
+            Assert.Contains("Mustermann", liste);
+            Assert.Matches(@"  5   12  1\. Krankengeld", liste);
+            TextBox ort = (TextBox)personen.Controls.Find("Ort", true)[0];
+            ort.Text = "";
+            ((TextBox)personen.Controls.Find("Plz", true)[0]).Text = "50667";
+            Assert.Equal("Köln", ort.Text);
+        }
+    }
+
+    // The AAG data set of a refund of continued pay, shown as its control text.
+    [Fact]
+    public void AagDataSetHoldsPersonAndRefund()
+    {
+        max.an.eintritt = new DateTime(2020, 1, 1);
+        Form aag = new Renverio.aag(renverio, monat, max);
+        foreach (var feld in new[] { new[] { "erstVon", "08.01.2024" }, new[] { "erstBis", "19.01.2024" }, new[] { "letzterArbTag", "05.01.2024" },
+            new[] { "brutto", "3.000,00" }, new[] { "lohnfortzhlg", "1.200,00" } })
+            aag.Controls.Find(feld[0], true)[0].Text = feld[1];
+        string text = Text(Datei(() => Klick(aag, "Senden_Click")));
+        Assert.Contains("Mustermann, Max", text);
+        Assert.Contains("Muster GmbH", text);
+        Assert.Contains("Höhe der LfZ     : 120000", text);
     }
 
     // German IBAN check digits (ISO 7064 MOD 97-10) of a known account.
