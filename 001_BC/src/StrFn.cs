@@ -93,9 +93,15 @@ namespace BC
 			return s.Length >= width ? s.Substring(s.Length - width) : s.PadLeft(width);
 		}
 
+		/// <summary>
+		/// s read in format, or in format without its separators ("01012011" for "dd.MM.yyyy");
+		/// text that is no such date gives the empty date, new DateTime().
+		/// </summary>
 		public static DateTime convertStringToDateTime(this string s, string format)
 		{
-			return DateTime.ParseExact(s.Trim(), format, CultureInfo.InvariantCulture);
+			DateTime d;
+			DateTime.TryParseExact((s ?? "").Trim(), new[] { format, remove(format, ".:-/ ") }, CultureInfo.InvariantCulture, DateTimeStyles.None, out d);
+			return d;
 		}
 
 		public static string convertDateTimeToString(this DateTime d, string format)

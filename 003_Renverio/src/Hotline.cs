@@ -363,7 +363,7 @@ namespace Renverio
 
       // Datei herunterladen
       string oldFilename= renverio.filename;
-      Directory.CreateDirectory(renverio.path + "\\Temp");
+      Directory.CreateDirectory(Path.Combine(renverio.path, "Temp"));
       filenameFtp= StrFn.mirror(filenameFtp);
       filenameFtp = filenameFtp.Substring(0, filenameFtp.IndexOf('/'));
       filenameFtp= StrFn.mirror(filenameFtp);
@@ -375,7 +375,7 @@ namespace Renverio
         }
       try
         {
-        download(filenameFtp, renverio.path + "\\Temp\\" + filenameFtp);
+        download(filenameFtp, Path.Combine(renverio.path, "Temp", filenameFtp));
         }
       catch (Exception ea)
         {
@@ -392,8 +392,8 @@ namespace Renverio
         ff= StrFn.mirror(ff);
         ff= ff.Substring(ff.IndexOf('_') + 1);
         ff= StrFn.mirror(ff);
-        ff= renverio.path + "\\" + ff;
-        System.IO.File.Copy(renverio.path + "\\Temp\\" + filenameFtp, ff,
+        ff= Path.Combine(renverio.path, ff);
+        System.IO.File.Copy(Path.Combine(renverio.path, "Temp", filenameFtp), ff,
           true);
         renverio.open(ff);
         System.Windows.Forms.MessageBox.Show("Mandant \"" + filenameFtp

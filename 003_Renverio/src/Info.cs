@@ -169,11 +169,11 @@ namespace Renverio
 		}
 
 		/// <summary>
-		/// Opens the address with the shell, which normally starts the default browser.
+		/// Opens the address with the shell or xdg-open, which normally start the default browser.
 		/// </summary>
 		private void link_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start(new ProcessStartInfo("http://www.selvara.example",""));
+			SyroZa.Rtf.open("http://www.selvara.example");
 		}
 	}
 }

@@ -550,6 +550,7 @@ namespace Renverio
 
 		private void datenInDialog() {
 			SyroZa.Lohnart lohnart=getSelectedLohnart();
+			if(lohnart==null) return;
 			// The combo box order is fixed by the items list in InitializeComponent: index 0 is
 			// tariff, 1 to 6 are 25, 20, 15, 5, 2 and 30 percent. Reordering the items breaks this
 			// mapping and the one in datenAusDialog.

@@ -59,17 +59,17 @@ namespace Renverio
                         while (pathFrom.EndsWith("\\") || pathFrom.EndsWith("/") || pathFrom.EndsWith("\"")) { pathFrom = pathFrom.Substring(0, pathFrom.Length - 1); }
                         foreach (string f in Files)
                         {
-                            if (File.Exists(pathFrom + "\\" + f))
+                            if (File.Exists(Path.Combine(pathFrom, f)))
                             {
-                                File.Delete(pathFrom + "\\" + f);
+                                File.Delete(Path.Combine(pathFrom, f));
                             }
                         }
                         // Directory.Delete without the recursive flag succeeds only if the folder
                         // is empty by now, so any file not listed in Files keeps the folder and
                         // the delete throws.
-                        if (Directory.Exists(pathFrom + "\\update"))
+                        if (Directory.Exists(Path.Combine(pathFrom, "update")))
                         {
-                            Directory.Delete(pathFrom + "\\update");
+                            Directory.Delete(Path.Combine(pathFrom, "update"));
                         }
                     }
                     // Reports success even when no path argument was given and nothing was
@@ -101,15 +101,15 @@ namespace Renverio
                         {
                             // Creates subfolders first because entries in Files may contain
                             // relative subpaths that do not exist yet in the target.
-                            Directory.CreateDirectory(Path.GetDirectoryName(pathTo + "\\" + f));
-                            File.Copy(pathFrom + "\\" + f, pathTo + "\\" + f, true);
+                            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(pathTo, f)));
+                            File.Copy(Path.Combine(pathFrom, f), Path.Combine(pathTo, f), true);
                         }
                         catch (Exception e)
                         {
                             // Retry here does not repeat the copy; it only shows the internal
                             // error text before the exception is rethrown and the update stops.
                             if (
-                                MessageBox.Show("Beim Kopieren der Datei \"" + pathFrom + "\\" + f + "\" nach \"" + pathTo + "\\" + f + "\" ist ein Fehler aufgetreten. Das Programmupdate konnte nicht fehlerfrei durchgefuehrt werden."
+                                MessageBox.Show("Beim Kopieren der Datei \"" + Path.Combine(pathFrom, f) + "\" nach \"" + Path.Combine(pathTo, f) + "\" ist ein Fehler aufgetreten. Das Programmupdate konnte nicht fehlerfrei durchgefuehrt werden."
                                     + "\n\nBitte laden Sie ggf. das Installationsprogramm von der Internetseite www.lohnsoftware.example herunter und installieren Sie es manuell.",
                                     "Fehler bei Update",
                                     MessageBoxButtons.RetryCancel,
@@ -126,7 +126,7 @@ namespace Renverio
                     }
                     // The path is quoted because it may contain spaces; the cleanup step strips
                     // those quotes again.
-                    System.Diagnostics.Process.Start(pathTo + "\\Renverio.exe", "-remove_tmp \"" + pathFrom + "\"");
+                    System.Diagnostics.Process.Start(Path.Combine(pathTo, "Renverio.exe"), "-remove_tmp \"" + pathFrom + "\"");
                 }
             }
             if (openMainForm)

@@ -827,6 +827,13 @@ namespace Renverio
 
 		private void miBeitrag_Click(object sender, System.EventArgs e)
 		{
+			foreach (string bn in renverio.kkassen.UsedKeys(aktMonat))
+				if (renverio.kkassen[bn] == null)
+				{
+					MessageBox.Show("Die Krankenkasse " + bn + " fehlt in der Beitragssatzdatei.\nBitte die Sätze mit <Stammdaten> <Krankenkassen> <Download> laden.",
+						"KK-Beitragsnachweis", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
+				}
 			// During a back-calculation the month is not recalculated before the contribution
 			// report is shown.
 			if(!isRueckrechnung)

@@ -764,27 +764,27 @@ namespace Renverio
 				// binds tighter than ||, so the file check alone is enough to pick "Vorjahr" on
 				// any call.
 				if (isMonat && aktMonat.monat == 1 && (aktMonat == renverio.monate.letzter) ||
-						!File.Exists(renverio.path + @"\Vorjahr\" +
+						!File.Exists(Path.Combine(renverio.path, "Vorjahr",
 							Path.GetFileNameWithoutExtension(file) +
 							".s" +
 							((("000" + (((aktMonat.jahr - 1) % 100)) + "") + ""))
-								.Substring((("000" + (((aktMonat.jahr - 1) % 100)) + "") + "").Length - 2, 2))
+								.Substring((("000" + (((aktMonat.jahr - 1) % 100)) + "") + "").Length - 2, 2)))
 						)
 				{	// Vorjahresdatei existiert nicht oder es ist im aktuellen Monat eine Monatsdatei herzustellen (Lohnjournalmonat) und es ist die letzte Monatsdatei des Jahres
 					// und es gibt noch keine Sicherung für das Vorjahr
 					kind = "Vorjahr";
 				}
-				string path = renverio.path + @"\" + kind;
+				string path = Path.Combine(renverio.path, kind);
 
 			#endregion
 
 			#region Sicherungsverzeichnis ggf anlegen
 
 				bool b = true;
-				if (!Directory.Exists(renverio.path + @"\" + kind))
+				if (!Directory.Exists(Path.Combine(renverio.path, kind)))
 				{
 					try
-					{	Directory.CreateDirectory(renverio.path + @"\" + kind);
+					{	Directory.CreateDirectory(Path.Combine(renverio.path, kind));
 					}
 					catch (Exception ex)
 					{	MessageBox.Show(
@@ -803,7 +803,7 @@ namespace Renverio
 				bool doit = false;
 				// An existing copy is replaced only when the working file was last written more
 				// than two days ago. A file changed within the last two days keeps its old backup.
-				if (File.Exists(renverio.path + @"\" + kind + @"\" + backup))
+				if (File.Exists(Path.Combine(renverio.path, kind, backup)))
 				{	fileTime = File.GetLastWriteTime(file);
 					DateTime dt = DateTime.Now;
 					fileTime = fileTime.AddDays(2);
@@ -823,8 +823,8 @@ namespace Renverio
 							// becomes "100.s22". It assumes a three-character extension that
 							// starts with "s".
 							backup = backup.Substring(0, backup.Length - 2) + path;
-							File.Copy(file, renverio.path + @"\" + kind + @"\" + backup, true);
-							if (!File.Exists(renverio.path + @"\" + kind + @"\readme.txt"))
+							File.Copy(file, Path.Combine(renverio.path, kind, backup), true);
+							if (!File.Exists(Path.Combine(renverio.path, kind, "readme.txt")))
 							{	SyroZa.Rtf.write(
 								"Ordner Vorjahr\r\n" +
 								"\r\n" +
@@ -845,14 +845,14 @@ namespace Renverio
 								"und eine mit den Altjahren.\r\n" +
 								"\r\n" +
 								"Tallenex EDV September 2010\r\n" 
-								, renverio.path + @"\" + kind + @"\readme.txt");
+								, Path.Combine(renverio.path, kind, "readme.txt"));
 							}
 						}
 						else
 						{
 							// File.Copy overwrites the target. Any copy error is swallowed in the
 							// catch below, so a failed backup never stops startup or the caller.
-							File.Copy(file, renverio.path + @"\" + kind + @"\" + backup, true);
+							File.Copy(file, Path.Combine(renverio.path, kind, backup), true);
 						}
 					}
 					catch

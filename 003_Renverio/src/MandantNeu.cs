@@ -358,7 +358,7 @@ namespace Renverio
 			// The client file is named after the number inside renverio.path, so "206" becomes
 			// <path>\206.sal. This existence check is the only place that refuses a number already
 			// in use.
-			pfad=pfad+"\\"+Nummer.Text+".sal";
+			pfad=Path.Combine(pfad,Nummer.Text+".sal");
 			if(System.IO.File.Exists(pfad)) {
 				MessageBox.Show("Datei mit diesem Dateinamen existiert bereits im Mandantenverzeichnis.\nBitte wählen Sie eine andere Mandantennummer aus.","Mandantennummer bereits vergeben",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				Nummer.Focus();

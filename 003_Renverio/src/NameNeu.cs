@@ -439,7 +439,7 @@ namespace Renverio
             }
 
             int monatsCount = 50; // 50 Monat maximal zurück < von 2 Jahren, aber zur Sicherheit ...
-            for (int imo = renverio.monate.Count - 1; imo > 0 && monatsCount >0  ; imo--)
+            for (int imo = renverio.monate.Count - 1; imo >= 0 && monatsCount >0  ; imo--)
             {
                 monatsCount--;
 

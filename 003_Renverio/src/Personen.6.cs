@@ -508,7 +508,7 @@ namespace Renverio
 		{
 			// The web page is opened only when the user answers Yes.
 			if(MessageBox.Show("Hinweis:\n105 = Praktikanten ohne Entgelt\n  sonst 121 (bis € 325)\n  oder  101 (über € 325)\n\nIm Zweifelsfall PGS 101 wählen und die Beiträge\nüber die Beitragsschlüssel steuern.\n\nGenaue Erläuterungen zum Personengruppenschlüssel:\n\nMit Klick auf 'Ja' Webseite von www.lohn-info.de aufrufen","Informationen",MessageBoxButtons.YesNo)==DialogResult.Yes)
-				System.Diagnostics.Process.Start("http://www.lohn-info.de/personengruppenschluessel.html");
+				SyroZa.Rtf.open("http://www.lohn-info.de/personengruppenschluessel.html");
 		}
 
 		private void Eintrittsgrund_Click(object sender, System.EventArgs e)

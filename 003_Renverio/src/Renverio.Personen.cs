@@ -486,17 +486,17 @@ public partial class Personen : System.Windows.Forms.Form
 			string taet = b.taetigkeit;
 			if (taet != null && taet != "")
 			{
-				// A value without a space is a bare number. It is expanded to the full list text
-				// whose first three characters hold the same number. Convert.ToInt32 throws if
-				// either part is not numeric.
-				if (!taet.Contains(" "))
+				// A value that is a bare number is expanded to the full list text whose first
+				// three characters hold the same number.
+				int nummer, tbNummer;
+				if (!taet.Contains(" ") && int.TryParse(taet, out nummer))
 				{
 					Berufsgruppen bg = new Berufsgruppen(0);
 						
 					for (int ii = 0; ii < bg.count(); ii++)
 					{
 						string tb = bg.get(ii);
-						if (System.Convert.ToInt32(tb.Substring(0, 3))== System.Convert.ToInt32(taet))
+						if (int.TryParse(StrFn.Left(tb, 3), out tbNummer) && tbNummer == nummer)
 						{
 							taet = tb;
 							break;

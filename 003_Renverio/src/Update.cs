@@ -17,14 +17,15 @@ namespace Renverio
 	{
 		/// <summary>
 		/// The files that make up the program, relative to its folder: every file there and below,
-		/// except the folder "update" and debug symbols. Main copies and removes the same list.
+		/// except the folder "update" and debug symbols; none where the folder holds no Renverio.exe.
+		/// Main copies and removes the same list.
 		/// </summary>
 		public static string[] filenames = programmdateien(AppDomain.CurrentDomain.BaseDirectory);
 
 		private static string[] programmdateien(string ordner)
 		{
 			List<string> dateien = new List<string>();
-			if (!Directory.Exists(ordner)) return dateien.ToArray();
+			if (!File.Exists(Path.Combine(ordner, "Renverio.exe"))) return dateien.ToArray();
 			ordner = Path.GetFullPath(ordner).TrimEnd('\\', '/');
 			foreach (string f in Directory.GetFiles(ordner, "*", SearchOption.AllDirectories))
 			{
@@ -53,7 +54,7 @@ namespace Renverio
 		private void listeAktualisieren()
 		{
 			listDateien.Items.Clear();
-			if (!Directory.Exists(txtPfad.Text))
+			if (!File.Exists(Path.Combine(txtPfad.Text, "Renverio.exe")))
 			{
 				listDateien.Items.Add("Update-Verzeichnis nicht gefunden.");
 				return;
@@ -113,9 +114,11 @@ namespace Renverio
 				MessageBox.Show("Die neue Version konnte nicht bereitgestellt werden:\n\n" + ex.Message, "Fehler bei Update", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			// The copy in "update" replaces the program once this instance has ended.
+			// The copy in "update" replaces the program once this process has ended; from inside
+			// this dialog Application.Exit closes the client but leaves the process running under Mono.
 			Process.Start(Path.Combine(tmp, "Renverio.exe"), "-copy_new \"" + Application.StartupPath + "\"");
 			Application.Exit();
+			Environment.Exit(0);
 		}
 	}
 }

@@ -7,8 +7,8 @@ public class ErpTests
 {
     // Connect stores the password encrypted in Connect.ini and connects with it to the stand-in
     // server; ServerUtilities then uploads a template and a document in a date folder and deletes
-    // the local copies.
-    [Fact]
+    // the local copies. ServerUtilities joins its paths with backslashes: run with MONO_IOMAP=all.
+    [Fact, Trait("Umgebung", "MONO_IOMAP")]
     public async Task UploadReachesTheServerThroughConnectsConnection()
     {
         string store = Path.Combine(Path.GetTempPath(), "erp-" + Guid.NewGuid().ToString("N"));

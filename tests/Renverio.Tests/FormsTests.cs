@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using SyroZa;
 using Xunit;
 
@@ -100,13 +101,15 @@ public class FormsTests : IDisposable
     }
 
     // The person screen saves the shown person before it shows the chosen one, also when the
-    // shown person has no vacation data yet (its day fields are empty).
+    // shown person has no vacation data yet (its day fields are empty) and a job title of one
+    // word, not a number of the list.
     [Fact]
     public void PersonScreenSwitchesBetweenPersons()
     {
         Monat februar = renverio.monate.letzter;
         Person neu = februar.personen.neu(renverio.fst.kistrk);
         neu.name = "Neu, Nina";
+        neu.an.taetigkeit = "Verwaltungsangestellte";
         neu.rvsnr = februar.personen[person.key].rvsnr = "12150380S004";
         using (Renverio.Personen dialog = new Renverio.Personen(renverio, februar, neu.key, false))
         {
@@ -119,5 +122,38 @@ public class FormsTests : IDisposable
             liste.SelectedItem = neu;
             Assert.Equal(neu.key, dialog.displayedKey);
         }
+    }
+
+    // Personen ▸ Neu ▸ Wiedereintritt finds a person who left in the client's first month; the
+    // entry date is typed as digits, as the field's help asks.
+    [Fact]
+    public void ReentryFindsAPersonWhoLeftInTheFirstMonth()
+    {
+        Monat februar = renverio.monate.letzter;
+        person.nr = "4711";
+        februar.personen.loeschen(person.key);
+        using (Renverio.NameNeu dialog = new Renverio.NameNeu("", "Neu", februar, person.nr, renverio, null))
+        {
+            ((CheckBox)dialog.Controls.Find("WEintrittBox", true)[0]).Checked = true;
+            dialog.Controls.Find("Eintritt", true)[0].Text = "01022024";
+            Assert.Empty(TransportTests.OhneMeldungen(() => OutputTests.Klick(dialog, "Ok_Click")));
+            Assert.Equal("wiedereintritt", dialog.name);
+            Assert.Equal(new DateTime(2024, 2, 1), februar.personen[person.key].an.eintritt);
+            Assert.Equal(new DateTime(), februar.personen[person.key].an.austritt);
+        }
+    }
+
+    // Datei ▸ Neuer Mandant refuses a number whose client file exists and leaves that client as it is.
+    [Fact]
+    public void NewClientRefusesANumberInUse()
+    {
+        string datei = Path.Combine(dir, "100.sal");
+        byte[] vorher = File.ReadAllBytes(datei);
+        using (Renverio.MandantNeu dialog = new Renverio.MandantNeu(renverio))
+        {
+            dialog.Controls.Find("Nummer", true)[0].Text = "100";
+            Assert.Equal(new[] { "Mandantennummer bereits vergeben" }, TransportTests.OhneMeldungen(() => OutputTests.Klick(dialog, "OK_Click")));
+        }
+        Assert.Equal(vorher, File.ReadAllBytes(datei));
     }
 }

@@ -18,7 +18,7 @@ public class MainFormTests : IDisposable
     public MainFormTests()
     {
         // The folder exists already, so the start shows no "Beispielmandant angelegt" box; the
-        // backups that 003 writes beside it ("mandant\Vorjahr") stay below root.
+        // backups go into it ("mandant/Vorjahr").
         dir = Path.Combine(root, "mandant");
         Directory.CreateDirectory(dir);
         key = Registry.LocalMachine.CreateSubKey(@"Software\Microlobu");

@@ -119,7 +119,7 @@ public class OutputTests : IDisposable
         return gehalt;
     }
 
-    static void Klick(Form form, string handler)
+    internal static void Klick(Form form, string handler)
     {
         form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
     }
@@ -199,6 +199,10 @@ public class OutputTests : IDisposable
         IstRtf(nachweis);
         Assert.Contains("Kassenweg 1", nachweis);
         Assert.Contains(StrFn.CurrencyString(max.an.rv + max.an.rv_ag + erika.an.rv + erika.an.rv_ag), nachweis);
+        // Ausgabe "Editor": the statements have no text form, so an empty text file opens.
+        beitrag.Show();
+        ((ComboBox)beitrag.Controls.Find("Ausgabeart", true)[0]).SelectedIndex = 1;
+        Assert.Equal(0, new FileInfo(Datei(() => Klick(beitrag, "Nachweise_Click"))).Length);
     }
 
     [Fact]

@@ -64,7 +64,7 @@ public class TransportTests : IDisposable
     }
 
     // Closes every message box the job shows (answering No where asked) and returns their titles.
-    static List<string> OhneMeldungen(Action job)
+    internal static List<string> OhneMeldungen(Action job)
     {
         var titel = new List<string>();
         var t = new Timer { Interval = 100 };

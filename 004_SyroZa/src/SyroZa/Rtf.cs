@@ -40,7 +40,7 @@ namespace SyroZa
 
         public static string writeExt(string text, string ext)
         {
-            return writeExt(ansi.GetBytes(text), ext);
+            return writeExt(ansi.GetBytes(text ?? ""), ext);
         }
 
         public static string writeExt(byte[] data, string ext)
