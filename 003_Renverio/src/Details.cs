@@ -31,16 +31,21 @@ namespace Renverio
 			zeile(s, "    davon laufend", a.lfd);
 			zeile(s, "    davon sonstige Bezüge", a.sonst);
 			s.Append("\r\nLohnsteuer (Steuerklasse " + a.stkl + ")\r\n");
-			zeile(s, "Jahresarbeitslohn (ZRE4)", a.zre4);
-			zeile(s, "Altersentlastungsbetrag", a.alte);
-			zeile(s, "Vorsorgepauschale", a.vsp);
-			zeile(s, "  Teilbetrag RV", a.vsp1);
-			zeile(s, "  Mindestvorsorgepauschale", a.vsp2);
-			zeile(s, "  Teilbetrag KV/PV", a.vsp3);
-			zeile(s, "Entlastungsbetrag Alleinerz.", a.efa);
-			zeile(s, "AN-Pauschbetrag", a.anp);
-			zeile(s, "Sonderausgabenpauschale", a.sap);
-			zeile(s, "Zu versteuerndes Einkommen", a.zve);
+			// The bases of the wage tax are whole euros, as Personen ▸ LSt-Berechnung shows them;
+			// the PAP classes of most years give none.
+			if (a.zre4 != 0 || a.alte != 0 || a.vsp != 0 || a.vsp1 != 0 || a.vsp2 != 0 || a.vsp3 != 0 || a.efa != 0 || a.anp != 0 || a.sap != 0 || a.zve != 0)
+			{
+				zeile(s, "Jahresarbeitslohn (ZRE4)", a.zre4 * 100);
+				zeile(s, "Altersentlastungsbetrag", a.alte * 100);
+				zeile(s, "Vorsorgepauschale", a.vsp * 100);
+				zeile(s, "  Teilbetrag RV", a.vsp1 * 100);
+				zeile(s, "  Mindestvorsorgepauschale", a.vsp2 * 100);
+				zeile(s, "  Teilbetrag KV/PV", a.vsp3 * 100);
+				zeile(s, "Entlastungsbetrag Alleinerz.", a.efa * 100);
+				zeile(s, "AN-Pauschbetrag", a.anp * 100);
+				zeile(s, "Sonderausgabenpauschale", a.sap * 100);
+				zeile(s, "Zu versteuerndes Einkommen", a.zve * 100);
+			}
 			zeile(s, "Lohnsteuer", a.lst);
 			zeile(s, "  davon sonstige Bezüge", a.lst_sonst);
 			zeile(s, "Solidaritätszuschlag", a.solz);

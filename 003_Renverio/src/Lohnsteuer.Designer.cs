@@ -50,7 +50,6 @@ namespace Renverio
                 if (renverio.fst.fanr == result)
                 {
                     Finanzaemter.SelectedIndex = i;
-                    break;
                 }
             }
             if (renverio.fst.stnr == null)

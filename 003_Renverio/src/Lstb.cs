@@ -399,18 +399,23 @@ namespace Renverio
 
 		/// <summary>
 		/// KmIds of sent certificates: with etin only that employee's, with jahr only that year's, and
-		/// only those whose period overlaps von..bis (ddMM). alle also lists cancellations.
+		/// only those whose period overlaps von..bis (ddMM). alle also lists cancellations; without it
+		/// a certificate cancelled by a Storno counts as not sent.
 		/// </summary>
 		public static List<string> checkOldTicketsForLStB(SyroZa.Renverio renverio, string etin, int jahr, string von, string bis, bool alle)
 		{
 			List<string> kmIds = new List<string>();
 			string vonMMdd = von.Substring(2, 2) + von.Substring(0, 2);
 			string bisMMdd = bis.Substring(2, 2) + bis.Substring(0, 2);
+			List<string> storniert = new List<string>();
+			foreach (SyroZa.Lstb.Ticket t in renverio.lstb.tickets)
+				if (!alle && t.content != null && Helpers.GetXMLStringFromNode(t.content, "<Anweisungsart>") == "Storno")
+					storniert.Add(Helpers.GetXMLStringFromNode(t.content, "<RefKmId>"));
 			foreach (SyroZa.Lstb.Ticket t in renverio.lstb.tickets)
 			{
 				if (t.content == null) continue;
 				string kmId = Helpers.GetXMLStringFromNode(t.content, "<KmId>");
-				if (kmId == "" || kmIds.Contains(kmId)) continue;
+				if (kmId == "" || kmIds.Contains(kmId) || storniert.Contains(kmId)) continue;
 				if (!alle && Helpers.GetXMLStringFromNode(t.content, "<Anweisungsart>") == "Storno") continue;
 				if (etin != "" && !kmId.Contains("-LST-" + StrFn.convertXml(etin) + "-")) continue;
 				if (jahr != 0 && !kmId.StartsWith(jahr + "-LST-")) continue;

@@ -4,7 +4,7 @@ namespace Renverio
 	{
 		private System.Windows.Forms.CheckBox chkLstja;
 		private System.Windows.Forms.Label lblKistrk;
-		private System.Windows.Forms.TextBox txtKistrk;
+		private BC.XTextBox txtKistrk;
 		private System.Windows.Forms.Label lblUmlagestufe;
 		private System.Windows.Forms.ComboBox cmbUmlagestufe;
 		private System.Windows.Forms.Button Ok;
@@ -31,7 +31,7 @@ namespace Renverio
 		{
 			this.chkLstja = new System.Windows.Forms.CheckBox();
 			this.lblKistrk = new System.Windows.Forms.Label();
-			this.txtKistrk = new System.Windows.Forms.TextBox();
+			this.txtKistrk = new BC.XTextBox();
 			this.lblUmlagestufe = new System.Windows.Forms.Label();
 			this.cmbUmlagestufe = new System.Windows.Forms.ComboBox();
 			this.Ok = new System.Windows.Forms.Button();
@@ -56,7 +56,9 @@ namespace Renverio
 			// 
 			// txtKistrk
 			// 
+			this.txtKistrk.Digits = 2;
 			this.txtKistrk.Location = new System.Drawing.Point(192, 40);
+			this.txtKistrk.Mode = BC.TextBoxModes.Money;
 			this.txtKistrk.Name = "txtKistrk";
 			this.txtKistrk.Size = new System.Drawing.Size(60, 20);
 			this.txtKistrk.TabIndex = 2;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using RenverioPapNeu;
 using SyroZa;
 using Xunit;
@@ -88,21 +89,18 @@ public class BerechnungTests : IDisposable
         Assert.Equal(50000, an.calcAuszahlung);
     }
 
+    // 1.500,00 € in the sliding zone of 2024 (G 538, OG 2.000, F 0,6846): the base is 1.441,97;
+    // the employee pays RV on 2.000 / 1.462 × 962 = 1.315,99, the employer the rest.
     [Fact]
     public void SlidingZoneReducesBaseAndEmployeeShare()
     {
-        Person p = Person(100000, 1, "1111");
+        Person p = Person(150000, 1, "1111");
         p.an.gleitzone = An.Gleitzone.staendig;
         new Berechnung(p, p.an, renverio, monat);
-        An an = p.an;
 
-        decimal g = pd.gf_grenze, og = 200000, f = pd.gleitF / 10000m;
-        long be = (long)Math.Round(f * g + (og / (og - g) - g / (og - g) * f) * (100000 - g), MidpointRounding.AwayFromZero);
-        long beAn = (long)Math.Round(og / (og - g) * (100000 - g), MidpointRounding.AwayFromZero);
-        Assert.Equal(be, an.rvp);
-        Assert.Equal(Anteil(beAn, pd.rvprz), an.rv);
-        Assert.Equal(Anteil(be, 2 * pd.rvprz) - an.rv, an.rv_ag);
-        Assert.True(an.rv < Anteil(100000, pd.rvprz));
+        Assert.Equal(144197, p.an.rvp);
+        Assert.Equal(12239, p.an.rv);
+        Assert.Equal(14582, p.an.rv_ag);
     }
 
     [Fact]
@@ -135,6 +133,7 @@ public class BerechnungTests : IDisposable
         Assert.Equal(pd.kvgrenze * 10 / 30, p.an.kvp);
     }
 
+    // Church tax is 9 % of its base, 8 % once Stammdaten ▸ Mandant names Baden-Württemberg.
     [Fact]
     public void ChurchTaxOnlyWithAReligion()
     {
@@ -147,7 +146,15 @@ public class BerechnungTests : IDisposable
         Berechnung b = new Berechnung(p, p.an, renverio, monat);
         Assert.Equal(lst, p.an.lst);
         Assert.True(p.an.kist > 0);
-        Assert.Equal(b.lst.bk * renverio.fst.kistregel / 10000, p.an.kist);
+        Assert.Equal(b.lst.bk * 9 / 100, p.an.kist);
         Assert.Equal(p.an.calcBrutto - p.an.calcSummeAbzuege, p.an.calcNetto);
+
+        using (Form fst = new Renverio.Fst(renverio, monat))
+        {
+            ((ComboBox)fst.Controls.Find("cmbBundesland", true)[0]).SelectedIndex = 1;
+            OutputTests.Klick(fst, "Ok_Click");
+        }
+        b = new Berechnung(p, p.an, renverio, monat);
+        Assert.Equal(b.lst.bk * 8 / 100, p.an.kist);
     }
 }

@@ -98,6 +98,13 @@ public class FormsTests : IDisposable
         Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2024, "0103", "3112", false));
         Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, "ANDERERAN80E17W", 2024, "0101", "3112", false));
         Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2023, "0101", "3112", false));
+
+        // A certificate cancelled by a Storno counts as not sent; the Storno dialog still lists it.
+        SyroZa.Lstb.Ticket storno = new SyroZa.Lstb.Ticket();
+        storno.content = Renverio.Lstb.createDatenteil(renverio, renverio.monate.letzter, person, lb, "storno", true, kmId, "2024");
+        renverio.lstb.tickets.Add(storno);
+        Assert.Empty(Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2024, "0101", "3112", false));
+        Assert.Contains(kmId, Renverio.Lstb.checkOldTicketsForLStB(renverio, person.eTIN, 2024, "0101", "3112", true));
     }
 
     // The person screen saves the shown person before it shows the chosen one, also when the

@@ -578,7 +578,7 @@ namespace SyroZa
                 kvgrenze = 517500;
                 rv_pauschprz = 1500;
                 kv_pauschprz = 1300;
-                gleitF = 7547;
+                gleitF = 6846;
                 rvprz = 1860;
                 avprz = 260;
                 pvprz = 340;

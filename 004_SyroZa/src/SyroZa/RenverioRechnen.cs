@@ -190,15 +190,24 @@ namespace SyroZa {
     }
 
     /// <summary>
+    /// Lower end G of the sliding zone, the Minijob limit of the month.
+    /// </summary>
+    internal static long gleitzonenUntergrenze(int jahr, int monat) {
+      if (jahr >= 2024) return 53800L;
+      if (jahr == 2023 || jahr == 2022 && monat >= 10) return 52000L;
+      return jahr >= 2013 ? 45000L : 40000L;
+    }
+
+    /// <summary>
     /// Reduced base of a sliding-zone wage AE: F × G + (OG / (OG − G) − G / (OG − G) × F) × (AE −
-    /// G), with G the lower limit (ProgrammDaten.gf_grenze), OG the upper one and F gleitF, both
+    /// G), with G the lower limit (gleitzonenUntergrenze), OG the upper one and F gleitF, both
     /// limits pro rata for part months. beAn is the employee's base OG / (OG − G) × (AE − G),
     /// which decides the employee share from October 2022.
     /// </summary>
     internal static long gleitzonenBmg(An an, ProgrammDaten pd, Monat monat, out long beAn) {
       long ae = an.svp;
       long tage = an.svtage == 0 ? 30 : an.svtage;
-      decimal g = pd.gf_grenze * tage / 30, og = gleitzonenObergrenze(monat.jahr, monat.monat) * tage / 30;
+      decimal g = gleitzonenUntergrenze(monat.jahr, monat.monat) * tage / 30, og = gleitzonenObergrenze(monat.jahr, monat.monat) * tage / 30;
       decimal f = pd.gleitF / 10000m;
       if (ae <= g || og <= g) {
         beAn = ae;
