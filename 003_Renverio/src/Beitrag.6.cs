@@ -297,8 +297,7 @@ namespace Renverio
                     "Beitragsnachweis:", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             }
             string fehlertext;
-            // A false result aborts the send. A true result can still carry a text ending in
-            // "Versuch.", which only warns and lets the send continue.
+            // A false result aborts the send, also when the registration server can't be reached.
             if (!SyroZa.SvNet.updatePruefung(renverio, SyroZa.SvNet.Typ.Beitragsnachweis,out fehlertext))
             {
                 System.Windows.Forms.MessageBox.Show(fehlertext, "Senden nicht möglich",

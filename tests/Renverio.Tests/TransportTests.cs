@@ -194,7 +194,7 @@ public class TransportTests : IDisposable
     }
 
     // The registration check before a send: no number stops it at once; with a number the
-    // maker's server is asked and refuses.
+    // maker's server is asked and refuses, and with nothing listening on its port it refuses too.
     [Fact]
     public void RegistrationGateRefuses()
     {
@@ -205,6 +205,12 @@ public class TransportTests : IDisposable
         Assert.False(SvNet.updatePruefung(renverio, SvNet.Typ.Beitragsnachweis, out meldung));
         Assert.StartsWith("Die Webseite ist vom Programm nicht errreichbar.", meldung);
         Assert.StartsWith("/elster.aspx ", File.ReadAllText(Path.Combine(daten, "anfragen.txt")));
+
+        standins[0].Kill();
+        standins[0].WaitForExit();
+        standins.Clear();
+        Assert.False(SvNet.updatePruefung(renverio, SvNet.Typ.Beitragsnachweis, out meldung));
+        Assert.StartsWith("Die Webseite ist vom Programm nicht errreichbar.", meldung);
 
         renverio.DeleteRegistriernummer();
         Assert.False(SvNet.updatePruefung(renverio, SvNet.Typ.Beitragsnachweis, out meldung));

@@ -201,7 +201,7 @@ namespace SyroZa
 
                     if (!istOK)
                     {
-                        fehler = false; // wegen geschlossem antwortverhalten ohne Server-Information ist kein Sessionabbruch sinnvoll.
+                        fehler = true; // Ein nicht erreichbarer Server gilt wie eine Ablehnung.
                     }
                     if (istOK)
                     {
@@ -226,7 +226,7 @@ namespace SyroZa
                 {
                     meldung = "Unbekannter Fehler bei Updateprüfung.";
                 }
-                return true;
+                return false;
             }
             if (fehler)
             {
