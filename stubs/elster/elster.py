@@ -9,6 +9,12 @@
   POST /ixveto    LStB/LStA/ELStAM deliveries are checked as XML and stored under a new ticket;
                   ElsterLohnDaten requests (Datenabholung) are answered from what is stored:
                   Anfrage lieferticket=T lists the protocol id, Abholung id=I returns the protocol.
+                  ElsterLohn2Daten requests (ELStAM, Anfrage einschraenkung="neue" agstnr=S) get one
+                  ELStAM element for each IdNr that employer S registered (DUeAnmelden) and has not
+                  fetched yet, taken from elstam.json in the --daten folder: {IdNr: {gueltig_ab,
+                  steuerklasse, faktor, kinder, konfession, ehegkonfession, freibetrag: {jahr, monat}}},
+                  written by whoever runs the stand-in (example: stubs/elster/elstam.json). An IdNr
+                  without data there gets no element and stays new.
                   The answer is {"code":...,"description":<ELSTER XML>,"pdf":""}; the XML quotes
                   its attributes with ' so that the JSON needs no escapes inside it.
   GET /cgi-bin/elsterlog.cgi?line   appends the line to elsterlog.txt.
@@ -86,7 +92,7 @@ class Handler(standin.Handler):
             ET.fromstring("<Teil>%s</Teil>" % teil)
         except ET.ParseError as e:
             return "-1", "Datenteil ist kein wohlgeformtes XML: %s" % e
-        if verfahren == "ElsterLohnDaten":
+        if verfahren in ("ElsterLohnDaten", "ElsterLohn2Daten"):
             return "ok", self.abholung(teil)
         ticket = uuid.uuid4().hex
         f.update(dienst=dienst, ticket=ticket, protokoll=uuid.uuid4().hex)
@@ -96,14 +102,19 @@ class Handler(standin.Handler):
 
     def lieferungen(self):
         for name in os.listdir(self.server.daten):
-            if name.endswith(".json"):
+            if name.endswith(".json") and name != "elstam.json":
                 with open(self.ablage(name), encoding="utf-8") as d:
                     yield json.load(d)
 
     def abholung(self, teil):
         anfrage = re.search(r'<Anfrage lieferticket="([^"]*)"', teil)
         abholung = re.search(r'<Abholung id="([^"]*)"', teil)
-        if anfrage:
+        neue = re.search(r'<Anfrage einschraenkung="neue" agstnr="([^"]*)"', teil)
+        if neue:
+            elemente = self.elstam(neue.group(1))
+            inhalt = ("<Anfrage einschraenkung='neue' agstnr='%s'><Text>Ihre Anfrage wurde bearbeitet, es wurde(n) %d "
+                      "Element(e) gefunden.</Text>%s</Anfrage>" % (esc(neue.group(1)), len(elemente), "".join(elemente)))
+        elif anfrage:
             treffer = [l for l in self.lieferungen() if l["ticket"] == anfrage.group(1)]
             ids = "".join("<Id groesse='%d'>%s</Id>" % (len(l["datenteil"]), l["protokoll"]) for l in treffer)
             inhalt = ("<Anfrage lieferticket='%s'><Text>Ihre Anfrage wurde bearbeitet, es wurde(n) %d Element(e) "
@@ -119,6 +130,39 @@ class Handler(standin.Handler):
                       "<DatenTeil><Nutzdatenblock><NutzdatenHeader version='11'><NutzdatenTicket>1</NutzdatenTicket>"
                       "</NutzdatenHeader><Nutzdaten><Datenabholung xmlns='http://finkonsens.de/elster/elsterdatenabholung/v2' "
                       "version='12'>%s</Datenabholung></Nutzdaten></Nutzdatenblock></DatenTeil>" % inhalt)
+
+    def elstam(self, agstnr):
+        """The ELStAM elements of the employees agstnr registered and has not fetched yet; the
+        registrations answered are marked as fetched."""
+        try:
+            with open(self.ablage("elstam.json"), encoding="utf-8") as d:
+                merkmale = json.load(d)
+        except FileNotFoundError:
+            merkmale = {}
+        elemente = {}
+        for l in self.lieferungen():
+            if l.get("verfahren") != "DUeAnmelden" or l.get("abgeholt"):
+                continue
+            teil = ET.fromstring("<Teil>%s</Teil>" % l["datenteil"])
+            idnr = teil.findtext(".//Arbeitnehmer/IdNr")
+            if teil.findtext(".//Arbeitgeber/Steuernummer") != agstnr or idnr not in merkmale:
+                continue
+            elemente[idnr] = element(idnr, merkmale[idnr])
+            l["abgeholt"] = True
+            with open(self.ablage(l["ticket"] + ".json"), "w", encoding="utf-8") as d:
+                json.dump(l, d, ensure_ascii=False)
+        return list(elemente.values())
+
+
+def element(idnr, m):
+    """One ELStAM element in the form Lohnsteuerkarte.lesen reads."""
+    faktor = " faktor='%s'" % esc(m["faktor"]) if m.get("faktor") else ""
+    freibetrag = "".join(" %s='%s'" % (k, esc(v)) for k, v in m.get("freibetrag", {}).items())
+    return ("<ELStAM idnr='%s' gueltig_ab='%s'><Steuerklasse%s>%s</Steuerklasse><Kinder>%s</Kinder>"
+            "<Kirchensteuerabzug konfession='%s' ehegkonfession='%s'/>%s</ELStAM>"
+            % (esc(idnr), esc(m.get("gueltig_ab", "")), faktor, esc(str(m.get("steuerklasse", 1))), esc(m.get("kinder", "0")),
+               esc(m.get("konfession", "--")), esc(m.get("ehegkonfession", "")),
+               "<Steuerfreibetrag%s/>" % freibetrag if freibetrag else ""))
 
 
 def protokoll(lieferung):

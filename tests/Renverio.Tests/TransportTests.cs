@@ -125,22 +125,35 @@ public class TransportTests : IDisposable
         Assert.Equal("1234567890 123/4567/8901;" + ticket, File.ReadAllText(Path.Combine(daten, "elsterlog.txt")).Trim());
     }
 
-    // ELStAM registration over the ixveto relay returns the transfer ticket.
+    // ELStAM in the person's Lohnsteuerkarte window over the ixveto relay: Anmeldung registers the
+    // IdNr, Abholung fetches the features the stand-in holds for it (once), Übernehmen puts them
+    // into the person.
     [Fact]
-    public void ElstamSend()
+    public void ElstamRegisterFetchAndTakeOver()
     {
         string daten = Daten("elster");
+        File.WriteAllText(Path.Combine(daten, "elstam.json"), "{\"12345678901\": {\"gueltig_ab\": \"2025-01-01\", \"steuerklasse\": 3, \"kinder\": \"1.0\", \"konfession\": \"rk\"}}");
         Setze("Software\\Microlobu", "ElsterServer", "http://127.0.0.1:" + Starte("elster/elster.py", "--daten", daten) + "/");
-
-        string pub, priv, ticket;
-        string res = ElstamTransmission.sendElstam("<Nutzdatenblock><Nutzdaten><Anmeldung><IdNr>98765432109</IdNr></Anmeldung></Nutzdaten></Nutzdatenblock>",
-            ElstamTransmission.Art.Anmeldung, out pub, out priv, out ticket, "700000004", 11, 11, true, "2025", "", "1234567890", "123/4567/8901");
-
-        Assert.Contains("<TransferTicket>" + ticket + "</TransferTicket>", res);
-        string gespeichert = File.ReadAllText(Path.Combine(daten, ticket + ".json"));
-        Assert.Contains("\"dienst\": \"ixveto\"", gespeichert);
-        Assert.Contains("\"verfahren\": \"DUeAnmelden\"", gespeichert);
-        Assert.Contains("98765432109", gespeichert);
+        renverio.fst.fanr = "2806";
+        renverio.fst.stnr = "06001/12345";
+        Monat monat = renverio.monate.letzter;
+        Person p = monat.personen.neu(renverio.fst.kistrk);
+        p.IdNr = "12345678901";
+        using (Form karte = new Renverio.Lohnsteuerkarte(renverio, monat, p))
+        {
+            ListBox liste = (ListBox)karte.Controls.Find("listErgebnis", true)[0];
+            OhneMeldungen(() => OutputTests.Klick(karte, "btnSenden_Click"));
+            Assert.Equal(0, liste.Items.Count);
+            ((ComboBox)karte.Controls.Find("cmbArt", true)[0]).SelectedIndex = (int)ElstamTransmission.Art.Abholung;
+            OhneMeldungen(() => OutputTests.Klick(karte, "btnSenden_Click"));
+            Assert.Equal(1, liste.Items.Count);
+            OhneMeldungen(() => OutputTests.Klick(karte, "btnUebernehmen_Click"));
+            OhneMeldungen(() => OutputTests.Klick(karte, "btnSenden_Click"));
+            Assert.Equal(0, liste.Items.Count);
+        }
+        Assert.Equal(3, p.an.stkl);
+        Assert.Equal(10, p.an.kifb);
+        Assert.Equal(An.Religion.rk, p.an.religion);
     }
 
     // A contribution statement through the file transfer service: the service decrypts the data
