@@ -25,7 +25,7 @@ namespace Renverio
 		private static string[] programmdateien(string ordner)
 		{
 			List<string> dateien = new List<string>();
-			if (!File.Exists(Path.Combine(ordner, "Renverio.exe"))) return dateien.ToArray();
+			if (!File.Exists(ordner + Path.DirectorySeparatorChar + "Renverio.exe")) return dateien.ToArray();
 			ordner = Path.GetFullPath(ordner).TrimEnd('\\', '/');
 			foreach (string f in Directory.GetFiles(ordner, "*", SearchOption.AllDirectories))
 			{
@@ -54,7 +54,7 @@ namespace Renverio
 		private void listeAktualisieren()
 		{
 			listDateien.Items.Clear();
-			if (!File.Exists(Path.Combine(txtPfad.Text, "Renverio.exe")))
+			if (!File.Exists(txtPfad.Text + Path.DirectorySeparatorChar + "Renverio.exe"))
 			{
 				listDateien.Items.Add("Update-Verzeichnis nicht gefunden.");
 				return;
