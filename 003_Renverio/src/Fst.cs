@@ -68,7 +68,7 @@ namespace Renverio
 			f.ma.plz = txtPlz.Text;
 			f.ma.ort = txtOrt.Text;
 			f.bundesland = f.setBundesland(cmbBundesland.SelectedIndex);
-			f.kistregel = f.bundesland == SyroZa.Fst.Bundesland.BadenWuerttemberg || f.bundesland == SyroZa.Fst.Bundesland.Bayern ? 800 : 900;
+			f.kistregel = SyroZa.Fst.kistregelFuer(f.bundesland);
 			f.ma.telefon = txtTelefon.Text;
 			f.ma.email = txtEmail.Text;
 			f.listname = txtListname.Text;

@@ -455,8 +455,7 @@ namespace Renverio
 					renverio.fst.bundesland=SyroZa.Fst.Bundesland.NordrheinWestfalen;
 					break;
 			}
-			// Church tax is 8 % in Baden-Württemberg and Bayern, 9 % elsewhere.
-			renverio.fst.kistregel=renverio.fst.bundesland==SyroZa.Fst.Bundesland.BadenWuerttemberg || renverio.fst.bundesland==SyroZa.Fst.Bundesland.Bayern ? 800 : 900;
+			renverio.fst.kistregel=SyroZa.Fst.kistregelFuer(renverio.fst.bundesland);
 
 			
 			// The result is set only after the new client's fields have been written.

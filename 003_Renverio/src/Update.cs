@@ -54,12 +54,13 @@ namespace Renverio
 		private void listeAktualisieren()
 		{
 			listDateien.Items.Clear();
-			if (!File.Exists(txtPfad.Text + Path.DirectorySeparatorChar + "Renverio.exe"))
+			string[] dateien = programmdateien(txtPfad.Text);
+			if (dateien.Length == 0)
 			{
 				listDateien.Items.Add("Update-Verzeichnis nicht gefunden.");
 				return;
 			}
-			foreach (string f in programmdateien(txtPfad.Text))
+			foreach (string f in dateien)
 			{
 				string neu = Path.Combine(txtPfad.Text, f);
 				string alt = Path.Combine(Application.StartupPath, f);

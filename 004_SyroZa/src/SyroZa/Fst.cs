@@ -71,6 +71,14 @@ namespace SyroZa
 
         public long kifb { get { return 580800; } }
         /// <summary>
+        /// Church tax rate of a Bundesland in hundredths of a percent: 8 % in Baden-Württemberg and
+        /// Bayern, 9 % elsewhere.
+        /// </summary>
+        public static int kistregelFuer(Bundesland land)
+        {
+            return land == Bundesland.BadenWuerttemberg || land == Bundesland.Bayern ? 800 : 900;
+        }
+        /// <summary>
         /// Converts the alphabetical numbering 1..16 into the enum, e.g. 1 gives BadenWuerttemberg,
         /// whose enum value is 8. Any other number gives Unbekannt.
         /// </summary>
