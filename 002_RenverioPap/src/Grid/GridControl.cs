@@ -839,9 +839,8 @@ namespace Grid
 
                 if (((topIdx + nDisplayed) >= content.count()))
                 {
-                    // This bound is one row lower than the one above, so the list may end one row
-                    // above the bottom.
-                    topIdx = (content.count() - nDisplayed) - 1;
+                    // Keeps the last page full, matching the bound above.
+                    topIdx = content.count() - nDisplayed;
                 }
                 if ((topIdx < 0))
                 {
