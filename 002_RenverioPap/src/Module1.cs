@@ -573,7 +573,7 @@ internal partial class Module1
                 pension = *(int*)((nint)pap + 44);
             }
             rate = percent / 1000.0;
-            *(int*)((nint)pap + 144) = unchecked((int)(pension * rate + 0.000999999));
+            *(int*)((nint)pap + 144) = unchecked((int)(pension * rate + 0.999999));
             // The cap is in cents: 300000 at index 0, dropping by 12000 per year, so index 10
             // gives 180000.
             maximum = 300000 - yearIndex * 12000;
@@ -1115,7 +1115,7 @@ internal partial class Module1
                     {
                         // If the large reallocation fails, a fallback adds room for just a few
                         // entries; if that also fails, the outer catch returns -1.
-                        System.IntPtr block = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr(begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                        System.IntPtr block = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(new System.IntPtr(begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 16)));
                         // The end pointer is moved by the same offset as the block, so entries
                         // already added stay in place.
                         end = (delegate*<void>*)((nint)block.ToPointer() - (nint)begin + (nint)end);
