@@ -134,7 +134,7 @@ namespace Renverio {
         {
           // From 2019 only half the rate is applied and the rounded half is then doubled, so the
           // share is always even: kvp 300000 at rate 90 gives 1350 * 2 = 2700.
-          kvpUmlage = (an.kvp * (kvzbSatz / 2) + 5000) / 10000;
+          kvpUmlage = (an.kvp * kvzbSatz + 10000) / 20000;
           kvpUmlage *= 2;
           kv = an.kv - kvpUmlage;
         }
@@ -482,13 +482,12 @@ namespace Renverio {
                   muladdUmlage(ref bRR, naf, -1);
                 }
               }
-              // These corrections go to bOhneRR instead of bRR, so for this part bRR no longer
-              // equals bMitRR minus bOhneRR.
+              // These corrections go to bRR and bMitRR, so bRR still equals bMitRR minus bOhneRR.
               if (p.vsw != null && p.vsw.bn != null && p.vsw.bn == bn)
               {
-                muladdVsw(ref bOhneRR, vor, 1);
+                muladdVsw(ref bRR, vor, 1);
                 muladdVsw(ref bMitRR, vor, 1);
-                muladdVsw(ref bOhneRR, naf, -1);
+                muladdVsw(ref bRR, naf, -1);
                 muladdVsw(ref bMitRR, naf, -1);
               }
             }
