@@ -106,7 +106,7 @@ namespace Renverio
                 v1 += "\r\n";
                 v1 += "----------------------------------------------------------------------------------------" +
                         "\r\n";
-                v1 += "                        Brutto      RV      KV      AV     " + hpv + "      U1   U2/IU     Summe" + 
+                v1 += "                        Brutto      KV      RV      AV     " + hpv + "      U1   U2/IU     Summe" + 
                         "\r\n";
                 v1 += "----------------------------------------------------------------------------------------" + 
                         "\r\n";
@@ -344,7 +344,8 @@ namespace Renverio
 
                         summerkomu += bda.bg0500;
                         
-                        summexbgu1 += excbgag = bda.erst;
+                        summexbgu1 += (excbgag = bda.erst) * (long)getErst(renverio, monat, renverio.kkassen[vers])
+                                       * -1L / 10000L;
 
                         // The correction row appears only if at least one correction column is
                         // non-zero. The IU correction is left out of this test, so a correction in
