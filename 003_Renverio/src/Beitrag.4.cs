@@ -365,10 +365,9 @@ namespace Renverio
                         {
                             MessageBox.Show("Beitragsnachweis für Monat " + monat.monat + "/" + monat.jahr + "(KK " + bnword + ") wurde nicht erneut versandt",
                                 "Kein Versand", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            // This leaves the whole method, not just this fund. Funds later in kks
-                            // are then neither listed nor submitted, and the replacement of text
-                            // and rtf by beitragtext at the end is skipped.
-                            return;
+                            // This skips only the submission for this fund. Funds later in kks
+                            // are still listed and submitted.
+                            continue;
                         }
                     }
                     Bdaten b = s;
