@@ -46,7 +46,7 @@ namespace Renverio
             }
             else
             {
-                filename = SyroZa.Rtf.write(content);
+                this.filename = SyroZa.Rtf.writeExt(dateityp, "txt");
                 SyroZa.Rtf.open(this.filename);
             }
 		}
