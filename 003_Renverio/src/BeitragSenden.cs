@@ -1076,6 +1076,8 @@ namespace Renverio
                         // corner, so mouse movement cannot shift focus during the keystrokes.
                         Cursor.Hide();
                         MausTimer.Enabled = true;
+                        try
+                        {
 
                         if (krankenkassen.Visible == true)
                             KeySender.Send("{TAB}");
@@ -1146,6 +1148,9 @@ namespace Renverio
                         else
                             KeySender.Send(setpoint(((Daten)dataList[index]).erst), 0);
 
+                        }
+                        finally
+                        {
                         // Restore the insurer combo and the mouse once typing is finished.
                         krankenkassen.Enabled = true;
 
@@ -1154,6 +1159,7 @@ namespace Renverio
                         timTimer.Enabled = true;
                         Cursor.Show();
                         this.btnRestart.Visible = true;
+                        }
                     }
                 }
             }
@@ -1317,6 +1323,7 @@ namespace Renverio
                 browser.ProgressChanged += new WebBrowserProgressChangedEventHandler(browser_ProgressChanged);
                 krankenkassen.Show();
 
+                krankenkassen.SelectedIndexChanged -= new EventHandler(krankenkassen_SelectedIndexChanged);
                 krankenkassen.SelectedIndexChanged += new EventHandler(krankenkassen_SelectedIndexChanged);
 
                 this.browser.Navigate(loginurlsvstandard);
@@ -2330,7 +2337,10 @@ namespace Renverio
                     {
                         if (MessageBox.Show("Das Ausfüllen ist mutmaßlich fehlgeschlagen. Erneut versuchen?", "Erneut?", MessageBoxButtons.YesNo) == DialogResult.Yes)
                         {
-                            sv_options_SelectedIndexChanged(null, null);
+                            if (beitrag)
+                                krankenkassen_SelectedIndexChanged(null, null);
+                            else
+                                sv_options_SelectedIndexChanged(null, null);
                         }
                     }
                     // A leave-page prompt is confirmed with Enter automatically.
