@@ -56,7 +56,7 @@ namespace Renverio
 					if (f)
 					{
 						// Colour shifts with the reason code, assuming codes from 0 to 17.
-						gb.BackColor = Color.FromArgb((Int32)(150 + (Single)c / 17 * 120), (Int32)(50 + (Single)c / 17 * 30), (Int32)(120 + (Single)c / 17 * 50));
+						gb.BackColor = Color.FromArgb(Math.Min(255, (Int32)(150 + (Single)c / 17 * 120)), (Int32)(50 + (Single)c / 17 * 30), (Int32)(120 + (Single)c / 17 * 50));
 						gbLabel.Text = "FZ";
 						gbLabel.Font = new Font(gbLabel.Font.FontFamily, 12);
 						gbLabel.Height = 20;
