@@ -523,7 +523,10 @@ namespace Renverio
 								gehaltsabrechnungAn(renverio,rm,p,ref seite,out thisStr,out thisRtf,art,pdfdoc,p.an);
 								text+=thisStr;
 								text+="============================================================================\r\n";
-								trtf+=thisRtf;
+								if(art=="pdf")
+									trtf=thisRtf;
+								else
+									trtf+=thisRtf;
 								rsum=true;
 							}
 						}
@@ -961,7 +964,7 @@ namespace Renverio
 			pdfpage.WriteLine(7, "LStKl", seite);
 			pdfpage.SetWritingCursor(box+215,line2_1,seite);
 			s=getStkl(a);
-			if(a.kifb==0 && a.stkl!=7)
+			if(a.kifb==0 && a.stkl!=7 && s=="")
 			{
 				s=s+"/";
 				s=s+"0";

@@ -182,6 +182,8 @@ public class OutputTests : IDisposable
         // stand in the text as the names do forwards.
         string inhalt = string.Concat(Regex.Matches(pdf, @"\((.*?)\) Tj").Cast<Match>().Select(m => m.Groups[1].Value));
         EnthaeltBeide(inhalt + new string(inhalt.Reverse().ToArray()), a => a.calcAuszahlung);
+        // The tax class carries its child allowances once: I/0 for class I without children.
+        Assert.Contains("(I/0) Tj", pdf);
     }
 
     [Fact]
