@@ -86,6 +86,7 @@ public class Kkassen : System.Windows.Forms.Form
                 Jahr.SelectedIndex = x;
                 }
             }
+		this.bn = bn;
 		// Selecting another tab raises SelectedIndexChanged, which reloads the list. The first tab
 		// is already selected, so the default case has to load the list itself.
 		if(bn != null && bn != "" && renverio.kkassen[bn] != null)
@@ -683,7 +684,9 @@ public class Kkassen : System.Windows.Forms.Form
 
 	private void listeAktualisieren()
 		{
+		string sel = bn;
 		Liste.Items.Clear();
+		bn = sel;
 
 		ArrayList l = renverio.kkassen.SortedKeys;
 		string all = "";
