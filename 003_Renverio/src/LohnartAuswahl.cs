@@ -184,7 +184,8 @@ namespace Renverio
 						// entry.
 						if(neu.name=="")
 						{
-							Lohnart.SelectedIndex=0;
+							if(Lohnart.Items.Count>0)
+								Lohnart.SelectedIndex=0;
 							f=true;
 							break;
 						}
