@@ -182,7 +182,7 @@ namespace Renverio
             string name = NameCombo.Text;
             // An empty or placeholder name only clears the field; the handler keeps going, and the
             // dialog still closes with OK because the button's DialogResult is fixed.
-            if (NameCombo.Text == "Neuer Bezug>" || NameCombo.Text.Trim() == "")
+            if (NameCombo.Text == "<Neuer Bezug>" || NameCombo.Text == "<Neuer Abzug>" || NameCombo.Text.Trim() == "")
             {   MessageBox.Show("Die Lohnart " + name + " kann nicht:\nangelegt werden.", "Bezeichnung nicht zulässig", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 NameCombo.Text = "";
             }
