@@ -88,6 +88,7 @@ namespace Renverio
 						break;
 				}
 			}
+			tabControl.SelectedIndexChanged+=new EventHandler(tabControl_SelectedIndexChanged);
 			datenInDialog();
 		}
 
@@ -467,7 +468,7 @@ namespace Renverio
 			// 
 			// hilfe
 			// 
-			this.hilfe.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.hilfe.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.hilfe.Location = new System.Drawing.Point(273, 13);
 			this.hilfe.Name = "hilfe";
 			this.hilfe.Size = new System.Drawing.Size(88, 23);
@@ -815,6 +816,13 @@ namespace Renverio
 		{
 			datenAusDialog();
 			datenInDialog();
+		}
+
+		private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if(getSelectedLohnart()!=null) {
+				Lohnart_SelectedIndexChanged(sender, e);
+			}
 		}
 		
 		/// <summary>
