@@ -2084,6 +2084,7 @@ namespace Renverio
 										// goes on its own line. Those days are subtracted from the
 										// main line so they are not counted twice.
 										tempTage = ian.svtage - ian.arbeitstage;
+										if (tempTage > 0) ooo.svtage = tempTage;
 
 										text += druckeZeile(saisonP, tmonat, ooo, false, true);
 									  block(ref text);
