@@ -177,7 +177,7 @@ namespace Renverio
             //Für Vorname und Name
             if (mode <= 1)
                 if (name.Contains("-") && name.Contains(" "))
-                    if (name[name.IndexOf("-") - 1] == ' ' || name[name.IndexOf("-") + 1] == ' ')
+                    if (name.IndexOf("-") > 0 && name.IndexOf("-") < name.Length - 1 && (name[name.IndexOf("-") - 1] == ' ' || name[name.IndexOf("-") + 1] == ' '))
                         return s + " Person: In " + name + " ist ein Leerzeichen vor oder hinter einem Bindestrich nicht zulässig";
 
             //Pro Zeichen prüfen
@@ -538,10 +538,9 @@ namespace Renverio
                 protokoll += ";";
                 protokoll += renverio.fst.stnr + ";";
                 protokoll += person.anschrift.name1 + ", ";
-                // Remove(1) keeps the first letter of the first name. An empty first name throws
-                // here, after sendLstb has already run, and the outer catch then reports the send
-                // as failed.
-                protokoll += person.anschrift.vorname.Remove(1) + ".;";
+                // Remove(1) keeps the first letter of the first name. An empty first name adds
+                // no letter here.
+                protokoll += (person.anschrift.vorname.Length > 0 ? person.anschrift.vorname.Remove(1) : "") + ".;";
                 protokoll += person.geburtstag.ToShortDateString() + ";";
                 protokoll += transferticket;
                 // A failure of this log request is swallowed on purpose, so a send that already
