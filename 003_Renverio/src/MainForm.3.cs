@@ -136,10 +136,17 @@ namespace Renverio
 					// ver.di-Sätze ändern Januar jeden Jahres
 					if (renverio.monate.letzter.monat == 1)
 					{
-						// In January the limits are read again from the program data for the new
-						// month, because the yearly values change.
-						p.an.aekv = new ProgrammDaten(renverio,renverio.monate.letzter).kvgrenze;
-						p.an.aerv = new ProgrammDaten(renverio,renverio.monate.letzter).rvgrenze;
+						// In January the limits of a person without mehrfach are read again from the
+						// program data for the new month, because the yearly values change.
+						if (!p.an.mehrfach)
+						{
+							p.an.aekv = new ProgrammDaten(renverio,renverio.monate.letzter).kvgrenze;
+							p.an.aerv = new ProgrammDaten(renverio,renverio.monate.letzter).rvgrenze;
+							if (renverio.cert && p.an.rechtskreisAbw)
+							{
+								p.an.aerv = new ProgrammDaten(renverio,renverio.monate.letzter).rvgrenzeAbw;
+							}
+						}
 					} // if ver.di-Sätze ändern
 					// Urlaub übertragen:
 					if (p.urlaub != null)
