@@ -299,7 +299,7 @@ namespace Renverio
 			// 
 			// OK
 			// 
-			this.OK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.OK.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.OK.Location = new System.Drawing.Point(92, 162);
 			this.OK.Name = "OK";
 			this.OK.Size = new System.Drawing.Size(75, 23);

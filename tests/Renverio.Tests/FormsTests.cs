@@ -160,7 +160,12 @@ public class FormsTests : IDisposable
         {
             dialog.Controls.Find("Nummer", true)[0].Text = "100";
             Assert.Equal(new[] { "Mandantennummer bereits vergeben" }, TransportTests.OhneMeldungen(() => OutputTests.Klick(dialog, "OK_Click")));
+            // Through the button the dialog stays open for another number.
+            dialog.Show();
+            TransportTests.OhneMeldungen(() => ((Button)dialog.Controls.Find("OK", true)[0]).PerformClick());
+            Assert.Equal(DialogResult.None, dialog.DialogResult);
         }
         Assert.Equal(vorher, File.ReadAllBytes(datei));
     }
+
 }
