@@ -232,7 +232,11 @@ namespace Renverio {
 			if (Liste.SelectedIndex < 0) return ;
 			// The list index maps directly into mlist because both are filled in the same order;
 			// any sorting or filtering of Liste must keep mlist in step.
-			ManOeffnen(mlist[Liste.SelectedIndex].filename) ;
+			try {
+				ManOeffnen(mlist[Liste.SelectedIndex].filename) ;
+			} catch (Exception ex) {
+				MainForm.showException(ex) ;
+			}
 		}
 
         #region ManOeffnen
@@ -305,9 +309,8 @@ namespace Renverio {
 					renverio.close() ;
 					// erst Datei öffnen, wenn gelöschte Datei gerade geöffnet war:
 					int index = Liste.SelectedIndex+1 ;
-					// With one entry, index becomes 0 again, which is the client being deleted
-					// itself.
-					if (index>=Liste.Items.Count) index-- ;
+					// With one entry, index becomes -1 and no other client is opened.
+					if (index>=Liste.Items.Count) index = Liste.SelectedIndex-1 ;
 					if (index>=0) {
 						try {
 							renverio.open(mlist[index].filename) ;
