@@ -79,8 +79,8 @@ namespace Renverio
 
 
         /// <summary>
-        /// The order matters. GetGrund indexes the entries by position, and the 25-slot Aktiviert
-        /// table of Meldefeld follows that position, not the code. Reordering or inserting entries
+        /// The order matters. GetGrund indexes the entries by position, and the Aktiviert table of
+        /// Meldefeld (one slot per entry) follows that position, not the code. Reordering or inserting entries
         /// shifts which reason each slot stands for. Every entry must keep a two-digit code at the
         /// start and exactly one colon.
         /// </summary>
@@ -126,7 +126,7 @@ namespace Renverio
         /// There is one slot per catalogue entry, in catalogue order. The size must match the loop
         /// bound in GetNummer.
         /// </summary>
-        private bool[] Aktiviert = new bool[25];
+        private bool[] Aktiviert = new bool[Meldetypen.Meldegruende.Split(';').Length];
         private string Name = "";
         private string Beschreibung = "";
         private string Inhalt = "";
@@ -182,7 +182,7 @@ namespace Renverio
         /// </summary>
         public static int GetNummer(int Grund)
         {
-            for (int i = 0; i < 25; i++)
+            for (int i = 0; i < Meldetypen.Meldegruende.Split(';').Length; i++)
                 if (GetGrund(i) == Grund)
                     return i;
             return -1;
