@@ -564,7 +564,7 @@ namespace Renverio
             if (imon < 0)
             {
                 nichtda= false;
-                stopmonat = mrueck.monat-1;
+                stopmonat = mrueck.monat == 1 ? 12 : mrueck.monat - 1;
             }
 
             if (nichtda)
@@ -611,7 +611,7 @@ namespace Renverio
                 }
 
                 mvor = renverio.monate.vormonat(mvor);
-                if (mvor.monat == stopmonat)
+                if (mvor == null || mvor.monat == stopmonat)
                     break;
 
                 as1 = new Person(person); // eintrittsdaten genauso wie im aktuellen Monat
@@ -628,11 +628,11 @@ namespace Renverio
                 }
                 else
                 {
-                    as1.an0.monat = as1.an.monat = as1.an0.monat - 1; // eintrittsdataten genauso im aktuellen Monat
+                    as1.an0.monat = as1.an.monat = as1.an.monat - 1; // eintrittsdataten genauso im aktuellen Monat
                 }
             }
             string texti = "";
-            mvor = renverio.monate.folgemonat(mvor);
+            mvor = mvor == null ? renverio.monate[0] : renverio.monate.folgemonat(mvor);
             if (fo1)
                 texti = "Letzte Aktion: AN " + person?.ToString() + " wurde bis in den Vormonat " + mvor.ToString() + " übertragen.\n\n";
 
@@ -641,6 +641,8 @@ namespace Renverio
 
         private void vortrag_Click(object sender, EventArgs e)
         {
+            if (person == null)
+                return;
             person.GetVortragswerte(renverio);
             Vortrag fenster = new Vortrag(person, renverio, monat);
             fenster.ShowDialog();
