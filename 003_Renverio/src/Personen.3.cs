@@ -233,20 +233,21 @@ namespace Renverio
                     if (person.nr == "")
                     {
                         System.Windows.Forms.MessageBox.Show("Es wurde keine Personalnummer vergeben.\n\nNeuanlage nur mit Personalnummer möglich.");
-                        // This return also skips personen.loeschen, so the incomplete record stays
-                        // in the month.
+                        // The incomplete record is removed from the month before returning.
+                        this.monat.personen.loeschen(person.key);
                         return;
                     }
-                    // Compares the number against older months from newest to oldest. The loop
-                    // stops at the first month whose year is not more than one year later than the
-                    // last month. It never reaches indexes 0 and 1.
+                    // Compares the number against the months from newest to oldest, the new record
+                    // itself aside. The loop
+                    // stops at the first month whose year is more than one year before the year of
+                    // the last month. It never reaches indexes 0 and 1.
                     for (int im = renverio.monate.Count - 1; im > 1; im--)
                     {
-                        if (renverio.monate.letzter.jahr > renverio.monate[im].jahr - 1) { break; }
+                        if (renverio.monate[im].jahr < renverio.monate.letzter.jahr - 1) { break; }
                         foreach (string pkey in renverio.monate[im].personen.Keys)
                         {
                             p = renverio.monate[im].personen[pkey];
-                            if (p.nr == person.nr)
+                            if (p != person && p.nr == person.nr)
                             {
                                 System.Windows.Forms.MessageBox.Show("Die Personalnummer: " + person.nr + "\nist vorhanden oder wurde innerhalb der letzten.\nzwei Jahre verwendet.\n\nBitte eine andere Personalnummer vergeben.");
                                 this.monat.personen.loeschen(person.key);
@@ -418,14 +419,15 @@ namespace Renverio
 								}
 		
 								// The exit-date branch needs vp. Otherwise an empty list name
-								// still allows deletion, and anything else returns with the hint.
+								// still allows deletion, and anything else not already deletable
+								// returns with the hint.
 								if (p.an.austritt > p.an.eintritt && vp != null) {
 										if (p.an.austritt.Year < akt.jahr || (p.an.austritt.Year == akt.jahr && p.an.austritt.Month < akt.monat)) {
 												zuloeschen = true;
 										}
 								} else if (p.listname == "") {
 										zuloeschen = true;
-								} else {
+								} else if (!zuloeschen) {
 
                         System.Windows.Forms.MessageBox.Show(
                         "Fehler: Es ist kein Austrittsdatum im Vormonat einge-\n" +
