@@ -19,6 +19,8 @@ namespace Renverio
 		void mehrfachL_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			SyroZa.Person p = (SyroZa.Person) Person.SelectedItem;
+			if (p == null)
+				return;
 			// The dialog is seeded with the current values; they are written back only on OK, so
 			// Cancel leaves the person unchanged.
 			Mehrfach m = new Mehrfach (p.an.mehrfachSV, p.an.mehrfachEGA, p.an.mehrfach_pgs, p.an.mehrfach_bgs);
@@ -532,8 +534,10 @@ namespace Renverio
 			{
 				// Saves the form before the calendar opens so the calendar gets the absences
 				// currently entered; the calendar starts at the first day of the accounting month.
-				// Without a displayed person the lookup by key fails.
+				// Without a displayed person the calendar is not opened.
 				datenAusDialog();
+				if (displayedKey == null || monat.personen[displayedKey] == null)
+					return;
 
 				Fehlzeitenkalender frm = new Fehlzeitenkalender(new DateTime(monat.jahr, monat.monat, 1), monat.personen[displayedKey].an.ub);
 				frm.ShowDialog();
