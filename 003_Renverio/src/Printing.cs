@@ -51,7 +51,8 @@ namespace Renverio
 			int left;
 
 			int xbot;
-			int xpos;
+			int xpos = 0;
+			bool TableDrawing = false;
 
 			System.Drawing.Brush brush= new System.Drawing.SolidBrush(Color.Black);
 
@@ -65,17 +66,18 @@ namespace Renverio
 			{
 				string printstring = "";
 				string details = "";
-				// A line with '#' and no '*' keeps an empty printstring, so only an empty line is
-				// drawn for it. The format block runs from '#' up to the first '*', and the text
+				// A line with '#' and no '*' after it keeps an empty printstring, so only an empty line is
+				// drawn for it. The format block runs from '#' up to the first '*' after it, and the text
 				// follows the '*'.
 				if(lines[linesPrinted].Contains("#"))
 				{
-					if(lines[linesPrinted].Contains("*"))
+					if(lines[linesPrinted].IndexOf('*', lines[linesPrinted].IndexOf('#')) >= 0)
 					{
+						int star = lines[linesPrinted].IndexOf('*', lines[linesPrinted].IndexOf('#'));
 						// Example: "#B14*Total" gives details "#B14" and printstring "Total".
-						details = lines[linesPrinted].Substring(lines[linesPrinted].IndexOf('#'),lines[linesPrinted].IndexOf('*') - lines[linesPrinted].IndexOf('#'));
-						printstring = lines[linesPrinted].Substring(lines[linesPrinted].IndexOf('*') + 1);
-						lines[linesPrinted].Remove(lines[linesPrinted].IndexOf('#'),lines[linesPrinted].IndexOf('*') - lines[linesPrinted].IndexOf('#'));
+						details = lines[linesPrinted].Substring(lines[linesPrinted].IndexOf('#'),star - lines[linesPrinted].IndexOf('#'));
+						printstring = lines[linesPrinted].Substring(star + 1);
+						lines[linesPrinted].Remove(lines[linesPrinted].IndexOf('#'),star - lines[linesPrinted].IndexOf('#'));
 					}
 				}
 				else
@@ -154,8 +156,6 @@ namespace Renverio
 					newFont = new Font("Arial",f.Size);
 				// The counter has to advance only after all reads of lines[linesPrinted] above.
 				string actualstring = lines[linesPrinted++];//this must be the last in this block!
-				xpos = 0;
-				bool TableDrawing = false;
 				if(f.Table)
 				{
 					e.Graphics.DrawLine(p,e.PageBounds.X + 100, top, e.PageBounds.X + e.PageBounds.Width - 100, top);	  
@@ -169,8 +169,8 @@ namespace Renverio
 					{
 						xbot = top;//line lower end
 						TableDrawing = false;
-						xpos = 0;
 						e.Graphics.DrawRectangle(p,e.PageBounds.X + 100, xpos, e.PageBounds.X + e.PageBounds.Width, xbot - xpos);		    
+						xpos = 0;
 
 					}
 				}
