@@ -370,6 +370,7 @@ public partial class Personen : System.Windows.Forms.Form
                 }
 			}
             Unterbr.Text = "";
+            Unterbr2.Text = "";
 			Wiederauf.Text = "";
 			unterbrgrund2.SelectedIndex = 0;
             if (monat.jahr <= 2010 && !renverio.cert)
