@@ -130,6 +130,7 @@ namespace Renverio
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.Cancel);
 			this.Name = "Rückrechnung";
+			this.Load += new System.EventHandler(this.Rückrechnung_Load);
 			this.Text = "Rückrechnung";
 			this.ResumeLayout(false);
 
