@@ -1065,7 +1065,7 @@ namespace Renverio
                             }
                             catch { continue; }
                             if (inPause == 2) //Ab hier unterbrochen
-                                grundAusVormonat = unterbrechungsgrund;
+                                unterbrechungsgrund = grundAusVormonat;
                             // The backward search stops at the first month that gives a state of 2
                             // or below. Higher values keep it searching further back.
                             if (inPause <= 2) // Person ist im akt. Monat angemeldet
@@ -1273,7 +1273,7 @@ namespace Renverio
                     // " ", so only values 1, 2 and 3 are meant here, and reason 0 does not start a
                     // run because "0" is not in the string.
                     if (vgl.Contains(zeitraum[i].unterbrechungsgrund.ToString()))
-                        anzufMonats = 1;
+                        anzufMonats = 0;
                 }
                 if (anzufMonats != -1)
                 {
@@ -2708,7 +2708,7 @@ namespace Renverio
                             // A change deregistration (31 to 33) more than one month before the
                             // limit clears the totals. continue then skips the adding for this
                             // month.
-                            if (lohnliste[i].monat < bisAlteMonat - 2 + minusmonat)
+                            if (lohnliste[i].monat < bisAlteMonat - 1 + minusmonat)
                             {
                                 if (lohnliste[i].meldegrund == 31 || lohnliste[i].meldegrund == 32 || lohnliste[i].meldegrund == 33)
                                 {
@@ -3122,6 +3122,8 @@ namespace Renverio
                         }
                         catch { }
 
+                        if (Kernpruefungsfehler != "")
+                            continue;
                         // The report is marked as sent and opened as a PDF only after a successful
                         // send. A failed send leaves it unsent so it can be tried again.
                         bool ok = renverio.meldearchiv.VersendeMeldung(m, true);
