@@ -153,7 +153,7 @@ namespace Renverio
 			a = b = c = d = e = 0;
 			kgvmin.ToString();
 			// The rate lookup runs only for an 8-character insurer number. Otherwise a to e stay
-			// 0, which leaves erstSatz at 0 and erstPrz empty.
+			// 0, which leaves erstSatz at 0 and erstPrz at 0%.
 			if( person.an.kkasse.Length == 8)
 				renverio.kkassen.getSaetze( monat.monat, monat.jahr, person.an.kkasse, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out kgvmin, out a, out b, out c, out d, out e);
 
@@ -167,9 +167,9 @@ namespace Renverio
 				c = b;
 			if( d == 0) 
 				d = c;
-			// The shown percentage always comes from c, whatever the Umlagestufe is.
-			// Substring(0,2) throws when c has fewer than two digits. The catch then swallows the
-			// exception, which leaves erstPrz unset while erstSatz is already assigned.
+			// The shown percentage comes from erstSatz, the rate applied for the Umlagestufe.
+			// The catch swallows any exception, which would leave erstPrz unset while erstSatz
+			// is already assigned.
 			try
 			{
 				// erstSatz stays 0 for any Umlagestufe outside 1 to 4.
@@ -177,19 +177,19 @@ namespace Renverio
 				{
 					case 1:
 						erstSatz = a;
-						erstPrz.Text = c.ToString().Substring(0,2) + "%";
+						erstPrz.Text = (erstSatz / 100.0).ToString() + "%";
 						break;
 					case 2:
 						erstSatz = b;
-						erstPrz.Text = c.ToString().Substring(0,2) + "%";
+						erstPrz.Text = (erstSatz / 100.0).ToString() + "%";
 						break;
 					case 3:
 						erstSatz = c;
-						erstPrz.Text = c.ToString().Substring(0,2) + "%";
+						erstPrz.Text = (erstSatz / 100.0).ToString() + "%";
 						break;
 					case 4:
 						erstSatz = d;
-						erstPrz.Text = c.ToString().Substring(0,2) + "%";
+						erstPrz.Text = (erstSatz / 100.0).ToString() + "%";
 						break;
 				}
 
@@ -236,8 +236,8 @@ namespace Renverio
 
 		}
 		/// <summary>
-		/// All three send buttons share this handler. The path is chosen by comboAAG, not by the
-		/// button that was clicked. The date messages are shown for information only, and building
+		/// All three send buttons share this handler. The path is chosen by comboAAG, except that
+		/// the employment-ban button selects its own path. The date messages are shown for information only, and building
 		/// and checking the message continues after them.
 		/// </summary>
 		private void Senden_Click(object sender, System.EventArgs e)
@@ -342,6 +342,8 @@ namespace Renverio
 				// The brutto field is reused here as the pension insurance subsidy amount.
 				zuschiRV = StrFn.val( StrFn.toNum(  brutto.Text));
 			}
+			if( sender == btnSendBV)
+				jump = 2;
 
 			string an;
 			string adr;
@@ -374,7 +376,7 @@ namespace Renverio
 									  renverio.fst.ber.name1, renverio.fst.ber.telefon, 
 									  renverio.fst.ber.fax, renverio.fst.ber.email, 'K') + "\r\n";
 			// Exactly one of the DBAU, DBBT or DBZU parts is filled, chosen by jump. jump is 1 for
-			// sick pay and 3 for maternity. No path sets 2, so DBBT always comes out empty.
+			// sick pay, 2 for the employment ban and 3 for maternity.
 			xml += Meldung.BuildDSER( person.rvsnr, person.geburtstag, renverio.fst.bnr, "", "",
 										"", jump, erv, 0, person.maennlich,
 										jump == 1 ? 
