@@ -116,6 +116,7 @@ public class Cryptography
             X509Certificate2 cert = new X509Certificate2(@"D:\Programmierung\private\crypt\crypt\drarerex.pfx", "PFX_PASSWORD_PLACEHOLDER");
 
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
 
             foreach (X509Certificate2 c in store.Certificates)
             {
@@ -131,11 +132,13 @@ public class Cryptography
             try
             {
                 X509Store store = new X509Store(StoreName.My);
+                store.Open(OpenFlags.ReadOnly);
                 X509Certificate2 cert = store.Certificates[0];
                 signed = Sign(data, cert);
             }
             catch
             {
+                throw;
             }
         }
 
@@ -475,7 +478,9 @@ public class Cryptography
                 returnValue = Encrypt(signed, recipient);
             }
             catch
-            {}
+            {
+                throw;
+            }
 
             return returnValue;
         }
@@ -496,6 +501,7 @@ public class Cryptography
             X509Certificate2 cert = new X509Certificate2(@"D:\Users\Obdetix Norvario\Downloads\38033970.p12", "P12_PASSWORD_PLACEHOLDER");
             
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadOnly);
 
             foreach (X509Certificate2 c in store.Certificates)
                 {
@@ -512,11 +518,13 @@ public class Cryptography
                 {
                 
                 X509Store store = new X509Store(StoreName.My);
+                store.Open(OpenFlags.ReadOnly);
                 X509Certificate2 cert = store.Certificates[0];
                 data = Sign(file, cert);
                 }
             catch
                 {
+                throw;
                 }
             }
 
@@ -623,6 +631,7 @@ public class Cryptography
         catch (Exception ex)
         {
             Console.WriteLine(ex.InnerException);
+            return new byte[0];
         }
 
         return envelopedCms.ContentInfo.Content;
@@ -667,8 +676,8 @@ public class Cryptography
         catch
         {}
 
-        // Verify the signature only.
-        signedCms.CheckSignature(true);
+        // Verify signature and validate certificate.
+        signedCms.CheckSignature(false);
 
         SignerInfoEnumerator signers = signedCms.SignerInfos.GetEnumerator();
         while (signers.MoveNext())
