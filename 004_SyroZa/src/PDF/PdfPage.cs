@@ -78,7 +78,7 @@ namespace PDF {
                 // The negative Ts rise lowers the text by one font size below the given position.
                 Content += "/F14 " + fontsize.ToString().Replace(',', '.') + " Tf\r\n" +
                            "BT\r\n" +
-                           "   " + x.ToString().Replace(',', '.') + " " + y.ToString().Replace(',', '.') + " Td  -" + fontsize.ToString().Replace(',', '.') + " Ts  (" + text + ") Tj\r\n" +
+                           "   " + x.ToString().Replace(',', '.') + " " + y.ToString().Replace(',', '.') + " Td  -" + fontsize.ToString().Replace(',', '.') + " Ts  (" + EscapeText(text) + ") Tj\r\n" +
                            "ET\r\n";
             }
         }
@@ -88,18 +88,24 @@ namespace PDF {
                 WriteLineRightAlign(LeftMargin, DocumentPosition, fontsize, text);
                 DocumentPosition -= LineSpace;
             } else {
+                if (bold) {
+                    bold = false;
+                    WriteLine(LeftMargin + 0.2, DocumentPosition, fontsize, text);
+                    WriteLine(LeftMargin + 0.4, DocumentPosition, fontsize, text);
+                    bold = true;
+                }
                 Content += "/F14 " + fontsize.ToString().Replace(',', '.') + " Tf\r\n" +
                            "BT\r\n" +
-                           "   " + LeftMargin.ToString().Replace(',', '.') + " " + DocumentPosition.ToString().Replace(',', '.') + " Td  -" + fontsize.ToString().Replace(',', '.') + " Ts  (" + text + ") Tj\r\n" +
+                           "   " + LeftMargin.ToString().Replace(',', '.') + " " + DocumentPosition.ToString().Replace(',', '.') + " Td  -" + fontsize.ToString().Replace(',', '.') + " Ts  (" + EscapeText(text) + ") Tj\r\n" +
                            "ET\r\n";
                 DocumentPosition -= LineSpace;
             }
         }
         public void WriteLine(double x, double fontsize, string text) {
-            if (bold) {
+            if (bold && align != Alignment.right) {
                 bold = false;
-                WriteLine(x + 0.2, fontsize, text);
-                WriteLine(x + 0.4, fontsize, text);
+                WriteLine(x + 0.2, DocumentPosition, fontsize, text);
+                WriteLine(x + 0.4, DocumentPosition, fontsize, text);
                 bold = true;
             }
             if (align == Alignment.right) {
@@ -107,10 +113,14 @@ namespace PDF {
                 DocumentPosition -= LineSpace;
             } else {
                 Content += "/F14 " + fontsize.ToString().Replace(',', '.') + " Tf\r\nBT\r\n" +
-                           "   " + x.ToString().Replace(',', '.') + " " + DocumentPosition.ToString().Replace(',', '.') + " Td  -" + fontsize.ToString().Replace(',', '.') + " Ts  (" + text + ") Tj\r\n" +
+                           "   " + x.ToString().Replace(',', '.') + " " + DocumentPosition.ToString().Replace(',', '.') + " Td  -" + fontsize.ToString().Replace(',', '.') + " Ts  (" + EscapeText(text) + ") Tj\r\n" +
                            "ET\r\n";
                 DocumentPosition -= LineSpace;
             }
+        }
+
+        private static string EscapeText(string s) {
+            return s.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
         }
 
         public void DrawLine(double x_Start, double y_Start, double x_End, double y_End) {
@@ -119,7 +129,8 @@ namespace PDF {
         public void DrawRectangle(double x, double y, double width, double height, System.Drawing.Color color, RectangleStyle fillstyle) {
             // Channels are scaled from 0..255 to 0..1, so 255 becomes 1 and 128 becomes about
             // 0.502.
-            Content += "\r\n" + (color.R / 255d).ToString().Replace(',', '.') + " " + (color.G / 255d).ToString().Replace(',', '.') + " " + (color.B / 255d).ToString().Replace(',', '.') + " rg\r\n            ";
+            string rgb = (color.R / 255d).ToString().Replace(',', '.') + " " + (color.G / 255d).ToString().Replace(',', '.') + " " + (color.B / 255d).ToString().Replace(',', '.');
+            Content += "\r\nq\r\n" + rgb + " rg\r\n" + rgb + " RG\r\n            ";
             string suffix = "";
             // Fill, stroke and both map to the f, S and B painting operators.
             if(fillstyle == RectangleStyle.fill) {
@@ -130,7 +141,7 @@ namespace PDF {
                 suffix = "B";
             }
             Content += "\r\n" + x.ToString().Replace(',', '.') + " " + y.ToString().Replace(',', '.') + " "
-                + width.ToString().Replace(',', '.') + " " + height.ToString().Replace(',', '.') + " re " + suffix + "\r\n";
+                + width.ToString().Replace(',', '.') + " " + height.ToString().Replace(',', '.') + " re " + suffix + "\r\nQ\r\n";
 
             // The rg operator also sets the colour used by text, so the current font colour is
             // emitted again after the rectangle.
