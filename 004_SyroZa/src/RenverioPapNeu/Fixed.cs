@@ -168,8 +168,7 @@ namespace RenverioPapNeu
 
 
         /// <summary>
-        /// Equals is inherited reference equality while == compares data, so two equal values may
-        /// not match as keys.
+        /// Equals and == both compare data, so equal values match as keys.
         /// </summary>
         public override int GetHashCode()
         {
@@ -335,10 +334,9 @@ namespace RenverioPapNeu
             char c;
             bool is_negative = false;
 
-            // The loop ends only at a '\0' character inside s. Otherwise indexing past the end
-            // throws.
-            for (short i = 0; s[i] != 0; i++)
-                for (short j = 0; j < i; j++)
+            // The loop ends at a '\0' character inside s or at the end of s.
+            for (short i = 0; i < s.Length && s[i] != 0; i++)
+                for (short j = i; j <= i; j++)
                 {
                     c = s[j];
 
@@ -407,15 +405,15 @@ namespace RenverioPapNeu
 
             if (data > 0)
             {
-                tenpower = 10;
+                tenpower = 1;
 
-                for (; data >= tenpower; tenpower *= 10) ; ;
+                for (; data >= tenpower * 10; tenpower *= 10) ; ;
             }
             else
             {
-                tenpower = -10;
+                tenpower = -1;
 
-                for (; data <= tenpower; tenpower *= 10) ; ;
+                for (; data <= tenpower * 10; tenpower *= 10) ; ;
             }
 
             while (stelle > 0)
@@ -518,18 +516,20 @@ namespace RenverioPapNeu
                 {
                     s1 = inBuchstabenInt(teil);
                     // Groups ending in "ein" become "eins" in the units group and "eine" for
-                    // millions and above, with the plural suffix prepended to the scale word.
+                    // millions and above. Scale words from millions up take the plural suffix
+                    // when the group is not one.
                     if (s1.EndsWith("ein"))
                     {
                         if (i == 0) s1 += "s";
                         if (i >= 2)
                         {
                             s1 += "e";
-                            if (i != 3) s = "en" + s;
-                            else s = "n" + s;
                         }
                     }
-                    s = s1 + ziffer[i] + s;
+                    string z = ziffer[i];
+                    if (i >= 2 && teil != 1)
+                        z += (i != 3) ? "en" : "n";
+                    s = s1 + z + s;
                 }
                 i++;
             }
@@ -599,7 +599,7 @@ namespace RenverioPapNeu
                         pw10.mulwith10();
 
                     pw10 *= 5;
-                    pw10 += pw10;
+                    data += (data < 0) ? -pw10.data : pw10.data;
 
                     round(nDigits, -1, true);
                     break;
@@ -609,22 +609,22 @@ namespace RenverioPapNeu
                     for (i = 0; i < nDigits; i++)
                         pw10.mulwith10();
 
-                    pw10 %= pw10;
+                    compare = compare.abs() % pw10;
 
                     if ((is_negative == false) | toZero)
                     {
-                        pw10 -= pw10;
+                        data -= compare.data;
                     }
-                    else
+                    else if (!compare.is_zero())
                     {
-                        pw10 += pw10;
+                        data -= pw10.data - compare.data;
                     }
                     break;
                 case 1: /// round up
                     for (i = 0; i < nDigits; i++)
                         pw10.mulwith10();
 
-                    compare %= pw10;
+                    compare = compare.abs() % pw10;
 
                     if (!compare.is_zero())
                     {
@@ -634,9 +634,9 @@ namespace RenverioPapNeu
                         }
                         else
                         {
-                            pw10 += compare;
+                            pw10 = compare;
                         }
-                        pw10 += pw10;
+                        data += pw10.data;
                     }
                     break;
             }
@@ -758,7 +758,7 @@ namespace RenverioPapNeu
 
         public override bool Equals(object obj)
         {
-            return base.Equals(obj);
+            return (obj is Fixed) && ((Fixed)obj).data == data;
         }
 
 
