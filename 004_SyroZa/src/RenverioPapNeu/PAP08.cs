@@ -260,6 +260,9 @@ namespace RenverioPapNeu
                 jbmg = lstjahr;
             }
             msolz();
+            _alte = (int)alte;
+            _fvb = (int)fvb;
+            _fvbz = (int)fvbz;
             // msonst and mvmt set lzz to 1 and overwrite re4 and vbez, so they must run after
             // every period-based output has been derived.
             msonst();
@@ -271,9 +274,6 @@ namespace RenverioPapNeu
             _lzalog = (int)lzalog;
             _lzalug = (int)lzalug;
             _solzlzz = (int)solzlzz;
-            _alte = (int)alte;
-            _fvb = (int)fvb;
-            _fvbz = (int)fvbz;
             // This tests the parameter and not the field, because msonst may already have set the
             // field lzz to 1.
             if (_lzz == 2)
@@ -353,7 +353,7 @@ namespace RenverioPapNeu
                 // used as given.
                 long num5 = ((lzz == 2) ? (vbez * 12) : vbez);
                 num4 = (double)num3 / 1000.0;
-                fvb = (long)((double)num5 * num4 + 0.000999999);
+                fvb = (long)((double)num5 * num4 + 0.999999);
                 num = 300000 - num2 * 12000;
                 if (fvb > num)
                 {
@@ -370,9 +370,8 @@ namespace RenverioPapNeu
                 alte = 0L;
                 return;
             }
-            // bmg is annualised for every period type except lzz 1.
-            long num6 = ((lzz != 1) ? 12 : 1);
-            bmg = re4 * num6 - vbez * num6;
+            // bmg is the period wage less the period pension payments.
+            bmg = re4 - vbez;
             // For ajahr 2006 this gives a rate of 0.384 and a cap (jw) of 182400. The cap is then
             // cut to the period share, rounded up.
             num4 = (4000u - (ajahr - 2005u) * 160u) / 10000.0;
@@ -436,6 +435,7 @@ namespace RenverioPapNeu
             kztab = 1;
             if (stkl < 6)
             {
+                anp = 0L;
                 if (vbez > 0)
                 {
                     // anp starts at 102 only when there are pension payments, and can then reach
