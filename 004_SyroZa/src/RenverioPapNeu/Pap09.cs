@@ -274,7 +274,7 @@ namespace RenverioPapNeu
             zmvb = _zmvb;
 
             // Intermediate doubles are reset on every call because the sub-steps accumulate into
-            // them, for example ztabfb += kfb/10 and vsp = max(vsp, vspn).
+            // them, for example ztabfb += kfb and vsp = max(vsp, vspn).
             alte = 0;
             bmg = 0;
             fvb = 0;
@@ -344,10 +344,10 @@ namespace RenverioPapNeu
 
             // Child allowances do not reduce wage tax itself. They only enter jbmg, the base for
             // the solidarity surcharge and church tax, so the tax is recomputed with ztabfb raised
-            // by kfb/10.
+            // by kfb.
             if (zkf > 0)
             {
-                ztabfb += (kfb / 10);
+                ztabfb += kfb;
                 mlstjahr();
                 jbmg = st;
             }
@@ -578,7 +578,9 @@ namespace RenverioPapNeu
                     anp += (920);
             }
             kztab = 1;
-            // stkl 2 sets efa. efa is never reset between calls, so a prior class-2 run leaves
+            efa = 0;
+            sap = 0;
+            // stkl 2 sets efa. efa is reset on every call, so a prior class-2 run does not leave
             // 1308 in place for later calls. Class 3 doubles the table through kztab = 2.
             switch (stkl)
             {
