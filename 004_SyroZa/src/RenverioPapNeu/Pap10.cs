@@ -207,11 +207,11 @@ namespace RenverioPapNeu
             }
             else
             {
-                // The table index comes from the year pensions began: before 2006 gives 1, 2010
-                // gives 6, and 2039 gives 35.
-                if (vjahr < 2006) j = 1;
-                else if (vjahr < 2040) j = vjahr - 2004;
-                else j = 36;
+                // The table index comes from the year pensions began: before 2006 gives 0, 2010
+                // gives 5, and 2039 gives 34.
+                if (vjahr < 2006) j = 0;
+                else if (vjahr < 2040) j = vjahr - 2005;
+                else j = 35;
 
                 if (lzz == 1)
                 {
@@ -227,9 +227,9 @@ namespace RenverioPapNeu
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                // vbez is in cents. Multiplying by the rate and by 100, flooring, then dividing by
+                // vbezb is in cents. Multiplying by the rate and by 100, flooring, then dividing by
                 // 10000 gives euros truncated to whole cents.
-                fvb = System.Math.Ceiling(System.Math.Floor(vbez * tab1[j] * 100d)) / 10000d;
+                fvb = System.Math.Ceiling(System.Math.Floor(vbezb * tab1[j] * 100d)) / 10000d;
 
                 if (fvb > hfvb) fvb = hfvb;
                 // fvbso adds the rate applied to the death benefit part vbezbso, capped at the
@@ -258,9 +258,9 @@ namespace RenverioPapNeu
             }
             // The age relief index comes from the year after reaching the age limit, using the
             // same mapping as j.
-            if (ajahr < 2006) k = 1;
-            else if (ajahr < 2040) k = ajahr - 2004;
-            else k = 36;
+            if (ajahr < 2006) k = 0;
+            else if (ajahr < 2040) k = ajahr - 2005;
+            else k = 35;
 
             // The age relief applies to wages other than pensions only. It is rounded up and
             // capped at tab5[k].
@@ -314,7 +314,7 @@ namespace RenverioPapNeu
             }
 
             kztab = 1;
-            anp = 920;
+            efa = 0;
             sap = 36;
 
             switch (stkl)
@@ -352,8 +352,7 @@ namespace RenverioPapNeu
                     break;
             }
 
-            // efa is only set for class 2. Its value otherwise stays as left by an earlier call on
-            // this instance.
+            // efa is only set for class 2. Otherwise it is 0.
             ztabfb = efa + anp + sap + fvbz;
         } // private void mztabfb()
 
