@@ -315,9 +315,9 @@ namespace RenverioPapNeu {
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                // vbez is still in cents, so multiplying by 100 and dividing by 10000 yields
+                // vbezb is still in cents, so multiplying by 100 and dividing by 10000 yields
                 // euros. For example, 1000000 cents at rate 0.4 gives 4000 euros before the cap.
-                fvb = Math.Ceiling(Math.Floor(vbez * tab1[j] * 100d)) / 10000d;
+                fvb = Math.Ceiling(Math.Floor(vbezb * tab1[j] * 100d)) / 10000d;
 
                 if (fvb > hfvb) {
                     fvb = hfvb;
@@ -410,8 +410,8 @@ namespace RenverioPapNeu {
                 fvbz = 0;
                 fvbzso = 0;
             }
-            // When bDezember is false, anp and sap are set to 920 and 36 further down, which
-            // overwrites the amount built here. Only the December branch keeps the upan12 result.
+            // When bDezember is false, the wage part of anp is capped at 920. In December upan12
+            // applies the higher cap instead.
             if (!(bDezember)) {
                 if (stkl < 6L && zre4 > zvbez) {
                     if ((zre4 - zvbez) < 920d) {
@@ -427,10 +427,8 @@ namespace RenverioPapNeu {
             }
 
             kztab = 1L;
-            if (!(bDezember)) {
-                anp = 920L;
-                sap = 36L;
-            }
+            efa = 0L;
+            sap = 36L;
             Int64 klasse = stkl;
             {
                 if (klasse == 1) {
@@ -787,6 +785,7 @@ namespace RenverioPapNeu {
 
                 lst3 = st * 100L;
                 mre4abz();
+                zre4vp = zre4vp - jre4ent / 100L - sonstent / 100L;
                 kennvmt = 1;
                 mlstjahr();
 
