@@ -381,9 +381,9 @@ namespace RenverioPapNeu
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                // Allowance as a percentage of the pension: vbez is in cents, so 100000 cents at
+                // Allowance as a percentage of the pension: vbezb is in cents, so 100000 cents at
                 // 0.4 gives floor(100000*0.4*100)/10000 = 400 euros.
-                fvb = System.Math.Ceiling(System.Math.Floor(vbez * tab1[j] * 100.0)) / 10000;
+                fvb = System.Math.Ceiling(System.Math.Floor(vbezb * tab1[j] * 100.0)) / 10000;
                 if (fvb > hfvb)
                 {
                     fvb = hfvb;
@@ -508,6 +508,8 @@ namespace RenverioPapNeu
             // kztab 2 selects the splitting table for class III; uptab10 halves x by it and
             // doubles the tax.
             kztab = 1;
+            efa = 0;
+            sap = 0;
             switch (stkl)
             {
                 case 1:
@@ -517,7 +519,7 @@ namespace RenverioPapNeu
                     kfb = (long)(10 * zkf) * 7008 / 10;
                     break;
                 case 2:
-                    // efa is only set for class II, and it is not reset when stkl is something
+                    // efa is only set for class II; it is 0 when stkl is something
                     // else.
                     efa = 1308;
                     sap = 36;
@@ -905,7 +907,7 @@ namespace RenverioPapNeu
             {
                 mosonst();
                 upvkv();
-                vkv = vkvsonst;
+                vkvsonst = vkv;
                 // Integer division: cents above whole euros are dropped here, unlike in mre4jl.
                 zre4j = (jre4 + sonstb) / 100;
                 zvbezj = (jvbez + vbs) / 100;
@@ -966,9 +968,10 @@ namespace RenverioPapNeu
                 mre4sonst();
                 mlstjahr();
                 lst3 = st * 100;
-                // Re-running mre4abz resets zre4vp so the fifth-rule pass does not carry the
-                // deductions of the kennvmt 2 pass.
+                // Re-running mre4abz resets zre4vp, which the fifth-rule pass reduces by the
+                // compensation amounts.
                 mre4abz();
+                zre4vp = zre4vp - (jre4ent / 100) - (sonstent / 100);
                 kennvmt = 1;
                 mlstjahr();
                 lst2 = st * 100;
