@@ -429,10 +429,10 @@ namespace RenverioPapNeu
                     fvbz = (long)tab3[j];
                 }
 
-                // vbez is in cents. Multiplying by 100 and dividing by 10000 gives euros with two
+                // vbezb is in cents. Multiplying by 100 and dividing by 10000 gives euros with two
                 // decimals, cut off rather than rounded. Example: 1,000,000 cents at 0.272 gives
                 // 2720.00.
-                fvb = System.Math.Ceiling(System.Math.Floor(vbez * tab1[j] * 100.0)) / 10000.0;
+                fvb = System.Math.Ceiling(System.Math.Floor(vbezb * tab1[j] * 100.0)) / 10000.0;
 
                 if (fvb > hfvb)
                 {
@@ -536,6 +536,8 @@ namespace RenverioPapNeu
         private void mztabfb()
         {
             this.anp = 0;
+            this.efa = 0;
+            this.sap = 0;
             // The pension supplement cannot be larger than the remaining pension itself.
             if (zvbez >= 0.0 && zvbez < fvbz)
             {
@@ -1000,7 +1002,7 @@ namespace RenverioPapNeu
             // vkvsonst first holds the insurance amount without the one-off pay and then the
             // increase caused by it.
             upvkv();
-            vkv = vkvsonst;
+            vkvsonst = vkv;
             // Dividing the long amounts by 100 drops the cents before the conversion.
             zre4j = (double)((jre4 + sonstb) / 100);
             zvbezj = (double)((jvbez + vbs) / 100);
@@ -1059,6 +1061,7 @@ namespace RenverioPapNeu
                 // mre4abz runs again so that zre4vp is rebuilt without entsch before the
                 // fifth-rule run.
                 mre4abz();
+                zre4vp = zre4vp - (double)(jre4ent / 100) - (double)(sonstent / 100);
                 this.kennvmt = 1;
                 mlstjahr();
                 lst2 = st * 100;
