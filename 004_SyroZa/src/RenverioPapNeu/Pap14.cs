@@ -417,9 +417,9 @@ namespace RenverioPapNeu
                     hfvb = tab2[(int)j];
                     fvbz = tab3[(int)j];
                 }
-                // vbez is in cents. Multiplying by 100 and dividing by 10000 turns it into euros,
+                // vbezb is in cents. Multiplying by 100 and dividing by 10000 turns it into euros,
                 // and the floor drops any sub-cent remainder.
-                fvb = Math.Ceiling(Math.Floor(vbez * tab1[(int)j] * 100)) / 10000;
+                fvb = Math.Ceiling(Math.Floor(vbezb * tab1[(int)j] * 100)) / 10000;
                 if (fvb > hfvb)
                 {
                     fvb = hfvb;
@@ -558,8 +558,10 @@ namespace RenverioPapNeu
                     }
                 }
             }
-            // efa is never reset here, so the 1308 from class 2 remains for later classes in the
-            // same instance.
+            // efa is reset here, so the 1308 applies only to class 2, also when the same
+            // instance is reused.
+            efa = 0;
+            sap = 0;
             kztab = 1;
             switch (stkl)
             {
@@ -980,7 +982,7 @@ namespace RenverioPapNeu
             // vkvsonst is first set to the health figure without the one-off payment. It is then
             // turned into the increase that the payment causes.
             upvkv();
-            vkv = vkvsonst;
+            vkvsonst = vkv;
             // jre4 and the other inputs are in cents, and long division here drops the cents.
             zre4j = (jre4 + sonstb) / 100;
             zvbezj = (jvbez + vbs) / 100;
@@ -1037,6 +1039,7 @@ namespace RenverioPapNeu
                 // the one-fifth rule. The cheaper of the two is used, less the tax before them.
                 lst3 = st * 100;
                 mre4abz();
+                zre4vp = zre4vp - jre4ent / 100 - sonstent / 100;
                 kennvmt = 1;
                 mlstjahr();
                 lst2 = st * 100;
