@@ -168,6 +168,8 @@ namespace RenverioPapNeu
 			dez15=_dez15;
 
 			alte=0;
+			efa=0;
+			sap=0;
 			bmg=0;
 			fvb=0;
 			fvbso=0;
@@ -362,10 +364,10 @@ namespace RenverioPapNeu
 					fvbz=tab3[j];
 
 				}//else
-				// vbez is in cents. Multiplying by the rate and by 100 and then dividing by 10000
-				// gives euros with two decimals. Example: 500000 cents at 0.24 gives
+				// vbezb is the annual benefit in cents. Multiplying by the rate and by 100 and then
+				// dividing by 10000 gives euros with two decimals. Example: 500000 cents at 0.24 gives
 				// 12000000/10000, which is 1200.
-				fvb=Math.Ceiling(Math.Floor((vbez*tab1[j]*100)))/10000;
+				fvb=Math.Ceiling(Math.Floor((vbezb*tab1[j]*100)))/10000;
 				if(fvb>hfvb)
 					fvb=hfvb;
 				fvbso=fvb+Math.Ceiling(Math.Floor((vbezbso*tab1[j]*100)))/10000;
@@ -498,8 +500,8 @@ namespace RenverioPapNeu
 
 			}//switch
 
-			// efa is assigned only for tax class 2 and is never cleared here, so a value left over
-			// from an earlier call on the same instance is carried into ztabfb.
+			// efa is assigned only for tax class 2 here; efa and sap are reset to 0 at the start
+			// of each calculation, so no value from an earlier call is carried into ztabfb.
 			ztabfb=efa+anp+sap+fvbz;
 		}//mztabfb
 		/// <summary>
@@ -845,7 +847,7 @@ namespace RenverioPapNeu
 			{
 				mosonst();
 				upvkv();
-				vkv=vkvsonst;
+				vkvsonst=vkv;
 				// The one-off payment is added to the annual wage in long cents and then truncated
 				// to euros.
 				zre4j=(decimal)((jre4+sonstb)/100);
@@ -898,6 +900,7 @@ namespace RenverioPapNeu
 				mlstjahr();
 				lst3=st*100;
 				mre4abz();
+				zre4vp=zre4vp-(decimal)(jre4ent/100)-(decimal)(sonstent/100);
 				kennvmt=1;
 				mlstjahr();
 				lst2=st*100;
