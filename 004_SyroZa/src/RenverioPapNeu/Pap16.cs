@@ -408,9 +408,9 @@ namespace RenverioPapNeu
                hfvb = tab2[j];
                fvbz = tab3[j];
             }
-            // vbez is in cents, so times rate times 100 then /10000 gives euros with two decimals,
+            // vbezb is in cents, so times rate times 100 then /10000 gives euros with two decimals,
             // truncated to whole cents.
-            fvb = Math.Ceiling(Math.Floor(vbez * tab1[j] * 100)) / 10000;
+            fvb = Math.Ceiling(Math.Floor(vbezb * tab1[j] * 100)) / 10000;
             // The allowance is capped both by the row maximum and by the yearly pension amount
             // itself.
             if (fvb > hfvb) fvb = hfvb;
@@ -850,6 +850,7 @@ namespace RenverioPapNeu
             sts = 0;
             solzs = 0;
             bks = 0;
+            vfrbs1 = 0; vfrbs2 = 0; wvfrbo = 0; wvfrbm = 0;
          }
          else
          {
