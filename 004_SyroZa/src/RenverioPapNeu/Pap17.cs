@@ -328,10 +328,10 @@ namespace RenverioPapNeu
                     vbezb = vbezm * 12 + vbezs; hfvb = tab2[j]; fvbz = tab3[j];
                 }
 
-                // vbez is in cents. Multiplying by the rate and by 100, flooring, ceiling, then
-                // dividing by 10000 yields euros with at most two decimals. Example: 1000000 × 0.4
-                // × 100 / 10000 = 4000.
-                fvb = Math.Ceiling(Math.Floor((decimal)vbez * tab1[j] * new decimal(100))) / new decimal(10000);
+                // vbezb is in cents. Multiplying by the rate, rounding up to whole cents, then
+                // dividing by 100 yields euros with at most two decimals. Example: 1000000 × 0.4
+                // / 100 = 4000.
+                fvb = Math.Ceiling((decimal)vbezb * tab1[j]) / new decimal(100);
                 if (fvb > (decimal)hfvb) fvb = (decimal)hfvb;
                 if (fvb > zvbezj) fvb = zvbezj;
                 
@@ -685,6 +685,7 @@ namespace RenverioPapNeu
             {
                 vkvsonst = 0; lstso = 0; sts = 0; solzs = 0;
                 bks = 0;
+                vfrbs1 = 0; vfrbs2 = 0; wvfrbo = 0; wvfrbm = 0;
             }
             else{
                     mosonst();
