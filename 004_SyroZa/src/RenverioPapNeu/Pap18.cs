@@ -220,9 +220,9 @@ namespace RenverioPapNeu
 					hfvb = tab2[(int)j];
 					fvbz = (long)tab3[(int)j];
 				}
-				// vbez is in cents, and the result is in euros with up to two decimals. For
+				// vbezb is in cents, and the result is in euros with up to two decimals. For
 				// example, 100000 cents at 0.400 gives 4000000/10000 = 400.
-				fvb = Math.Ceiling(Math.Floor(vbez * tab1[(int)j] * 100.0M)) / 10000.0M;
+				fvb = Math.Ceiling(Math.Floor(vbezb * tab1[(int)j] * 100.0M)) / 10000.0M;
 				if (fvb > hfvb) fvb = hfvb;
 				if (fvb > zvbezj) fvb = zvbezj;
 
@@ -662,6 +662,7 @@ namespace RenverioPapNeu
 			{
 				vkvsonst = 0L;
 				lstso = 0L; sts = 0L; solzs = 0L; bks = 0L;
+				vfrbs1 = 0L; vfrbs2 = 0L; wvfrbo = 0L; wvfrbm = 0L;
 				return;
 			}
 			mosonst();
