@@ -498,7 +498,7 @@ namespace RenverioPapNeu
                 // vbez is in cents. Flooring at hundredths of a cent and dividing by 10000 turns
                 // it into euros at cent precision, rounded up. It is then capped at hfvb and at
                 // the annual pension.
-                fvb = Math.Ceiling(Math.Floor((decimal)vbez * tab1[j] * new decimal(100))) / new decimal(10000);
+                fvb = Math.Ceiling(Math.Floor((decimal)vbezb * tab1[j] * new decimal(100))) / new decimal(10000);
                 if (fvb > (decimal)hfvb)
                 {
                     fvb = (decimal)hfvb;
@@ -690,7 +690,7 @@ namespace RenverioPapNeu
                     break;
                 case 4L:
                     sap = 36L;
-                    kfb = (long)(new decimal(10) * zkf) * 7620L / 10L;
+                    kfb = (long)(new decimal(10) * zkf) * 3810L / 10L;
                     break;
                 case 5L:
                     sap = 36L;
@@ -1008,6 +1008,10 @@ namespace RenverioPapNeu
             if (sonstb == 0L)
             {
                 vkvsonst = 0L;
+                vfrbs1 = 0L;
+                vfrbs2 = 0L;
+                wvfrbo = 0L;
+                wvfrbm = 0L;
                 lstso = 0L;
                 sts = 0L;
                 solzs = 0L;
