@@ -377,10 +377,11 @@ namespace RenverioPapNeu
                 hfvb = tab2[j];
                 fvbz = tab3[j];
             }
-            // tab1 holds a rate, so vbez * rate * 100 gives cents of a cent, and dividing by 10000
-            // returns euros; vbez is in cents. Example: vbez 1000000 (10000 euros) with rate 0.4
-            // gives 4000.00. The Ceiling outside Floor has no effect once Floor has run.
-            fvb = Math.Ceiling(Math.Floor(vbez * tab1[j] * 100M)) / 10000M;
+            // tab1 holds a rate, so vbezb * rate gives cents, rounded up to a whole cent, and
+            // dividing by 100 returns euros; vbezb is the yearly base in cents. Example: vbezb
+            // 1000000 (10000 euros) with rate 0.4 gives 4000.00. In fvbso the Ceiling outside
+            // Floor has no effect once Floor has run.
+            fvb = Math.Ceiling(vbezb * tab1[j]) / 100M;
             if (fvb > hfvb)
             {
                 fvb = hfvb;
@@ -916,6 +917,7 @@ namespace RenverioPapNeu
                 sts = 0L;
                 solzs = 0L;
                 bks = 0L;
+                vfrbs1 = 0L; vfrbs2 = 0L; wvfrbo = 0L; wvfrbm = 0L;
             }
             else
             {
