@@ -331,9 +331,9 @@ namespace RenverioPapNeu
                     // is cut to the months actually paid. Integer division happens first, e.g.
                     // 2880/12 = 240, and 240 * 7 months = 1680.
                     hfvb = tab2[j] / 12 * zmvb;
-                    // tab3[j] / 12 is long division before the multiplication. 864/12 = 72, so 5
-                    // months give 360, and the Ceiling has no fraction left to round.
-                    fvbz = (long)System.Math.Ceiling((decimal)(tab3[j] / 12 * zmvb));
+                    // tab3[j] / 12 is decimal division before the multiplication. 342/12 = 28.5, so 5
+                    // months give 142.5, which the Ceiling rounds up to 143.
+                    fvbz = (long)System.Math.Ceiling((decimal)tab3[j] / 12 * zmvb);
                 }
                 else
                 {
@@ -341,10 +341,10 @@ namespace RenverioPapNeu
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                // vbez is in cents while tab1 is a fraction, so multiplying by 100 and dividing by
+                // vbezb is in cents while tab1 is a fraction, so multiplying by 100 and dividing by
                 // 10000 yields euros. Example: vbez 100000 cents with tab1 0.4 gives 40000000
                 // after scaling, which is 4000 euros.
-                fvb = System.Math.Ceiling(System.Math.Floor(vbez * tab1[j] * 100)) / 10000;
+                fvb = System.Math.Ceiling(System.Math.Floor(vbezb * tab1[j] * 100)) / 10000;
                 if (fvb > hfvb)
                 {
                     fvb = hfvb;
@@ -841,6 +841,7 @@ namespace RenverioPapNeu
                 sts = 0L;
                 solzs = 0L;
                 bks = 0L;
+                vfrbs1 = 0L; vfrbs2 = 0L; wvfrbo = 0L; wvfrbm = 0L;
                 return;
             }
             mosonst();
