@@ -145,6 +145,7 @@ namespace RenverioPapNeu
             // to or cap them, such as efa, which is set for class 2 only, and vsp, which is only
             // raised in upevp.
             alte = 0; bmg = 0; fvb = 0; fvbso = 0; gfb = 0; hfvbz = 0; hfvbzso = 0; jlfreib = 0; jlhinzu = 0; solzj = 0; solzmin = 0; vhb = 0; vsp = 0; vspn = 0; vsp1 = 0; vsp2 = 0; x = 0; y = 0; zre4 = 0; zre4j = 0; zre4vp = 0; ztabfb = 0; zvbez = 0; zvbezj = 0; zve = 0; vsp3 = 0; efa = 0; anp = 0; sap = 0; fvbz = 0;
+            vfrbs1 = 0; vfrbs2 = 0; wvfrbo = 0; wvfrbm = 0;
             lst2022();
             _bkv = (int)bkv;
             _lstlzz = (int)lstlzz;
@@ -308,7 +309,7 @@ namespace RenverioPapNeu
                 {
                     vbezb = vbezm * zmvb + vbezs;
                     hfvb = tab2[j] / 12 * zmvb;
-                    fvbz = (long)Math.Ceiling((decimal)(tab3[j] / 12 * zmvb));
+                    fvbz = (long)Math.Ceiling((decimal)tab3[j] / 12 * zmvb);
                 }
                 else
                 {
@@ -317,10 +318,10 @@ namespace RenverioPapNeu
                     fvbz = tab3[j];
                 }
 
-                // Percentage of the period pension amount in cents, converted to euros with the
+                // Percentage of the annual pension base vbezb in cents, converted to euros with the
                 // fraction kept to the cent. It is then capped first by hfvb and then by the
                 // annual pension amount itself.
-                fvb = Math.Ceiling(Math.Floor(vbez * tab1[j] * 100M)) / 10000M;
+                fvb = Math.Ceiling(Math.Floor(vbezb * tab1[j] * 100M)) / 10000M;
                 if (fvb > hfvb)
                 {
                     fvb = hfvb;
