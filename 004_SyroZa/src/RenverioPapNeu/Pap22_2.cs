@@ -341,17 +341,17 @@ namespace RenverioPapNeu {
                     // zmvb, e.g. tab2 entry 1200 with zmvb 6 gives 600. Other periods use the full
                     // annual cap.
                     hfvb = (long)(tab2[j] / 12 * zmvb); //2012.1 Int(Long)
-                    fvbz = (long)Math.Ceiling((decimal)(tab3[j] / 12 * zmvb)); 
+                    fvbz = (long)Math.Ceiling((decimal)tab3[j] / 12 * zmvb); 
                 }
                 else {
                     vbezb = vbezm * 12 + vbezs;
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                // vbez is in cents, and tab1[j] is a percentage written as a fraction. Scaling by
+                // vbezb is in cents, and tab1[j] is a percentage written as a fraction. Scaling by
                 // 100 and then dividing by 10000 turns the result into whole euros with two
                 // decimals, truncated.
-                fvb = Math.Ceiling(Math.Floor(vbez * tab1[j] * 100)) / 10000;
+                fvb = Math.Ceiling(Math.Floor(vbezb * tab1[j] * 100)) / 10000;
                 
                 if (fvb > hfvb) {
                     fvb = hfvb;
@@ -807,6 +807,10 @@ namespace RenverioPapNeu {
                 sts = 0;
                 solzs = 0;
                 bks = 0;
+                vfrbs1 = 0;
+                vfrbs2 = 0;
+                wvfrbo = 0;
+                wvfrbm = 0;
                 return;
             }
 
