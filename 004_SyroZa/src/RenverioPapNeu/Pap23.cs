@@ -308,7 +308,7 @@ namespace RenverioPapNeu
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                fvb = System.Math.Ceiling(System.Math.Floor((vbez * tab1[j]) * 100)) / 10000;
+                fvb = System.Math.Ceiling(System.Math.Floor((vbezb * tab1[j]) * 100)) / 10000;
                 // fvb can never exceed either the table cap or the pension itself.
                 if (fvb > hfvb)
                     fvb = hfvb;
@@ -706,6 +706,10 @@ namespace RenverioPapNeu
             {
                 vkvsonst = 0;
                 lstso = 0;
+                vfrbs1 = 0;
+                vfrbs2 = 0;
+                wvfrbo = 0;
+                wvfrbm = 0;
                 sts = 0;
                 solzs = 0;
                 bks = 0;
