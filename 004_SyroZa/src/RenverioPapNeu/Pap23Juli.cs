@@ -439,13 +439,13 @@ namespace RenverioPapNeu
                     this.j = 1L;
                 }
                 // For an annual run, the caps are reduced to the zmvb months that were paid. For
-                // example, tab2 3000 / 12 * 7 = 1750. The integer division truncates before the
-                // multiplication.
+                // example, tab2 3000 / 12 * 7 = 1750. For hfvb the integer division truncates
+                // before the multiplication.
                 if (this.lzz == 1L)
                 {
                     this.vbezb = this.vbezm * this.zmvb + this.vbezs;
                     this.hfvb = this.tab2[this.j] / 12L * this.zmvb;
-                    this.fvbz = (long)Math.Ceiling((decimal)(this.tab3[this.j] / 12L * this.zmvb));
+                    this.fvbz = (long)Math.Ceiling((decimal)this.tab3[this.j] / 12.0M * this.zmvb);
                 }
                 else
                 {
@@ -453,9 +453,9 @@ namespace RenverioPapNeu
                     this.hfvb = this.tab2[this.j];
                     this.fvbz = this.tab3[this.j];
                 }
-                // vbez is in cents. Multiplying by 100 and dividing by 10000 gives euros with two
+                // vbezb is in cents. Multiplying by 100 and dividing by 10000 gives euros with two
                 // decimals. For example, 100000 * 0.4 * 100 / 10000 = 400.00.
-                this.fvb = Math.Ceiling(Math.Floor(this.vbez * this.tab1[this.j] * 100.0M)) / 10000.0M;
+                this.fvb = Math.Ceiling(Math.Floor(this.vbezb * this.tab1[this.j] * 100.0M)) / 10000.0M;
                 if (this.fvb > this.hfvb)
                 {
                     this.fvb = this.hfvb;
@@ -989,6 +989,7 @@ namespace RenverioPapNeu
                 this.sts = 0L;
                 this.solzs = 0L;
                 this.bks = 0L;
+                this.vfrbs1 = 0L; this.vfrbs2 = 0L; this.wvfrbo = 0L; this.wvfrbm = 0L;
                 return;
             }
             this.mosonst();
