@@ -178,6 +178,7 @@ namespace RenverioPapNeu
 			// from a prior call.
 			alte = bmg = fvb = fvbso = hfvbz = hfvbzso = jlfreib = jlhinzu = solzj = solzmin = vhb = vsp = vspn = vsp1 = vsp2 = x = y = zre4 = zre4j = zre4vp = ztabfb = zvbez = zvbezj = zve = vsp3 = 0;
 			gfb = efa = anp = sap = fvbz = 0; //LaAll24
+			vfrbs1 = vfrbs2 = wvfrbo = wvfrbm = 0;
 			lst2024();
 			_bkv = (int)bkv;
 			_lstlzz = (int)lstlzz;
@@ -289,7 +290,7 @@ namespace RenverioPapNeu
 					// For an annual pay period the pension allowances are prorated to the zmvb
 					// months of payment.
 					hfvb = tab2[j] / 12 * zmvb;
-					fvbz = (long)Math.Ceiling((decimal)(tab3[j] / 12 * zmvb));
+					fvbz = (long)Math.Ceiling((decimal)tab3[j] / 12 * zmvb);
 				}
 				else
 				{
@@ -297,9 +298,9 @@ namespace RenverioPapNeu
 					hfvb = tab2[j];
 					fvbz = tab3[j];
 				}
-				// vbez is in cents. Example: 100000 * 0.400 * 100 = 4000000, and / 10000 = 400
+				// vbezb is in cents. Example: 100000 * 0.400 * 100 = 4000000, and / 10000 = 400
 				// euros.
-				fvb = (decimal)Math.Ceiling((decimal)Math.Floor((decimal)vbez * tab1[j] * 100)) / 10000;
+				fvb = (decimal)Math.Ceiling((decimal)Math.Floor((decimal)vbezb * tab1[j] * 100)) / 10000;
 				if (fvb > hfvb) fvb = hfvb;
 				// The allowance may never exceed the pension itself.
 				if (fvb > zvbezj) fvb = zvbezj;   //2057
