@@ -474,7 +474,7 @@ namespace RenverioPapNeu
 					// and the supplement are prorated, e.g. index 1 with 6 months gives 3000 / 12
 					// * 6 = 1500.
 					this.hfvb = this.tab2[(int)this.j] / 12L * this.zmvb;
-					this.fvbz = (long)Math.Ceiling((decimal)(this.tab3[(int)this.j] / 12L * this.zmvb));
+					this.fvbz = (long)Math.Ceiling((decimal)this.tab3[(int)this.j] / 12.0M * this.zmvb);
 				}
 				else
 				{
@@ -484,7 +484,7 @@ namespace RenverioPapNeu
 				}
 				// The percentage is applied to the cents value; floor then divide by 10000 gives
 				// euros rounded up to the cent, e.g. 1234567 cents at 0.4 gives 4938.26.
-				this.fvb = Math.Ceiling(Math.Floor((decimal)this.vbez * this.tab1[(int)this.j] * 100M)) / 10000M;
+				this.fvb = Math.Ceiling(Math.Floor((decimal)this.vbezb * this.tab1[(int)this.j] * 100M)) / 10000M;
 				if (this.fvb > (decimal)this.hfvb)
 				{
 					this.fvb = (decimal)this.hfvb;
@@ -961,6 +961,7 @@ namespace RenverioPapNeu
 				this.sts = 0L;
 				this.solzs = 0L;
 				this.bks = 0L;
+				this.vfrbs1 = 0L; this.vfrbs2 = 0L; this.wvfrbo = 0L; this.wvfrbm = 0L;
 				return;
 			}
 			this.mosonst();
