@@ -692,9 +692,9 @@ namespace RenverioPapNeu
                     hfvb = tab2[j];
                     fvbz = tab3[j];
                 }
-                // Percentage allowance on vbez in cents. Floor then Ceiling on an integer-valued
+                // Percentage allowance on vbezb in cents. Floor then Ceiling on an integer-valued
                 // number gives the floor, and /10000 converts to euros.
-                fvb = Math.Ceiling(Math.Floor(vbez * tab1[j] * 100.00M)) / 10000.00M;
+                fvb = Math.Ceiling(Math.Floor(vbezb * tab1[j] * 100.00M)) / 10000.00M;
                 if (fvb > hfvb)
                 {
                     fvb = hfvb;
@@ -1457,7 +1457,7 @@ namespace RenverioPapNeu
                 // included, gives the difference: the share of the health deduction that belongs
                 // to the one-off payment.
                 upvkv();
-                vkv = vkvsonst;
+                vkvsonst = vkv;
                 zre4j = ((jre4 + sonstb) / 100L);
                 zvbezj = ((jvbez + vbs) / 100L);
                 vbezbso = sterbe;
@@ -1546,8 +1546,8 @@ namespace RenverioPapNeu
             mre4();
             mre4abz();
             zre4vp = zre4vp - (jre4ent / 100L);
-            mztabfbn();
             mztabfb();
+            mztabfbn();
             mlstjahr();
             lstoso = (st * 100L);
         }
@@ -1618,7 +1618,7 @@ namespace RenverioPapNeu
                 rw = Math.Floor(rw * 1000.00M) / 1000.00M;
                 rw = (rw + 2397.00M);
                 rw = rw * y;
-                st = (long)Math.Floor(rw + 971.00M);
+                st = (long)Math.Floor(rw + 948.68M);
             }
             else if (x < 250731.00M)
             {
