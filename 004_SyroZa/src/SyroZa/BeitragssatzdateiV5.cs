@@ -30,7 +30,9 @@ namespace SyroZa // 26.06.2019I Zusatzbeitrag
             try
             {
                 // Durch selbstgeschriebenes Schema ersetzen
-                System.IO.File.WriteAllText(filenameGes, System.IO.File.ReadAllText(filenameGes).Replace("http://www.gkv-ag.de/beitragssatz", "beitragssatz"));
+                System.IO.File.WriteAllText(filenameGes, System.IO.File.ReadAllText(filenameGes, System.Text.Encoding.Default).Replace("http://www.gkv-ag.de/beitragssatz", "beitragssatz"), System.Text.Encoding.Default);
+                if (update)
+                    System.IO.File.WriteAllText(filenameUpd, System.IO.File.ReadAllText(filenameUpd, System.Text.Encoding.Default).Replace("http://www.gkv-ag.de/beitragssatz", "beitragssatz"), System.Text.Encoding.Default);
 
                 reader = new StreamReader(filenameGes, System.Text.Encoding.Default);
                 if (update)
@@ -255,7 +257,7 @@ namespace SyroZa // 26.06.2019I Zusatzbeitrag
             for (int i = 0; i < kibs.Length; i++)
             {
                 // datum is "MM/yyyy", so characters 3 to 6 hold the year and 0 to 1 the month.
-                if (Convert.ToInt32(kibs[i].datum.Substring(3, 4)) < 2015)
+                if (kibs[i].datum == null || Convert.ToInt32(kibs[i].datum.Substring(3, 4)) < 2015)
                     continue;
                 // Nur Sätze, die allein einen Zusatzbeitrag enthalten, werden übernommen.
                 if (kibs[i].allg != null || kibs[i].erh != null || kibs[i].erm != null || kibs[i].kvauf == null)
@@ -485,12 +487,13 @@ namespace SyroZa // 26.06.2019I Zusatzbeitrag
                 {
                     // SortedDictionary.Add throws on two equal rates of the same kind, and then
                     // the whole fund is dropped. Decimal.Parse depends on the current culture.
-                    pU1s.Add(Decimal.Parse(us.Beitragssatz), count++);
+                    pU1s.Add(Decimal.Parse(us.Beitragssatz), count);
                 }
                 if (us.id.StartsWith("U2_"))
                 {
-                    pU2s.Add(Decimal.Parse(us.Beitragssatz), count++);
+                    pU2s.Add(Decimal.Parse(us.Beitragssatz), count);
                 }
+                count++;
             }
             List<int> U1s = new List<int>();
             U1s.AddRange(pU1s.Values);
