@@ -481,7 +481,7 @@ namespace SyroZa
             {
                 DateTime fromDate = new DateTime(int.Parse(von.Substring(6)), int.Parse(von.Substring(3, 2)), int.Parse(von.Substring(0, 2)));
                 DateTime toDate = new DateTime(int.Parse(bis.Substring(6)), int.Parse(bis.Substring(3, 2)), int.Parse(bis.Substring(0, 2)));
-                return ((((toDate.Month - fromDate.Month) * 30) + toDate.Day));
+                return (((toDate.Year - fromDate.Year) * 12 + toDate.Month - fromDate.Month) * 30) + toDate.Day;
             }
             return -1;
         }
@@ -493,13 +493,13 @@ namespace SyroZa
         /// <returns>Rückgabe der Anzahl von Monaten, -1 wenn ein ungültiges Datum uebergeben worden ist</returns>
         public static int CalcNumberOfMonths(string von, string bis)
         {
-            // Only the month fields are subtracted, so the result comes from months alone; -1
+            // The year and month fields are combined, so the result counts calendar months; -1
             // marks an invalid date.
             if (CheckDate(von) && CheckDate(bis))
             {
                 DateTime fromDate = new DateTime(int.Parse(von.Substring(6)), int.Parse(von.Substring(3, 2)), int.Parse(von.Substring(0, 2)));
                 DateTime toDate = new DateTime(int.Parse(bis.Substring(6)), int.Parse(bis.Substring(3, 2)), int.Parse(bis.Substring(0, 2)));
-                return (toDate.Month - fromDate.Month);
+                return ((toDate.Year - fromDate.Year) * 12 + toDate.Month - fromDate.Month);
             }
             return -1;
         }
@@ -786,7 +786,7 @@ namespace SyroZa
             }
             // The amount is scaled to cents and any fraction is cut off, so "12,345" gives "1234";
             // input that does not parse counts as zero.
-            d *= 100;
+            d = (double)((decimal)d * 100);
 
             // ToString follows the current culture, so both '.' and ',' are cut as the decimal
             // separator.
