@@ -29,6 +29,10 @@ namespace SyroZa
         public static string getResponseLstb(string publicKey, string privateKey, string ticket, ref Renverio renverio, int transferheaderVersion, int nutzdatenheaderVersion, bool Anfrage)
         {
             string version = "1.0";
+            // The pair is generated before the payload is built, so the payload carries the key
+            // that is sent.
+            if (publicKey == "")
+                makeOfflineKeyPair(ref publicKey, ref privateKey);
             string nodeNutzdidatenHeader = "\t\t\t"
                 + "<NutzdatenHeader version=\"10\">";
             string nodeProtokollAnforderung = "\t\t\t\t"
@@ -127,10 +131,6 @@ namespace SyroZa
             var nutzdatenheader = GetXMLStringFromNode(nodeNutzdatenblock, "<DatenLieferant>");
             string sNodeNutzdatenheader = CompressAndCrypt(nutzdatenheader, encrSessionKey, 24);
             string sNodeNutzdatenblock = CompressAndCrypt(nodeNutzdatenblock, encrSessionKey, 24);
-            // This must run before the key is encrypted for transport, so that the generated pair
-            // is both sent and used below to decrypt the reply.
-            if (publicKey == "")
-                makeOfflineKeyPair(ref publicKey, ref privateKey);
             // The client's public key travels encrypted as the transport key, so the server can
             // encrypt its answer for this client.
             string sNodeSessionKey = CompressAndCrypt(publicKey, GetElsterKey(), 24);
@@ -175,7 +175,7 @@ namespace SyroZa
                 // The public key argument holds a base64 certificate, and the private key is RSA
                 // XML; both must belong to the pair sent with the request.
                 X509Certificate2 theCert = new X509Certificate2(StringToByte(DecodeFrom64(publicKey)));
-                RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = "containername" });
+                RSACryptoServiceProvider rsaProvider = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = Guid.NewGuid().ToString() });
                 rsaProvider.FromXmlString(privateKey);
                 theCert.PrivateKey = rsaProvider;
                 Cryptography crypt = new Cryptography();
@@ -237,6 +237,11 @@ namespace SyroZa
                     // The inner catch covers decryption and decompression; the outer one covers
                     // building the certificate and the key.
                     fehler = "Beim Entschlüsseln der Rückmeldung ist ein Fehler aufgetreten: " + e.ToString();
+                }
+                finally
+                {
+                    rsaProvider.PersistKeyInCsp = false;
+                    rsaProvider.Clear();
                 }
             }
             catch (Exception e)
@@ -376,6 +381,9 @@ namespace SyroZa
         public static string getResponseLstb2(ref Renverio renverio, string publicKey, string ticket, string privateKey)
         {
             string version = "1.0";
+            // As in getResponseLstb, the pair is generated before the request carries the key.
+            if (publicKey == "")
+                makeOfflineKeyPair(ref publicKey, ref privateKey);
             string empfaenger = renverio.fst.bundeslandElstername;
             if (Renverio.nutzdatenheaderVersion < 11 && empfaenger == "NI")
             {
@@ -418,8 +426,6 @@ namespace SyroZa
                 return "";
             }
             string sNodeNutzdatenblock = CompressAndCrypt(data, encrSessionKey, 24);
-            if (publicKey == "")
-                makeOfflineKeyPair(ref publicKey, ref privateKey);
             string sNodeSessionKey = CompressAndCrypt(publicKey, GetElsterKey(), 24);
 
             string retur = transmitNoSig(sNodeNutzdatenheader, sNodeNutzdatenblock, ref s0 /*laenderAnzahl*/, "ElsterLohn", "ProtokollAnforderung", "send-NoSig", sNodeSessionKey, "00513", "");
@@ -863,16 +869,18 @@ namespace SyroZa
 
                 Console.WriteLine("Decompression");
 
-                byte[] decompressedBuffer = new byte[buffer.Length + buffer_size];
+                MemoryStream decompressedStream = new MemoryStream();
+                zipStream.CopyTo(decompressedStream);
+                byte[] decompressedBuffer = decompressedStream.ToArray();
 
-                int nRead = ReadAllBytesFromStream(zipStream, decompressedBuffer);
+                int nRead = decompressedBuffer.Length;
                 Console.WriteLine("Decompressed {0} bytes", nRead);
                 if (!CompareData(buffer, buffer.Length, decompressedBuffer, nRead))
                 {
                     Console.WriteLine("Error. The two buffers did not compare.");
                 }
                 zipStream.Close();
-                // The whole buffer is converted, including unused space after nRead bytes.
+                // The buffer holds exactly the nRead decompressed bytes.
                 return ByteToString(decompressedBuffer);
             }
             catch (System.IO.InvalidDataException)
