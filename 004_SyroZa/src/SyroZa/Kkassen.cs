@@ -760,7 +760,7 @@ namespace SyroZa
         public void getZusatzBeitrag(int monat, int jahr, string bn, out int kvauf)
         {
             Kkassen.KK2 kk = this[bn];
-            Kkassen.Satz s = kk.satz(monat, jahr);
+            Kkassen.Satz s = kk != null ? kk.satz(monat, jahr) : null;
             kvauf = 0;
             if (s != null)
             {
@@ -779,7 +779,12 @@ namespace SyroZa
                 {
                     return null;
                 }
-                Kkassen.Intern.KK kasse = (Kkassen.Intern.KK)kassen[bn];
+                object stored = kassen[bn];
+                if (stored is KK2)
+                {
+                    return (KK2)stored;
+                }
+                Kkassen.Intern.KK kasse = (Kkassen.Intern.KK)stored;
                 if (kasse == null)
                 {
                     return null;
