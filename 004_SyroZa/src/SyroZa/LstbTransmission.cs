@@ -96,7 +96,7 @@ namespace SyroZa
 
                 // The private key from the XML string is attached to the certificate so it can
                 // decrypt the reply addressed to that certificate.
-                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = "containername" });
+                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = Guid.NewGuid().ToString() });
                 rsa.FromXmlString(privateKey);
                 cert.PrivateKey = rsa;
                 Cryptography crypto = new Cryptography();
@@ -125,6 +125,11 @@ namespace SyroZa
                     response = response.Replace(Helpers.GetXMLStringFromNode(response, "<DatenLieferant>"), Helpers.ByteToString(Helpers.DeCompress(crypto.Decrypt(Helpers.StringToByte(Helpers.DecodeFrom64(Helpers.GetXMLStringFromNode(response, "<DatenLieferant>"))), new X509Certificate2Collection(cert)))));
                 }
                 catch { }
+                finally
+                {
+                    rsa.PersistKeyInCsp = false;
+                    rsa.Clear();
+                }
             }
             catch { } // DecodeMime/Decrypt failed somewhere
 
@@ -193,6 +198,10 @@ namespace SyroZa
         public static string getResponseLstb(string publicKey, string privateKey, string ticket, ref Renverio renverio, int transferheaderVersion, int nutzdatenheaderVersion, bool Anfrage)
         {
             string ErLVersion = "1.0";
+            // The pair is generated before the request is built, so the request carries the key
+            // that is sent.
+            if (publicKey == "")
+                Helpers.makeOfflineKeyPair(ref publicKey, ref privateKey);
             string nutzdatenHeader = "			<NutzdatenHeader version=\"10\">";
             string protokollAnforderung = "				<ProtokollAnforderung version=\"2\" protokollVersion=\"3\">" +
                            "					<!-- das Transferticket das bei der Lieferung der Daten zurückgegeben wurde 19stellig num. -->" +
@@ -251,8 +260,6 @@ namespace SyroZa
             string datenteil_encrypted = Helpers.CompressAndCrypt(datenteil, sessionkey, 24);
 
             // EKS
-            if (publicKey == "")
-                Helpers.makeOfflineKeyPair(ref publicKey, ref privateKey);
             string eks = Helpers.CompressAndCrypt(publicKey, Helpers.GetElsterKey(), 24);
 
             // Es gibt 2 Versionen...
@@ -399,7 +406,7 @@ namespace SyroZa
             {
                 X509Certificate2 cert = new X509Certificate2(Helpers.StringToByte(Helpers.DecodeFrom64(publicKey)));
 
-                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = "containername" });
+                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(new CspParameters { KeyContainerName = Guid.NewGuid().ToString() });
                 rsa.FromXmlString(privateKey);
                 cert.PrivateKey = rsa;
                 Cryptography crypto = new Cryptography();
@@ -427,6 +434,11 @@ namespace SyroZa
                     response = response.Replace(Helpers.GetXMLStringFromNode(response, "<DatenLieferant>"), Helpers.ByteToString(Helpers.DeCompress(crypto.Decrypt(Helpers.StringToByte(Helpers.DecodeFrom64(Helpers.GetXMLStringFromNode(response, "<DatenLieferant>"))), new X509Certificate2Collection(cert)))));
                 }
                 catch { }
+                finally
+                {
+                    rsa.PersistKeyInCsp = false;
+                    rsa.Clear();
+                }
             }
             catch { } // DecodeMime/Decrypt failed somewhere
 
