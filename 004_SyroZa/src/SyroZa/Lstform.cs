@@ -229,7 +229,7 @@ namespace SyroZa
 										s_kifb = "     <Kinder>" + (an.kifb / 10) + "." + (an.kifb % 10) + "</Kinder>\n";
 										altkifb = an.kifb;
 									}
-									if (an.religion != lastReli || an.religionEhegatte != lastReliEheg || altstkl == -1)
+									if (an.religion != lastReli || an.religionEhegatte != lastReliEheg || s_rel == "")
 									{
 										lastReli = an.religion;
 										lastReliEheg = an.religionEhegatte;
@@ -253,14 +253,19 @@ namespace SyroZa
 									if (an.fb_jahr != altfb)
 									{
 										altfb = an.fb_jahr;
-										// A change back to zero leaves the previous s_fb in place,
-										// so the old allowance keeps being written.
+										// A change back to zero clears the previous s_fb, so no
+										// allowance is written from then on.
 										if (an.fb_jahr != 0)
 										{
 											// fb_jahr is divided by 100 before output, e.g. 120000
 											// becomes 1200.
 											s_fb = "<Steuerfreibetrag jahr=\"" + (an.fb_jahr / 100) + "\"/>\n";
 											lstform.s_fb = (an.fb_jahr / 100).ToString();
+										}
+										else
+										{
+											s_fb = "";
+											lstform.s_fb = "";
 										}
 									}
 									if (an.hinzu != althinzu)
@@ -272,6 +277,11 @@ namespace SyroZa
 											// twelve times it.
 											s_hinzu = "<Hinzurechnungsbetrag jahr=\"" + (an.hinzu * 12) + "\"/>\n";
 											lstform.s_hinzu = (an.hinzu * 12).ToString();
+										}
+										else
+										{
+											s_hinzu = "";
+											lstform.s_hinzu = "";
 										}
 									}
 
