@@ -203,14 +203,17 @@ namespace SyroZa
 
 		public Meldung GetStorno(Meldung Meldung)
 		{
+			bool alterStorno = Meldung.storno;
 			Meldung.storno = true;
-			// This sets storno on the passed object itself, so the caller's Meldung is changed.
+			// This sets storno on the passed object only for the lookup and restores it after.
 			// The lookup then matches the cancelled twin on every criterion except
 			// Abrechnungszeitpunkt.
 			ArrayList storno = AequivalenteMeldungVorhanden(Meldung, Kriterium.Grund | Kriterium.Von | Kriterium.Bis | Kriterium.Entgelt | Kriterium.IstStorno | Kriterium.KK | Kriterium.BGS | Kriterium.PGS);
-			if (storno.Count == 0 )
-				return null;
-			return (Meldung)meldungen[(int)storno[0]];
+			Meldung.storno = alterStorno;
+			foreach (int idx in storno)
+				if (!Object.ReferenceEquals(meldungen[idx], Meldung))
+					return (Meldung)meldungen[idx];
+			return null;
 		}
 
 
