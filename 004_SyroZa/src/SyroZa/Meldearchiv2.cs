@@ -122,9 +122,9 @@ namespace SyroZa
         #region Meldungsfunktionen
         public bool VersendeMeldung(Meldung meldung, bool bEchtdaten)
         {
-            meldung.bVersendet = true;
             if (Dateizaehler_AGDEU == null)
                 Dateizaehler_AGDEU = new Dictionary<string, int>();
+            int dateifolgenummer = GetDateifolgenummer(true, meldung.DateiannahmestelleBN);
             try
             {
                 // The counter is raised before the transfer is tried, so a failed send still uses
@@ -149,12 +149,11 @@ namespace SyroZa
             Int64 size = Helpers.StringToByte(meldung.GeneriereDatensatz()).Length;
             Int64 encSize = File.ReadAllBytes(tempPath).Length;
             string auftragssatz = Beitragsnachweis.CreateAuftragssatzDatei(bEchtdaten, "DUA", /*Auf BN-Basis -> */KasseBN, renverio.kkassen[KasseBN].wtl, renverio.kkassen[KasseBN].physEmpf, "absender@mail.example", meldung.Dateifolgenummer, size, encSize);
-            // VersendeMeldung has already incremented the AGDEU counter under
-            // DateiannahmestelleBN. ErgaenzeMeldeinformationen sets that field from
-            // kkassen[kkasse].wtl, so this lookup reads the fresh counter and adds one again. For
-            // example, a stored 4 becomes 5 at line 124 and 6 here.
-            int dateifolgenummer = renverio.meldearchiv.GetDateifolgenummer(true, renverio.kkassen[KasseBN].wtl);
-            return Send(renverio.kkassen[KasseBN].name, renverio.kkassen[KasseBN].mail, renverio.kkassen[KasseBN].wtl, renverio.fst.bnr, "GL0150", renverio.fst.ma.email, true, true, verfahren, dateifolgenummer, -1, auftragssatz, meldung.GeneriereDatensatz());
+            // The sequence number was read at the start, before the AGDEU counter under
+            // DateiannahmestelleBN was incremented. For example, a stored 4 is sent as 5.
+            bool bSend = Send(renverio.kkassen[KasseBN].name, renverio.kkassen[KasseBN].mail, renverio.kkassen[KasseBN].wtl, renverio.fst.bnr, "GL0150", renverio.fst.ma.email, true, true, verfahren, dateifolgenummer, -1, auftragssatz, meldung.GeneriereDatensatz());
+            if (bSend) meldung.bVersendet = true;
+            return bSend;
         }
         public bool VersendeBeitragsnachweis(bool bEchtdaten, string EmpfaengerName, string KasseBN, string EmpfaengerMail, string EmpfaengerBNRZ, string AbsenderBN, string AbsenderKundennummer, string AbsenderMail, bool bIntern, bool bAnnahmebestaetigung, int Dateifolgennummer, int forcedNumber, string Auftragssatz, string Datensatz, Monat monat)
         {
@@ -383,6 +382,7 @@ namespace SyroZa
             {
                 zeitraum_ = new Zeitraum();
                 zeitraum.Add(zeitraum_);
+                keys.Add(p.key);
             }
             MonatEintragen(zeitraum_, monat, jahr, an);
             #region PNr-Änderung im Meldearchiv nachrechnen
@@ -530,7 +530,7 @@ namespace SyroZa
                 }
             }
             //Abmeldungen & Co.
-            for (int t = 1; t < DateTime.DaysInMonth(Jahr, Monat); t++)
+            for (int t = 1; t <= DateTime.DaysInMonth(Jahr, Monat); t++)
             {
                 // No change pair is possible before the period's first day, because the day before
                 // would lie outside the recorded history.
@@ -896,7 +896,7 @@ namespace SyroZa
                     {
                         try
                         {
-                            if (!zeitraum[meldung.bis.Year, meldung.bis.Month, 31].austritt) rueckgabe.Add(meldung);
+                            if (!zeitraum[meldung.bis.Day, meldung.bis.Month, meldung.bis.Year].austritt) rueckgabe.Add(meldung);
                         }
                         catch { }
                     }
@@ -2099,6 +2099,7 @@ namespace SyroZa
             // given month.
             meldungen.Clear();
             zeitraum = new List<Zeitraum>();
+            keys = new List<string>();
             foreach (string item in aktMonat.personen.Keys) { RekonstruiereMeldearchiv(item); }
         }
         #endregion
