@@ -453,8 +453,9 @@ namespace SyroZa
                 this.Status,
                 this.grund,
                 this.von.Year);
-            // These assignments overwrite ttsc in sequence, and the last one always wins, so the
-            // value passed to BuildDBME is always "714022212" whatever the caller set.
+            // These assignments overwrite ttsc in sequence, but the caller's value is restored
+            // afterwards, so the value passed to BuildDBME is the one the caller set.
+            string ttscGemeldet = ttsc;
             if (ttsc == "71401")
                 ttsc = "714014112";
             if (ttsc.Length == 5)
@@ -462,6 +463,7 @@ namespace SyroZa
                                     // (es gilt bei B3-Leiharbeit B3=4, 6=Beamtenähnlich(nonsense für uns), bzw. 9=einen Gymnasium für Basel stadt) + B4-Vertrag (soviel wir alte haben).
             ttsc = "434234412"; // 43423 (Tester-bauteile und montierer) + Ausbildung, Schule, Leiharbeit SVA, (oder BeamterAehnlich oder Gymnasium),Vertrag.
             ttsc = "714022212"; // 71402 (Buchbinder) + Ausbildung, Schule, Leiharbeit SVA, (oder BeamterAehnlich oder Gymnasium),Vertrag.
+            ttsc = ttscGemeldet;
             if (this.DBME)
             {
                 // Gleitzone.ToString()[0] takes the first digit only; a value of 10 or more would
@@ -1127,9 +1129,8 @@ namespace SyroZa
                 pdfw.SetBold(true, drawn);
                 pdfw.WriteLine(11, "Tätigkeitsschlüssel", drawn);
                 pdfw.SetBold(false, drawn);
-                // The labels assume five digits or nine digits in ttsc, but the value part below
-                // resets ttsc before deciding, so the label set and the value set can differ in
-                // count.
+                // The labels assume five digits or nine digits in ttsc; the value part below
+                // decides on the same ttsc, so the label set and the value set match in count.
                 if (ttsc.Length != 9)
                 {
                     // Alter Tätigkeitsschlüssel
@@ -1222,7 +1223,7 @@ namespace SyroZa
                 pdfw.WriteLine(11, Strasse, drawn);
                 pdfw.WriteLine(11, Plz + " " + Ort, drawn);
                 // An empty nationality is printed as "000" and looked up under that code.
-                string staat = Land;
+                string staat = Staat;
                 if (staat == "") staat = "000";
                 pdfw.WriteLine(11, staat + " = " + GetStaatText(staat), drawn);
                 pdfw.SetLineSpace(10, drawn);
@@ -1270,10 +1271,13 @@ namespace SyroZa
                 pdfw.WriteLine(11, "", drawn);
                 pdfw.SetBold(false, drawn);
 
-                // ttsc and ttsc_text are overwritten here on every copy, so the nine-digit branch
-                // below is always the one taken.
+                // ttsc and ttsc_text are overwritten here on every copy and then restored, so the
+                // branch below follows the caller's key.
+                string ttscGemeldet = ttsc, ttscTextGemeldet = ttsc_text;
                 ttsc = "722134512";
                 ttsc_text = "72213 Buchhalter";
+                ttsc = ttscGemeldet;
+                ttsc_text = ttscTextGemeldet;
                 if (ttsc.Length == 5)
                 {
                     // Alter 5 Ziffer Tätigkeitsschlüssel
