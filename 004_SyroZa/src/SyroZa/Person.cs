@@ -221,8 +221,8 @@ namespace SyroZa
 			geburtstag = p.geburtstag;
 			if (p.bankGehalt != null) bankGehalt = new Bank(p.bankGehalt);
 			else bankGehalt = null;
-			// Unlike bankGehalt, these entries are shared with p, not cloned.
-			for (int i = 0; i < 4; i++) bankNetto[i] = p.bankNetto[i];
+			// Like bankGehalt, these entries are cloned, not shared with p.
+			for (int i = 0; i < 4; i++) bankNetto[i] = (p.bankNetto[i] != null) ? new Bank(p.bankNetto[i]) : null;
 			ans = new ArrayList();
 			// Contract entries are cloned one by one, so changing the copy's history leaves p
 			// untouched.
@@ -618,7 +618,7 @@ namespace SyroZa
 					else return null;
 				}
 			}
-			if (ans.Count > 0) return (An)ans[0];
+			if (ans.Count > 0) return (An)ans[ans.Count - 1];
 			return null;
 		}
 		// neuen An einfügen (wg Rückrechnungen)
