@@ -168,4 +168,15 @@ public class FormsTests : IDisposable
         Assert.Equal(vorher, File.ReadAllBytes(datei));
     }
 
+    // Stammdaten ▸ Programmdaten shows the Minijob limit and the sliding zone of the month.
+    [Fact]
+    public void ProgramDataShowTheLimitsOfTheMonth()
+    {
+        using (Form anzeige = new Renverio.Programmdatenanzeige(renverio, renverio.monate.letzter))
+        {
+            string daten = anzeige.Controls.Find("txtDaten", true)[0].Text;
+            Assert.Matches(@"Geringfügigkeitsgrenze +538,00", daten);
+            Assert.Matches(@"Übergangsbereich bis +2\.000,00", daten);
+        }
+    }
 }

@@ -59,7 +59,8 @@ namespace SyroZa
         public long sg_grenze = 95000;
         public long gv_grenze = 32500;
         /// <summary>
-        /// The preamble in the constructor overwrites this with 40000 before any year branch runs.
+        /// The preamble in the constructor overwrites this with the Minijob limit of the month
+        /// before any year branch runs.
         /// So the 45000 here is never the effective value.
         /// </summary>
         public long gf_grenze = 45000;// Geringverdienergrenze Bereich Aufzeichnungspflicht
@@ -82,16 +83,16 @@ namespace SyroZa
 
             // This preamble applies to every year and is then partly overwritten by the year
             // branch. A branch that omits gf_grenze, glz_beginn or glz_ende therefore inherits
-            // 40000, 40001 and 80000 from here, not the initializers. This holds for 2005 to 2011
-            // and for 2015 onward.
+            // its value from here, not the initializers: the limits of the month that the payroll
+            // calculation uses, e.g. 40000, 40001 and 80000 for 2005 to 2011.
             avprz    = 650;
             rvprz    = 1950;
             pvprz    = 170;
             rv_pauschprz = 1500;
             kv_pauschprz = 1300;
-            gf_grenze  = 40000;
-            glz_beginn = 40001;
-            glz_ende   = 80000;
+            gf_grenze  = Renverio.gleitzonenUntergrenze(aktMonat.jahr, aktMonat.monat);
+            glz_beginn = gf_grenze + 1;
+            glz_ende   = Renverio.gleitzonenObergrenze(aktMonat.jahr, aktMonat.monat);
             gleitF = 7605;
 
             // Each branch matches a single year. Any year not listed, including years before 2005,
@@ -268,7 +269,7 @@ namespace SyroZa
                 sg_grenze = 95000;
                 gv_grenze = 32500;
                 // 2012 to 2014 set gf_grenze, glz_beginn and glz_ende explicitly. From 2015 on
-                // they are not set, and the preamble values 40000, 40001 and 80000 apply.
+                // they are not set, and the preamble values of the month apply.
                 gf_grenze = 40000;
                 glz_beginn = 40001;
                 glz_ende = 80000;
