@@ -1065,15 +1065,15 @@ namespace SyroZa
                 }
                 return "Rentenversicherungsnummer muss 12 Zeichen lang sein";
             }
-            for (var i = 0; i <= 6; i++)
+            for (var i = 0; i <= 7; i++)
             {
                 if (!Helpers.IsNumber(nr[i]))
                 {
-                    return "Rentenversicherungsnummer: Die ersten 7 Stellen sind Ziffern";
+                    return "Rentenversicherungsnummer: Die ersten 8 Stellen sind Ziffern";
                 }
             }
-            // Index 7 is never checked on its own, but it is parsed below as the second digit of
-            // the year, so a non-digit there throws.
+            // Index 7 is parsed below as the second digit of the year and is checked as a digit
+            // in the loop above.
             if (!Helpers.IsCharacter(nr[8]))
             {
                 return "9. Stelle der Rentenversicherungsnummer muss erster Buchstabe des Geburtsnamens sein";
@@ -1554,12 +1554,12 @@ namespace SyroZa
                 }
             }
             // Finds each dot from the end: after each step the text is cut before the dot just
-            // found, so the next IndexOf finds the dot before it.
+            // found, so the next LastIndexOf finds the dot before it.
             var liste = new int[anzahl];
             var temppos = name1;
             for (var i = 0; i < anzahl; i++)
             {
-                liste[i] = temppos.IndexOf(".");
+                liste[i] = temppos.LastIndexOf(".");
                 temppos = temppos.Substring(0, liste[i]);
                 try
                 {
@@ -1658,10 +1658,10 @@ namespace SyroZa
                 }
             }
             // Only the first hyphen in the first name is checked; a hyphen at the start or end
-            // throws, which is not caught for this check.
+            // is reported by the first and last character checks below.
             if (vorname.Contains("-"))
             {
-                if (vorname[vorname.IndexOf("-") - 1] == ' ' || vorname[vorname.IndexOf("-") + 1] == ' ')
+                if (vorname.IndexOf("-") > 0 && vorname.IndexOf("-") < vorname.Length - 1 && (vorname[vorname.IndexOf("-") - 1] == ' ' || vorname[vorname.IndexOf("-") + 1] == ' '))
                 {
                     var s = p.listname + ": Im Vornamen ist ein Leerzeichen vor oder hinter einem Bindestrich nicht zulässig";
                     Fehler(102, s);
@@ -1909,7 +1909,7 @@ namespace SyroZa
                 // the recursive call in the IOException handler.
                 if (durchlauf > 5)
                 {
-                    retData = "Kernprüfung nicht ausgeführt";
+                    retData = "DBFEKernprüfung nicht ausgeführt";
                     return retData;
                 }
                 durchlauf++;
@@ -1946,12 +1946,12 @@ namespace SyroZa
                 p.StartInfo.CreateNoWindow = true;
                 p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 p.Start();
-                // Polls every 50 ms until the tool creates the error file; there is no timeout, so
-                // a tool that never writes fehler.txt blocks the calling thread forever.
+                // Polls every 50 ms until the tool creates the error file or exits; a tool that
+                // neither writes fehler.txt nor exits blocks the calling thread.
                 do
                 {
                     Thread.Sleep(50);
-                } while (!File.Exists(fehler));
+                } while (!File.Exists(fehler) && !p.HasExited);
                 // Collecting and finalizing before the file reads and deletes below tries to
                 // release handles on the work files so the calls are less likely to hit an
                 // IOException.
@@ -1968,7 +1968,7 @@ namespace SyroZa
             {
                 // Any IOException, for example a work file still locked, starts the whole run
                 // again; durchlauf counts the retries and stops them after the sixth pass with
-                // "Kernprüfung nicht ausgeführt".
+                // "DBFEKernprüfung nicht ausgeführt", which GetFehlertexte picks up as an error.
                 retData = Kernpruefung(datensatz, durchlauf, Jahr);
             }
             catch
@@ -2033,6 +2033,7 @@ namespace SyroZa
             }
             catch
             {
+                sFehler.Append("DBFEKernprüfung nicht durchgeführt");
             }
             string[] dimerr = null;
             string sErrors = "";
