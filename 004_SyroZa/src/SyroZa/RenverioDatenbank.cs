@@ -486,21 +486,6 @@ namespace SyroZa {
                 b += "   ";
                 // 280
                 b = b + DBFE;
-                b = "DSKOBWNAC" + "00000000".PadRight(15) + Dateiannahmestelle + "02".PadLeft(9) + $"{System.DateTime.Now:yyyyMMddHHmmss}" +
-                    "00000000" + "00000000".PadRight(15) + "0000000" + "00000".PadRight(8) +
-                    "Software für das Lohnbüro".PadRight(30) +
-                    "Max Muster".PadRight(30) +
-                    "".PadRight(30) +
-                    "12345".PadRight(10) +
-                    "Musterstadt".PadRight(34) +
-                    "Musterstr. 1".PadRight(33) +
-                    "".PadRight(9) +
-                    "M" +
-                    "Erika Muster".PadRight(30) +
-                    "0000-000000".PadRight(20) +
-                    "".PadRight(20) +
-                    "meldung@software.example".PadRight(70) +
-                    "NJ   ";
                 // The sender line is written once, whatever value b holds at this point.
                 file += b + "\r\n";
 
@@ -658,11 +643,11 @@ namespace SyroZa {
                 // 700
                 c += Helpers.TrimStringLeft("", 1); 
                                           // 710
-                c += Helpers.TrimStringLeft(KassensatzAllgemein.ToString(), 4);
+                c += Helpers.TrimStringRight(KassensatzAllgemein.ToString(), 4);
                 // 720
-                c += Helpers.TrimStringLeft(KassensatzErhoeht.ToString(), 4);
+                c += Helpers.TrimStringRight(KassensatzErhoeht.ToString(), 4);
                 // 730
-                c += Helpers.TrimStringLeft(KassensatzErmaessigt.ToString(), 4);
+                c += Helpers.TrimStringRight(KassensatzErmaessigt.ToString(), 4);
                 // 740
                 if(RechtskreisWest)
                     c += "W"; else
