@@ -42,7 +42,7 @@ namespace SyroZa
 		/// <summary>
 		/// True when the month after beginn (or beginn's own month if beginn is the 1st) is fully
 		/// covered. Example: beginn 15.03., ende 30.04. is true because ende is past April; ende
-		/// 31.03. is also true because it lies in the month before the first full one.
+		/// 31.03. is false because it lies in the month before the first full one.
 		/// </summary>
 		public static bool EnthaeltKomplettenKalendermonat(DateTime beginn, DateTime ende)
 		{
@@ -53,9 +53,9 @@ namespace SyroZa
 			DateTime letzttagMonat=ersterVollerMonat.AddMonths(1);
 			letzttagMonat=letzttagMonat.AddDays(-1);
 			// The first part is true when ende is the last day of the first full month; the second
-			// is true whenever ende lies in any other month, earlier or later.
+			// is true whenever ende lies after that month.
 			if ((endtag==letzttagMonat.Day && ende.Month==ersterVollerMonat.Month && ende.Year==ersterVollerMonat.Year) ||
-				(ende.Month!=ersterVollerMonat.Month || ende.Year!=ersterVollerMonat.Year))
+				(ende.Date>letzttagMonat))
 				return true;
 			return false;
 		}
@@ -237,8 +237,7 @@ namespace SyroZa
 			letzterMonatstag=letzterMonatstag.AddDays(-1);
 			anzahl=letzterMonatstag.Day;
             // One Tag value is reused for all days; only tag changes per iteration. The grund
-            // lists are created once here, so all days of the month share the same two list
-            // objects.
+            // lists are created anew for each day, so no two days share a list object.
             Tag t=new Tag();
             t.monat=monat;
             t.jahr=jahr;
@@ -250,11 +249,11 @@ namespace SyroZa
             t.eintritt=false;
             t.austritt=false;
             t.wiederbeginn=false;
-            t.grund=new System.Collections.ArrayList();
-            t.grund_abrechnungszeitpunkt=new System.Collections.ArrayList();
             for (int i = 0; i < anzahl; i++)
 			{
 				t.tag=i+1;
+				t.grund=new System.Collections.ArrayList();
+				t.grund_abrechnungszeitpunkt=new System.Collections.ArrayList();
 				hinzufuegen(t);
 			}
 		}
@@ -1026,7 +1025,7 @@ namespace SyroZa
 		{
 			int vonTagNr=0;
 			int bisTagNr=0;
-			int bisPlusEinsTagNr=0;
+			int bisPlusEinsTagNr=tage.Count-1;
 			int bisPlusEinsGrund;
 			DateTime bisPlusEinTag;
 			
@@ -1061,7 +1060,7 @@ namespace SyroZa
 				}
 			}
 			// The first day after bis with another reason or an exit ends the span; without one,
-			// index 0 is used.
+			// the last stored day is used.
 			for (int i=bisTagNr+1; i<tage.Count; i++)
 			{
 				if (((Tag)tage[i]).unterbrechungsgrund!=bisPlusEinsGrund)
