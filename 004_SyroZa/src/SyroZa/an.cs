@@ -471,7 +471,7 @@ namespace SyroZa {
       lst = lst + s * a.lst;
       lst_ag = lst_ag + s * a.lst_ag;
       lst_sonst = lst_sonst + s * a.lst_sonst;
-      lst_agsv = lst_agsv + a.lst_agsv;
+      lst_agsv = lst_agsv + s * a.lst_agsv;
       solz = solz + s * a.solz;
       solz_ag = solz_ag + s * a.solz_ag;
       solz_sonst = solz_sonst + s * a.solz_sonst;
@@ -513,7 +513,7 @@ namespace SyroZa {
       sum_kist_iw = sum_kist_iw + s * a.kist_speziell(Religion.iw);
       sum_kist_jd = sum_kist_jd + s * a.kist_speziell(Religion.jd);
       sum_kist_jh = sum_kist_jh + s * a.kist_speziell(Religion.jh);
-      sum_kist_ehegatte = s * a.kist_ehegatte;
+      sum_kist_ehegatte = sum_kist_ehegatte + s * a.kist_ehegatte;
       kammer = kammer + s * a.kammer;
       altereb = altereb + s * a.altereb;
       rr = rr + s * a.rr;
