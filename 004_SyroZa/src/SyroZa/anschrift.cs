@@ -146,11 +146,12 @@ namespace SyroZa
             if (version > 2)
                 throw new System.Exception("Anschrift.Anschrift : Versionsfehler. Datei ist mit einer neueren Programmversion bearbeitet worden. Bitte Update durchführen.");
  
+            clear();
             an = s.GetString("an");
             titel = s.GetString("titel");
 			vorname = s.GetString("vorname");
 			vorsatz = s.GetString("vorsatz");
-            // Version 0 streams have no zusatz entry, so it stays null for them.
+            // Version 0 streams have no zusatz entry, so it stays empty for them.
             if(version>=1)
 			    zusatz = s.GetString("zusatz");
 			name1 = s.GetString("name1");    
@@ -160,13 +161,13 @@ namespace SyroZa
             plz = s.GetString("plz");
             ort = s.GetString("ort");
             land = s.GetString("land");
-           // email exists only from version 2 on; older streams leave it null.
+           // email exists only from version 2 on; older streams leave it empty.
            if (version >= 2)
             {
                 email = s.GetString("email");
             }
             // These three entries may be absent in old streams, where GetString throws. If
-            // adresszusatz itself is missing, telefon and fax stay null too; if only telefon or
+            // adresszusatz itself is missing, telefon and fax stay empty too; if only telefon or
             // fax is missing, the values already read are kept.
             try
 			{
@@ -178,8 +179,8 @@ namespace SyroZa
             {
                 adresszusatz = "";
 			}
-            // maennlich may be absent; the field then keeps false, because this constructor does
-            // not run clear.
+            // maennlich may be absent; the field then keeps true, the default set by clear at the
+            // start of this constructor.
             try
             {
                 maennlich = s.GetBoolean("maennlich");
