@@ -160,7 +160,23 @@ public class FormsTests : IDisposable
         {
             dialog.Controls.Find("Nummer", true)[0].Text = "100";
             Assert.Equal(new[] { "Mandantennummer bereits vergeben" }, TransportTests.OhneMeldungen(() => OutputTests.Klick(dialog, "OK_Click")));
+            // Through the button the dialog stays open for another number.
+            dialog.Show();
+            TransportTests.OhneMeldungen(() => ((Button)dialog.Controls.Find("OK", true)[0]).PerformClick());
+            Assert.Equal(DialogResult.None, dialog.DialogResult);
         }
         Assert.Equal(vorher, File.ReadAllBytes(datei));
+    }
+
+    // Stammdaten ▸ Programmdaten shows the Minijob limit and the sliding zone of the month.
+    [Fact]
+    public void ProgramDataShowTheLimitsOfTheMonth()
+    {
+        using (Form anzeige = new Renverio.Programmdatenanzeige(renverio, renverio.monate.letzter))
+        {
+            string daten = anzeige.Controls.Find("txtDaten", true)[0].Text;
+            Assert.Matches(@"Geringfügigkeitsgrenze +538,00", daten);
+            Assert.Matches(@"Übergangsbereich bis +2\.000,00", daten);
+        }
     }
 }
