@@ -10,7 +10,7 @@ namespace Renverio
 	/// <summary>
 	/// Programmupdate aus einem Update-Verzeichnis (Registry HKLM\Software\Microlobu\Updateverzeichnis).
 	/// Die Programmdateien dort werden in den Unterordner "update" des Programms kopiert; die dortige
-	/// Kopie wird mit "-copy_new" gestartet und kopiert sich über das Programm (Main in MainForm.2.cs),
+	/// Kopie wird mit "-copy_new" gestartet und kopiert sich über das Programm (Main in MainForm.Start.cs),
 	/// das danach mit "-remove_tmp" die Kopie löscht.
 	/// </summary>
 	public partial class Update : System.Windows.Forms.Form
