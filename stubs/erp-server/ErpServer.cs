@@ -3,7 +3,7 @@
 // what it is sent: files below <dir>/files, rows of each table in <dir>/tables/<table>.txt. A
 // select is answered with the stored rows of its table ("FROM [table]"), narrowed by one
 // "WHERE column=value" if it has one; columns and ORDER BY are not looked at.
-// Wire format: see Erp.Database in erp.2.cs.
+// Wire format: see Erp.Database in erp.Connection.cs.
 //
 //   mono ErpServer.exe <port> <dir> <login:password>...
 using System;
