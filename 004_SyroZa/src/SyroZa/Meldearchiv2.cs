@@ -142,8 +142,8 @@ namespace SyroZa
             Renverio renverio = (Renverio)parent;
             System.Security.Cryptography.X509Certificates.X509Certificate2 cert = new System.Security.Cryptography.X509Certificates.X509Certificate2("Resources\\Annahmestellen\\" + meldung.DateiannahmestelleBN + ".pem");
             string tempPath = Path.GetTempFileName();
-            string asdf = "";
-            File.WriteAllBytes(tempPath, Cryptography.SignAndEncrypt(meldung.GeneriereDatensatz(), cert, out asdf));
+            string signLog = "";
+            File.WriteAllBytes(tempPath, Cryptography.SignAndEncrypt(meldung.GeneriereDatensatz(), cert, out signLog));
             // size is the plain data record length and encSize the length of the signed and
             // encrypted file. Both go into the order record.
             Int64 size = Helpers.StringToByte(meldung.GeneriereDatensatz()).Length;
@@ -199,14 +199,13 @@ namespace SyroZa
             // TrimStringRight to 6, the procedure code, and the sequence number trimmed to 4. The
             // same name is used for the order record (with ".auf"), the data record, and, with the
             // receiver number and ".mel", the stored document.
-            string asdfhashPath = AbsenderBN + Helpers.TrimStringRight(Dateifolgennummer.ToString(), 6) + Verfahren + Helpers.TrimStringRight(Dateifolgennummer.ToString(), 4);
+            string dateiname = AbsenderBN + Helpers.TrimStringRight(Dateifolgennummer.ToString(), 6) + Verfahren + Helpers.TrimStringRight(Dateifolgennummer.ToString(), 4);
             fts.FileTransferService service = new fts.FileTransferService();
             string Betreff = "38038790";
             string mailinhalt = "";
-            string ApsonObswd = "";
+            string passwort = "";
             X509Certificate2 cert = new X509Certificate2();
             System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
-            string[] filename = assembly.GetManifestResourceNames();
             // The server certificate comes from an embedded resource. A missing resource gives a
             // null stream and the constructor throws before anything is sent.
             using (StreamReader sr = new StreamReader(assembly.GetManifestResourceStream("SyroZa.Resources.server_pub.pem")))
@@ -219,9 +218,9 @@ namespace SyroZa
             // signed and encrypted temp file only feeds the size figures of the order record.
             byte[] DatensatzENC = cryptography.Encrypt(Helpers.StringToByte(Datensatz), cert);
             string PIN = "";
-            // ApsonObswd is empty here, so the PIN element is always sent empty. It would be
+            // passwort is empty here, so the PIN element is always sent empty. It would be
             // encrypted with the server certificate only if a value were set.
-            if (ApsonObswd != "") PIN = Helpers.EncodeTo64(Helpers.ByteToString(cryptography.Encrypt(Helpers.StringToByte(ApsonObswd), cert)));
+            if (passwort != "") PIN = Helpers.EncodeTo64(Helpers.ByteToString(cryptography.Encrypt(Helpers.StringToByte(passwort), cert)));
             string xml = "<Übermittlung>\r\n" +
                         "\t<Version>2</Version>\r\n" +
                         "\t<Betreff>" + Betreff + "</Betreff>\r\n" +
@@ -245,8 +244,8 @@ namespace SyroZa
                         "\t\t<Anhang>(wird gegenwärtig ignoriert)</Anhang>\t\r\n" +
                         "\t</Anhänge>\r\n" +
                         "\t<Dateien>\r\n" +
-                        "\t\t<Auftragssatz><Dateiname>" + asdfhashPath + ".auf</Dateiname><Größe>(wird gegenwärtig ignoriert)</Größe><Datum>(wird gegenwärtig ignoriert)</Datum><Dateiinhalt>" + Auftragssatz + "</Dateiinhalt></Auftragssatz>\r\n" +
-                        "\t\t<Datensatz><Dateiname>" + asdfhashPath + "</Dateiname><Größe>(wird gegenwärtig ignoriert)</Größe><Datum>(wird gegenwärtig ignoriert)</Datum><Dateiinhalt>" + Helpers.EncodeTo64(Helpers.ByteToString(DatensatzENC)) + "</Dateiinhalt></Datensatz>\r\n" +
+                        "\t\t<Auftragssatz><Dateiname>" + dateiname + ".auf</Dateiname><Größe>(wird gegenwärtig ignoriert)</Größe><Datum>(wird gegenwärtig ignoriert)</Datum><Dateiinhalt>" + Auftragssatz + "</Dateiinhalt></Auftragssatz>\r\n" +
+                        "\t\t<Datensatz><Dateiname>" + dateiname + "</Dateiname><Größe>(wird gegenwärtig ignoriert)</Größe><Datum>(wird gegenwärtig ignoriert)</Datum><Dateiinhalt>" + Helpers.EncodeTo64(Helpers.ByteToString(DatensatzENC)) + "</Dateiinhalt></Datensatz>\r\n" +
                         "\t</Dateien>\r\n" +
                         "</Übermittlung>";
             try
@@ -254,7 +253,7 @@ namespace SyroZa
                 // Internal sends are stored under "intern" instead of the sender's company number.
                 // Any exception from the service is reported only on the console and turns into a
                 // false result.
-                service.SaveDocument(Helpers.StringToByte(xml), bIntern == false ? AbsenderBN : "intern", asdfhashPath + EmpfaengerBNRZ + ".mel");
+                service.SaveDocument(Helpers.StringToByte(xml), bIntern == false ? AbsenderBN : "intern", dateiname + EmpfaengerBNRZ + ".mel");
                 return true;
             }
             catch (Exception) { Console.WriteLine("Fehler in Dateiübertragung"); }
@@ -2000,12 +1999,12 @@ namespace SyroZa
             try
             {
                 rueckgabe.Add(key_);
-                bool loskapanidiot = true;
+                bool neueGefunden = true;
                 // Repeats until no new old or new personnel number is added, so whole chains of
                 // number changes are collected.
-                while (loskapanidiot)
+                while (neueGefunden)
                 {
-                    loskapanidiot = false;
+                    neueGefunden = false;
                     List<string> temp = new List<string>();
                     temp.AddRange(rueckgabe);
                     for (int i = 0; i < renverio.monate.Count; i++)
@@ -2030,7 +2029,7 @@ namespace SyroZa
                             catch { }
                         }
                     }
-                    if (temp.Count != rueckgabe.Count) loskapanidiot = true;
+                    if (temp.Count != rueckgabe.Count) neueGefunden = true;
                 }
             }
             catch { }
