@@ -33,7 +33,7 @@ namespace SyroZa
             // that is sent.
             if (publicKey == "")
                 makeOfflineKeyPair(ref publicKey, ref privateKey);
-            string nodeNutzdidatenHeader = "\t\t\t"
+            string nodeNutzdatenHeader = "\t\t\t"
                 + "<NutzdatenHeader version=\"10\">";
             string nodeProtokollAnforderung = "\t\t\t\t"
                 + "<ProtokollAnforderung version=\"2\" protokollVersion=\"3\">"
@@ -52,7 +52,7 @@ namespace SyroZa
             // sends it as the id of a pickup.
             if (nutzdatenheaderVersion == 11)
             {
-                nodeNutzdidatenHeader = "\t\t\t"
+                nodeNutzdatenHeader = "\t\t\t"
                 + "<NutzdatenHeader version=\"11\">";
                 nodeProtokollAnforderung = "\t\t\t\t"
                 + "<Datenabholung version=\"7\">"
@@ -79,7 +79,7 @@ namespace SyroZa
                 + "<DatenTeil>"
                 + "\t\t"
                 + "<Nutzdatenblock>"
-                + "" + nodeNutzdidatenHeader
+                + "" + nodeNutzdatenHeader
                 + "\t\t\t\t"
                 // kann vom Datenlieferanten wahlfrei vergeben werden; es muss nur innerhalb einer Datenlieferung eindeutig sein und darf nicht aus mehr als 20 Zeichen bestehen
                 + "<!-- kann vom Datenlieferanten wahlfrei vergeben werden; es muss nur innerhalb einer Datenlieferung eindeutig sein und darf nicht aus mehr als 20 Zeichen bestehen -->"
@@ -222,12 +222,12 @@ namespace SyroZa
                             try { sNodeNutzdatenblock = sNodeNutzdatenblock.Replace(vId, datenpaket); } catch { }
                         }
                     }
-                    var keeey = ByteToString(DeCompress(crypt.Decrypt(StringToByte(DecodeFrom64(sNodeSessionKey)), certCollection)));
+                    var transportSchluessel = ByteToString(DeCompress(crypt.Decrypt(StringToByte(DecodeFrom64(sNodeSessionKey)), certCollection)));
                     // All three replacements run only after every decryption above has succeeded.
                     // A failure leaves ret unchanged, except when the DatenLieferant step itself
                     // throws.
                     ret = ret.Replace(GetXMLStringFromNode(ret, "<DatenTeil>"), sNodeNutzdatenblock);
-                    ret = ret.Replace(GetXMLStringFromNode(ret, "<TransportSchluessel>"), keeey);
+                    ret = ret.Replace(GetXMLStringFromNode(ret, "<TransportSchluessel>"), transportSchluessel);
                     // The DatenLieferant part is decrypted with the client certificate alone, not
                     // with the service certificate.
                     ret = ret.Replace(GetXMLStringFromNode(ret, "<DatenLieferant>"), ByteToString(DeCompress(crypt.Decrypt(StringToByte(DecodeFrom64(GetXMLStringFromNode(ret, "<DatenLieferant>"))), new X509Certificate2Collection(theCert)))));
@@ -947,7 +947,7 @@ namespace SyroZa
         }
 
         //compress text
-        //erpmms => SharpZlibLibrary
+        //erpmms => SharpZipLib
         //lohnsteuerdaten => gzip
         public static byte[] Compress(byte[] bytData)
         {
