@@ -382,7 +382,7 @@ namespace Renverio
                         vm = SyroZa.Beitragsnachweis.Verarbeitungsmerkmal.Korrekturnachweis;
                     else
                         vm = SyroZa.Beitragsnachweis.Verarbeitungsmerkmal.Nachweis;
-                    bool ew = true;
+                    bool echtdaten = true;
                     string annahmekasse = "<ABSENDER_BETRIEBSNUMMER>";
                     string annahmestellenschluessel = renverio.kkassen[bnword].wtl;
                     // The file sequence number comes from the archive for the fund's
@@ -469,13 +469,13 @@ namespace Renverio
                     long btdatlen = File.ReadAllBytes(tempFilePath).Length;
 
                     string btadat = SyroZa.Beitragsnachweis.CreateAuftragssatzDatei(
-                        ew, "BNA", bnword,
+                        echtdaten, "BNA", bnword,
                         renverio.kkassen[bnword].wtl,
                         renverio.kkassen[bnword].physEmpf, renverio.fst.ma.email,
                         deinummer, btlen, btdatlen);
                     // Success or failure is only reported to the user. The loop then goes on with
                     // the next fund either way.
-                    if (renverio.meldearchiv.VersendeBeitragsnachweis(ew,
+                    if (renverio.meldearchiv.VersendeBeitragsnachweis(echtdaten,
                         renverio.kkassen[bnword].name, bnword, renverio.kkassen[bnword].mail,
                         renverio.kkassen[bnword].wtl, renverio.fst.bnr,
                         "GL0150", renverio.fst.ma.email, true, true, deinummer, -1, btadat, btdatam, monat))

@@ -382,7 +382,7 @@ namespace Renverio
 				if (k.dauer == 1)
 					dauer = 'D';
 
-				bool testdatensatz = false;
+				bool echtdaten = false;
 
 				string text = SyroZa.Beitragsnachweis.WriteBWNAC("38033970", renverio.kkassen[kasse].wtl, renverio.meldearchiv.GetDateifolgenummer(false, renverio.kkassen[kasse].wtl).ToString(), "Beispiel Systeme GmbH", "38033970", 0, 
 					"1798167", "80432000", "Beispiel Systeme GmbH", "", "Musterstraße 1", "Mustermann", "12345", "Musterstadt","0123456789","kontakt@firma.example",
@@ -405,11 +405,11 @@ namespace Renverio
 					int iDateiNummer=renverio.meldearchiv.GetDateifolgenummer(false, renverio.kkassen[kasse].wtl);
 					// The order record is sized from the byte length of the record text, so the
 					// text must not change after this point.
-					string AuftragsSatz=SyroZa.Beitragsnachweis.CreateAuftragssatzDatei(testdatensatz,"BNA", kasse, 
+					string AuftragsSatz=SyroZa.Beitragsnachweis.CreateAuftragssatzDatei(echtdaten,"BNA", kasse, 
 						renverio.kkassen[kasse].wtl, renverio.kkassen[kasse].physEmpf, renverio.fst.ma.email
 						, iDateiNummer,SyroZa.Helpers.StringToByte(text).Length,0);
 
-					renverio.meldearchiv.VersendeBeitragsnachweis(testdatensatz
+					renverio.meldearchiv.VersendeBeitragsnachweis(echtdaten
                                                             , renverio.kkassen[kasse].name
                                                             , kasse
                                                             , renverio.kkassen[kasse].mail

@@ -3076,7 +3076,7 @@ namespace Renverio
 
                         // Signiere Nachricht, verschlüssele, sende an Server.
                         string Kernpruefungsfehler = SyroZa.Pruefroutinen.Kernpruefung(m.GeneriereDatensatz(), 1, m.von.Year);
-                        bool testdatei = true;
+                        bool echtdaten = true;
 
                         string empfaenger = m.kkasse;
                         // The certificate of the receiving office is loaded from
@@ -3089,7 +3089,7 @@ namespace Renverio
                         File.WriteAllBytes(bbeTempPfad, Cryptography.SignAndEncrypt(m.GeneriereDatensatz(), zertEmpfaenger, out bbeTempPfad2));
                         long datensatzlaenge = SyroZa.Helpers.StringToByte(m.GeneriereDatensatz()).Length;
                         long bbelaenge = File.ReadAllBytes(bbeTempPfad).Length;
-                        string auftragssatz = SyroZa.Beitragsnachweis.CreateAuftragssatzDatei(testdatei, "DUA", empfaenger, renverio.kkassen[empfaenger].wtl, renverio.kkassen[empfaenger].physEmpf, "absender@beispiel.example", m.Dateifolgenummer, datensatzlaenge, bbelaenge);
+                        string auftragssatz = SyroZa.Beitragsnachweis.CreateAuftragssatzDatei(echtdaten, "DUA", empfaenger, renverio.kkassen[empfaenger].wtl, renverio.kkassen[empfaenger].physEmpf, "absender@beispiel.example", m.Dateifolgenummer, datensatzlaenge, bbelaenge);
                         try
                         {
                             // Copies of the record, the encrypted file and the order record are
