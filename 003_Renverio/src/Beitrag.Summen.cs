@@ -405,7 +405,7 @@ namespace Renverio {
     /// </summary>
     private static void buildwerte(SyroZa.Renverio renverio, Monat monat, string bn, out Bdaten bMitRR, out Bdaten bRR, out Bdaten bOhneRR, bool buknfirst)
     {
-      An vor, naf;
+      An anNeu, anAlt;
       bMitRR = new Bdaten();
       bRR = new Bdaten();
       bOhneRR = new Bdaten();
@@ -455,40 +455,40 @@ namespace Renverio {
           foreach (string pnr in rz.personen.Keys)
           {
             Person p = (Person)rz.personen[pnr];
-            // vor is added and naf subtracted, so bMitRR minus bOhneRR equals bRR. Calculation
+            // anNeu is added and anAlt subtracted, so bMitRR minus bOhneRR equals bRR. Calculation
             // values come from the current month, not from rz.
-            if (p.sucheAn(monat.monat, monat.jahr, out vor, out naf))
+            if (p.sucheAn(monat.monat, monat.jahr, out anNeu, out anAlt))
             {
-              if (bn == vor.kkasse)
+              if (bn == anNeu.kkasse)
               {
-                muladd(renverio, monat, ref bMitRR, vor, 1);
-                muladd(renverio, monat, ref bRR, vor, 1);
+                muladd(renverio, monat, ref bMitRR, anNeu, 1);
+                muladd(renverio, monat, ref bRR, anNeu, 1);
               }
-              if (bn == naf.kkasse)
+              if (bn == anAlt.kkasse)
               {
-                muladd(renverio, monat, ref bMitRR, naf, -1);
-                muladd(renverio, monat, ref bRR, naf, -1);
+                muladd(renverio, monat, ref bMitRR, anAlt, -1);
+                muladd(renverio, monat, ref bRR, anAlt, -1);
               }
               if (monat.jahr <= 2010)
               {
-                if (bn == vor.umlagekasse && !renverio.cert)
+                if (bn == anNeu.umlagekasse && !renverio.cert)
                 {
-                  muladdUmlage(ref bMitRR, vor, 1);
-                  muladdUmlage(ref bRR, vor, 1);
+                  muladdUmlage(ref bMitRR, anNeu, 1);
+                  muladdUmlage(ref bRR, anNeu, 1);
                 }
-                if (bn == naf.umlagekasse && !renverio.cert)
+                if (bn == anAlt.umlagekasse && !renverio.cert)
                 {
-                  muladdUmlage(ref bMitRR, naf, -1);
-                  muladdUmlage(ref bRR, naf, -1);
+                  muladdUmlage(ref bMitRR, anAlt, -1);
+                  muladdUmlage(ref bRR, anAlt, -1);
                 }
               }
               // These corrections go to bRR and bMitRR, so bRR still equals bMitRR minus bOhneRR.
               if (p.vsw != null && p.vsw.bn != null && p.vsw.bn == bn)
               {
-                muladdVsw(ref bRR, vor, 1);
-                muladdVsw(ref bMitRR, vor, 1);
-                muladdVsw(ref bRR, naf, -1);
-                muladdVsw(ref bMitRR, naf, -1);
+                muladdVsw(ref bRR, anNeu, 1);
+                muladdVsw(ref bMitRR, anNeu, 1);
+                muladdVsw(ref bRR, anAlt, -1);
+                muladdVsw(ref bMitRR, anAlt, -1);
               }
             }
           }
