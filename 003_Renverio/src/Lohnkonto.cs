@@ -2073,20 +2073,20 @@ namespace Renverio
 									#region "Anteil"
 									if ( saisonP.an.arbeitstage > 0 && saisonP.an.pgs == 102)
 									{
-										SyroZa.An ooo = new SyroZa.An(renverio.fst.kistrk);
-										ooo.b1 = ian.b1;
-										ooo.b2 = ian.b2;
-										ooo.taetigkeit = ian.taetigkeit;
-										ooo.bgs = ian.bgs;
-										ooo.pgs = ian.pgs;
-										ooo.kkasse = ian.kkasse;
+										SyroZa.An anAnteil = new SyroZa.An(renverio.fst.kistrk);
+										anAnteil.b1 = ian.b1;
+										anAnteil.b2 = ian.b2;
+										anAnteil.taetigkeit = ian.taetigkeit;
+										anAnteil.bgs = ian.bgs;
+										anAnteil.pgs = ian.pgs;
+										anAnteil.kkasse = ian.kkasse;
 										// When work days are fewer than SV days, the difference
 										// goes on its own line. Those days are subtracted from the
 										// main line so they are not counted twice.
 										tempTage = ian.svtage - ian.arbeitstage;
-										if (tempTage > 0) ooo.svtage = tempTage;
+										if (tempTage > 0) anAnteil.svtage = tempTage;
 
-										text += druckeZeile(saisonP, tmonat, ooo, false, true);
+										text += druckeZeile(saisonP, tmonat, anAnteil, false, true);
 									  block(ref text);
                                     }
 
@@ -2119,19 +2119,19 @@ namespace Renverio
 									// already gives positive work days and PGS 199.
 									if ( tan.arbeitstage > 0 && tan.pgs == 199)
 									{
-										SyroZa.An ooo = new SyroZa.An(renverio.fst.kistrk);
-										ooo.b1 = iano.b1;
-										ooo.b2 = iano.b2;
-										ooo.taetigkeit = iano.taetigkeit;
-										ooo.bgs = iano.bgs;
-										ooo.pgs = iano.pgs;
-										ooo.kkasse = iano.kkasse;
+										SyroZa.An anAnteil = new SyroZa.An(renverio.fst.kistrk);
+										anAnteil.b1 = iano.b1;
+										anAnteil.b2 = iano.b2;
+										anAnteil.taetigkeit = iano.taetigkeit;
+										anAnteil.bgs = iano.bgs;
+										anAnteil.pgs = iano.pgs;
+										anAnteil.kkasse = iano.kkasse;
 										tempTage = iano.svtage - iano.arbeitstage;
 
-									ooo.monat = j.monat;
-									ooo.jahr = j.jahr;
+									anAnteil.monat = j.monat;
+									anAnteil.jahr = j.jahr;
 
-										text += druckeZeile(saisonP, tmonat, ooo, false, false);
+										text += druckeZeile(saisonP, tmonat, anAnteil, false, false);
 									  block(ref text);
 									}
 									SyroZa.An ii = new SyroZa.An(iano);
@@ -2171,19 +2171,19 @@ namespace Renverio
 								&& ( ian.svtage != 0 && ian.svtage != ian.arbeitstage && ian.rvp - ian.rvp_sons > 0)
 								)
 							{
-									SyroZa.An ooo = new SyroZa.An(renverio.fst.kistrk);
-									ooo.b1 = ian.b1;
-									ooo.b2 = ian.b2;
-									ooo.taetigkeit = ian.taetigkeit;
-									ooo.bgs = ian.bgs;
-									ooo.pgs = ian.pgs;
-									ooo.kkasse = ian.kkasse;
-									ooo.monat = ian.monat;
-								ooo.svtage = ian.svtage - ian.arbeitstage;
-								tempTage = ooo.svtage;
-									text += druckeZeile(pers, tmonat, ooo, false, false);
+									SyroZa.An anAnteil = new SyroZa.An(renverio.fst.kistrk);
+									anAnteil.b1 = ian.b1;
+									anAnteil.b2 = ian.b2;
+									anAnteil.taetigkeit = ian.taetigkeit;
+									anAnteil.bgs = ian.bgs;
+									anAnteil.pgs = ian.pgs;
+									anAnteil.kkasse = ian.kkasse;
+									anAnteil.monat = ian.monat;
+								anAnteil.svtage = ian.svtage - ian.arbeitstage;
+								tempTage = anAnteil.svtage;
+									text += druckeZeile(pers, tmonat, anAnteil, false, false);
 										block(ref text);
-									if (mitLSt) text += druckeZeileLSt(tmonat, ooo, false, false);
+									if (mitLSt) text += druckeZeileLSt(tmonat, anAnteil, false, false);
 								}
 
 								ian = new SyroZa.An(pers.an0);
