@@ -345,22 +345,22 @@ namespace Renverio
 			if( sender == btnSendBV)
 				jump = 2;
 
-			string an;
-			string adr;
+			string strasse;
+			string hausnummer;
 			// The tax office's address is made when first needed, as the wage-tax forms do.
 			if (renverio.fst.fa == null) renverio.fst.fa = new Anschrift();
-			// The first space splits the street into an and adr. When there is no space, IndexOf
-			// returns -1 and Substring throws. The catch then puts the whole street into an and
-			// leaves adr empty.
+			// The first space splits the street into strasse and hausnummer. When there is no space, IndexOf
+			// returns -1 and Substring throws. The catch then puts the whole street into strasse and
+			// leaves hausnummer empty.
 			try
 			{
-				an = renverio.fst.fa.strasse.Substring( 0, renverio.fst.fa.strasse.IndexOf( " "));
-				adr= renverio.fst.fa.strasse.Substring( renverio.fst.fa.strasse.IndexOf( " "));
+				strasse = renverio.fst.fa.strasse.Substring( 0, renverio.fst.fa.strasse.IndexOf( " "));
+				hausnummer= renverio.fst.fa.strasse.Substring( renverio.fst.fa.strasse.IndexOf( " "));
 			}
 			catch
 			{
-				an = renverio.fst.fa.strasse;
-				adr= "";
+				strasse = renverio.fst.fa.strasse;
+				hausnummer= "";
 			}
 
 			// The record order is fixed: the header, the company record, the employee record with
@@ -415,7 +415,7 @@ namespace Renverio
 															renverio.fst.fa.name3,
 															renverio.fst.fa.plz,
 															renverio.fst.fa.ort,
-															an, adr)) + "\r\n";
+															strasse, hausnummer)) + "\r\n";
 			xml += Meldung.BuildNCSZ( "38033970", "AGAAG", "", "1", 2);
 
 			// The result of the check is not used. The text summary is opened regardless of it.
