@@ -151,11 +151,11 @@ public class Cryptography
         File.Move(tempfilename, filename + "crypt");
     }
 
-    public static byte[] SignAndEncrypt(string data, X509Certificate2 reciever, out string log)
+    public static byte[] SignAndEncrypt(string data, X509Certificate2 receiver, out string log)
     {
         log = "";
 
-        if (reciever == null)
+        if (receiver == null)
         {
             log = log + "SignAndEncrypt: Kein Empfängerzertifikat angegeben\r\n";
         }
@@ -207,20 +207,20 @@ public class Cryptography
 
             log = log + "Rufe Crypt.SignAndEncrypt auf\r\n";  
 
-            byte[] returnValue = (byte[])crypt.SignAndEncrypt(Helpers.StringToByte(data), reciever, signier_cert, out sign_log, store, ref error_nr);
+            byte[] returnValue = crypt.SignAndEncrypt(Helpers.StringToByte(data), receiver, signier_cert, out sign_log, store, ref error_nr);
 
             log = log + sign_log;
 
-            log = log + Helpers.EncodeTo64(Helpers.ByteToString((byte[])returnValue)); 
+            log = log + Helpers.EncodeTo64(Helpers.ByteToString(returnValue)); 
 
             store.Close();
 
             store = null;
             signier_cert = null;
-            reciever = null;
+            receiver = null;
 
             GC.Collect();
-            return (byte[])returnValue;
+            return returnValue;
         }
         catch (Exception ex)
         {
