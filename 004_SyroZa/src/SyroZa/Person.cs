@@ -520,8 +520,8 @@ namespace SyroZa
 				char c = etin[i];
 				if (c<='9' && c>='0') c=(char)(c+17);
 				if (c <='Z' && c >= 'A')
-					if ((i + 1)%2 == 0) rest += ((int)c ) - (char)'A';
-					else rest += xtab[(char)c - (char)'A'];
+					if ((i + 1)%2 == 0) rest += c - 'A';
+					else rest += xtab[c - 'A'];
 			}
 
 			etin += (char) ('A' + (rest % nenner));
