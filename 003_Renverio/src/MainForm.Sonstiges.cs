@@ -69,7 +69,7 @@ namespace Renverio
 					// Works on a copy, so the recalculated record can be compared with pg.an
 					// without changing pg.
 					Person kpv = new Person(pg);
-					Berechnung berecu = new Berechnung(kpv, kpv.an, renverio, mg);
+					new Berechnung(kpv, kpv.an, renverio, mg);
 
 					//KEIN AN, wenn nach dem Rueckrechnungszeitraum kommt - (kpv != null) alt und neu nicht identisch!.
 					if (!miDatei.Visible)
@@ -84,7 +84,7 @@ namespace Renverio
 							}
 							catch
 							{}
-							var berecg = new Berechnung(pg, pg.an, renverio, mg); 
+							new Berechnung(pg, pg.an, renverio, mg);
 						}
 					}
 				}
