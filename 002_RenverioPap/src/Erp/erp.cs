@@ -385,9 +385,7 @@ namespace Erp
 
 		public override string ToString()
 		{
-			string result = listname;
-
-			return result;
+			return listname;
 
 		}
 
@@ -445,17 +443,13 @@ namespace Erp
 
 		public virtual string getIp()
 		{
-			string result = ip;
-
-			return result;
+			return ip;
 
 		}
 
 		public virtual string getDocPath()
 		{
-			string result = docPath;
-
-			return result;
+			return docPath;
 
 		}
 
@@ -518,9 +512,7 @@ namespace Erp
 
 		public virtual View createView(string select)
 		{
-			View result = createView(select, -1);
-
-			return result;
+			return createView(select, -1);
 
 		}
 
@@ -545,8 +537,7 @@ namespace Erp
 
 		public virtual Database getDatabase()
 		{
-			Database result = db;
-			return result;
+			return db;
 
 		}
 
@@ -557,15 +548,12 @@ namespace Erp
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool isZmsd()
 		{
-			bool result = isZmsdMode;
-			return result;
+			return isZmsdMode;
 		}
 
 		public virtual int taxCount()
 		{
-			int result = 3;
-
-			return result;
+			return 3;
 
 		}
 
@@ -626,9 +614,7 @@ namespace Erp
 		/// </summary>
 		public virtual int taxGetDefaultIndex()
 		{
-			int result = 2;
-			
-			return result;
+			return 2;
 		}
 
 		/// <summary>
@@ -786,8 +772,7 @@ namespace Erp
 
 		public virtual unsafe Address adrGetFromIdx(int idx)
 		{
-			Address result = new Address(this, _adrGetFromIdx(idx)->id);
-			return result;
+			return new Address(this, _adrGetFromIdx(idx)->id);
 		}
 
 		/// <summary>
@@ -941,9 +926,7 @@ namespace Erp
 		{
 			get
 			{
-				int result = adresse->id;
-
-				return result;
+				return adresse->id;
 			}
 		}
 
@@ -951,9 +934,7 @@ namespace Erp
 		{
 			get
 			{
-				int result = 0;
-
-				return result;
+				return 0;
 			}
 		}
 
@@ -988,9 +969,7 @@ namespace Erp
 		{
 			get
 			{
-				DateTime result = DateTime.Now;
-
-				return result;
+				return DateTime.Now;
 
 			}
 		}
@@ -999,9 +978,7 @@ namespace Erp
 		{
 			get
 			{
-				DateTime result = DateTime.Now;
-
-				return result;
+				return DateTime.Now;
 			}
 		}
 
@@ -1031,9 +1008,7 @@ namespace Erp
 		{
 			get
 			{
-				int result = adresse->methodOfPayment;
-
-				return result;
+				return adresse->methodOfPayment;
 			}
 			set
 			{
@@ -1118,17 +1093,13 @@ namespace Erp
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool isRemarkChanged()
 		{
-			bool result = notizChanged;
-
-			return result;
+			return notizChanged;
 
 		}
 
 		public virtual unsafe uint getCrc()
 		{
-			uint result = (uint)adresse->docCrc;
-
-			return result;
+			return (uint)adresse->docCrc;
 		}
 
 		public virtual unsafe string getDocPath(Server server)
@@ -1228,8 +1199,7 @@ namespace Erp
 
 		public virtual int count()
 		{
-			int result = n;
-			return result;
+			return n;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -104,8 +104,7 @@ namespace Grid
 		/// </summary>
 		public virtual int CompareTo(Object obj)
 		{
-			int result = order-(obj as Column).order;
-			return result;
+			return order-(obj as Column).order;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -144,8 +143,7 @@ namespace Grid
 
 		public virtual Cell getCell(string columnname)
 		{
-			Cell result = cells[columnname] as Cell;
-			return result;
+			return cells[columnname] as Cell;
 		}
 
 		public virtual void setCell(string columnname, Cell value)
@@ -199,8 +197,7 @@ namespace Grid
 
 		public virtual Cell getCell()
 		{
-			Cell result = cell;
-			return result;
+			return cell;
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -279,9 +276,7 @@ namespace Grid
 
 		public virtual Editor createEditor(Row row, int columnIdx)
 		{
-			Editor result = new Editor();
-			
-			return result;
+			return new Editor();
 		}
 
 		public ArrayList Columns
@@ -292,8 +287,7 @@ namespace Grid
 			}
 			get
 			{
-				ArrayList result = columns;
-				return result;
+				return columns;
 			}
 		}
 

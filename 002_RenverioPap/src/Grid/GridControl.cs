@@ -714,25 +714,19 @@ namespace Grid
 
         public virtual int getSelectedIdx()
         {
-            int result = selRow;
-
-            return result;
+            return selRow;
         }
 
 
         public virtual int getTopIdx()
         {
-            int result = topIdx;
-
-            return result;
+            return topIdx;
         }
 
 
         public virtual int getNDisplayed()
         {
-            int result = nDisplayed;
-
-            return result;
+            return nDisplayed;
         }
 
 

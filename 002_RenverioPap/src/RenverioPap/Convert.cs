@@ -140,9 +140,7 @@ namespace RenverioPap
         /// </summary>
         public virtual Renverio getMandant(int idx)
         {
-            Renverio result = null;
-
-            return result;
+            return null;
         }
 
         /// <summary>

@@ -17,8 +17,7 @@ namespace RenverioPap
         /// </summary>
         public static int getNFinanzaemter()
         {
-            int result = Module1.avc();
-            return result;
+            return Module1.avc();
         }
 
         /// <summary>
@@ -27,8 +26,7 @@ namespace RenverioPap
         /// </summary>
         public static int getFinanzamtHeuristisch(int fanrAusStnr, int plz)
         {
-            int result = Module1.avb(fanrAusStnr, plz);
-            return result;
+            return Module1.avb(fanrAusStnr, plz);
         }
 
         /// <summary>
