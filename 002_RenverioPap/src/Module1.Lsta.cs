@@ -7,7 +7,7 @@ internal partial class Module1
     /// <summary>
     /// Anzahl der Finanzämter.
     /// </summary>
-    internal static int avc()
+    internal static int getNFinanzaemter()
     {
         return RenverioPap.Lsta.finanzaemter.Length;
     }
@@ -16,7 +16,7 @@ internal partial class Module1
     /// Index des Finanzamts, dessen Nummer auf die Finanzamtsziffern der Steuernummer endet (gibt
     /// es keines, jedes Amt), mit der PLZ, die der angegebenen am nächsten liegt; -1 ohne Ämter.
     /// </summary>
-    internal static int avb(int fanrAusStnr, int plz)
+    internal static int getFinanzamtHeuristisch(int fanrAusStnr, int plz)
     {
         string[][] aemter = RenverioPap.Lsta.finanzaemter;
         int teiler = fanrAusStnr >= 100 ? 1000 : 100;

@@ -17,7 +17,7 @@ namespace RenverioPap
         /// </summary>
         public static int getNFinanzaemter()
         {
-            return Module1.avc();
+            return Module1.getNFinanzaemter();
         }
 
         /// <summary>
@@ -26,7 +26,7 @@ namespace RenverioPap
         /// </summary>
         public static int getFinanzamtHeuristisch(int fanrAusStnr, int plz)
         {
-            return Module1.avb(fanrAusStnr, plz);
+            return Module1.getFinanzamtHeuristisch(fanrAusStnr, plz);
         }
 
         /// <summary>
