@@ -446,7 +446,7 @@ namespace Grid
                 int newRow;
 
                 navigationTimer.Stop();
-                navigationTimer.Interval = 2500;
+                navigationTimer.Interval = navigationResetTime;
                 navigationTimer.Start();
 
                 if ((A_0.KeyChar == (Char)Keys.Back))
