@@ -56,9 +56,9 @@ namespace Erp
         /// <summary>
         /// cleanup is empty, so disposing releases nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 cleanup();
         }
 

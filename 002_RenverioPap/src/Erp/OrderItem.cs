@@ -18,9 +18,9 @@ namespace Erp
         public String listname;
         public String fulltext;
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 cleanup();
         }
 

@@ -147,10 +147,10 @@ namespace Grid
 		}
 		
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0)
+		protected virtual void Dispose(bool disposing)
 		{
 			// true comes from Dispose() and runs Free; false runs only FreeUnmanaged.
-			if (A_0)
+			if (disposing)
 			{
 				Free();
 			}

@@ -177,14 +177,14 @@ namespace Grid
         /// click, so panning stays anchored and the mouse stays captured; a release further away
         /// ends panning.
         /// </summary>
-        protected override void OnMouseUp(MouseEventArgs A_0)
+        protected override void OnMouseUp(MouseEventArgs e)
         {
             if (panningX >= 0)
             {
-                if ((((A_0.X >= (panningX - panningDist))
-                            && (A_0.X <= (panningX + panningDist)))
-                            && (A_0.Y >= (panningY - panningDist)))
-                            && (A_0.Y <= (panningY + panningDist)))
+                if ((((e.X >= (panningX - panningDist))
+                            && (e.X <= (panningX + panningDist)))
+                            && (e.Y >= (panningY - panningDist)))
+                            && (e.Y <= (panningY + panningDist)))
                 {
 
                     panningAnchored = true;
@@ -222,9 +222,9 @@ namespace Grid
         }
 
 
-        protected override void OnMouseWheel(MouseEventArgs A_0)
+        protected override void OnMouseWheel(MouseEventArgs e)
         {
-            int deltaMouseWheel = A_0.Delta;
+            int deltaMouseWheel = e.Delta;
             int newValue;
 
             // Any wheel movement during anchored panning cancels the panning instead of scrolling.
@@ -269,16 +269,16 @@ namespace Grid
         }
 
 
-        public virtual void OnScroll(Object sender, ScrollEventArgs __unnamed001)
+        public virtual void OnScroll(Object sender, ScrollEventArgs e)
         {
             if ((sender.Equals(vbar)))
             {
-                OnVScroll(__unnamed001.NewValue);
+                OnVScroll(e.NewValue);
             }
 
             if ((sender.Equals(hbar)))
             {
-                OnHScroll(__unnamed001.NewValue);
+                OnHScroll(e.NewValue);
             }
         }
 
@@ -421,10 +421,10 @@ namespace Grid
         }
 
 
-        protected override void OnKeyPress(KeyPressEventArgs A_0)
+        protected override void OnKeyPress(KeyPressEventArgs e)
         {
             // Enter acts like a double click on the selected row.
-            if (((A_0.KeyChar == (Char)Keys.Return)
+            if (((e.KeyChar == (Char)Keys.Return)
                         && ((selRow >= 0) && (selId >= 0))))
             {
 
@@ -434,13 +434,13 @@ namespace Grid
 
             // Type-ahead: printable keys extend the search text and Backspace shortens it; the
             // text resets 2.5 s after the last key.
-            if ((char.IsLetterOrDigit(A_0.KeyChar)
-                        || (A_0.KeyChar == '/')
-                        || (A_0.KeyChar == '+')
-                        || (A_0.KeyChar == (Char)Keys.Space)
-                        || (A_0.KeyChar == '.')
-                        || (A_0.KeyChar == ':')
-                        || (A_0.KeyChar == (Char)Keys.Back)))
+            if ((char.IsLetterOrDigit(e.KeyChar)
+                        || (e.KeyChar == '/')
+                        || (e.KeyChar == '+')
+                        || (e.KeyChar == (Char)Keys.Space)
+                        || (e.KeyChar == '.')
+                        || (e.KeyChar == ':')
+                        || (e.KeyChar == (Char)Keys.Back)))
             {
 
                 int newRow;
@@ -449,14 +449,14 @@ namespace Grid
                 navigationTimer.Interval = navigationResetTime;
                 navigationTimer.Start();
 
-                if ((A_0.KeyChar == (Char)Keys.Back))
+                if ((e.KeyChar == (Char)Keys.Back))
                 {
                     if ((navigation.Length > 0))
                         navigation = navigation.Substring(0, navigation.Length - 1);
                 }
                 else
                 {
-                    navigation = (navigation + Convert.ToString(A_0.KeyChar));
+                    navigation = (navigation + Convert.ToString(e.KeyChar));
                 }
 
                 if ((content != null))
@@ -474,11 +474,11 @@ namespace Grid
         }
 
 
-        protected override void OnKeyDown(KeyEventArgs A_0)
+        protected override void OnKeyDown(KeyEventArgs e)
         {
             int step;
             int target;
-            Keys keyData = A_0.KeyData;
+            Keys keyData = e.KeyData;
 
             switch (keyData)
             {
@@ -1055,9 +1055,9 @@ namespace Grid
         /// base control is disposed even if cleanup fails.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -146,9 +146,9 @@ namespace RenverioPap
         /// <summary>
         /// Only the explicit Dispose path runs cleanup; the false branch does nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 cleanup();
         }
 
