@@ -36,9 +36,9 @@ namespace Grid
 			draggedColumn = -1;
 			insertIndex = -1;
 			menuColumn = -1;
-			bool err = false;
+			bool created = false;
 
-			// err becomes true only after every brush, pen, font and the timer exist. If any of
+			// created becomes true only after every brush, pen, font and the timer exist. If any of
 			// them throws, the finally block disposes the base control.
 			try
 			{
@@ -69,11 +69,11 @@ namespace Grid
 				timer = new Timer();
 				timer.Tick += new EventHandler(this.OnTimer);
 				ContextMenu = new ContextMenu();
-				err = true;
+				created = true;
 			}
 			finally
 			{
-				if (!err)
+				if (!created)
 					base.Dispose(true);
 			}
 
