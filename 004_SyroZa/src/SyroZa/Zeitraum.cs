@@ -895,8 +895,8 @@ namespace SyroZa
         {
             // Returns at the first day with a different reason after at least one day with the
             // given reason has been seen, or at a start reason outside the interruption.
-            bool anderes = false;
-            bool ded = false;
+            bool gleicherGrundGesehen = false;
+            bool andererGrundGesehen = false;
             for (int i = nr; i >= 0; i--)
             {
                 if (((Tag)tage[i]).unterbrechungsgrund!=Unterbrechungsgrund)
@@ -906,11 +906,11 @@ namespace SyroZa
                      ((Tag)tage[i]).grund.Contains(12) ||
                      ((Tag)tage[i]).grund.Contains(13))
                         return (i);
-                    ded = true;
+                    andererGrundGesehen = true;
                 }
                 else
-                    anderes=true;
-                if (ded && anderes)
+                    gleicherGrundGesehen=true;
+                if (andererGrundGesehen && gleicherGrundGesehen)
                     return (i);
             }
             return -1;
