@@ -133,25 +133,24 @@ namespace SyroZa
             string sNodeNutzdatenblock = CompressAndCrypt(nodeNutzdatenblock, encrSessionKey, 24);
             // The client's public key travels encrypted as the transport key, so the server can
             // encrypt its answer for this client.
-            string sNodeSessionKey = CompressAndCrypt(publicKey, GetElsterKey(), 24);
+            string sNodeTransportSchluessel = CompressAndCrypt(publicKey, GetElsterKey(), 24);
 
             // Wenn nur status oder später gewünscht wird, deswegen hier ein Durchlauf mit dem Ticket Leer.
-            string s0 = "";
-            string noteMedrespPortalId = "ProtokollAnforderung";
-            string brokerId = "ElsterLohn";
-            string mode = "send-NoSig";
-            string nodeTransportSchluessel = sNodeSessionKey;
-            string medrespPortalId = "00513";
-            // Version 11 changes the node name, broker and mode; the portal id and the remaining
-            // transmit arguments stay the same.
+            string transferTicket = "";
+            string datenart = "ProtokollAnforderung";
+            string verfahren = "ElsterLohn";
+            string vorgang = "send-NoSig";
+            string herstellerId = "00513";
+            // Version 11 changes the data type, procedure and operation; the producer id and the
+            // remaining transmit arguments stay the same.
             if (transferheaderVersion == 11)
             {
-                noteMedrespPortalId = "ElsterLohnDaten";
-                brokerId = "ElsterDatenabholung";
-                mode = "send-Auth";
+                datenart = "ElsterLohnDaten";
+                verfahren = "ElsterDatenabholung";
+                vorgang = "send-Auth";
             }
             string result = "";
-            result = transmit(sNodeNutzdatenheader, sNodeNutzdatenblock, ref s0 /*laenderAnzahl*/, brokerId, noteMedrespPortalId, mode, nodeTransportSchluessel, medrespPortalId, "00000000", transferheaderVersion, nutzdatenheaderVersion, true);
+            result = transmit(sNodeNutzdatenheader, sNodeNutzdatenblock, ref transferTicket, verfahren, datenart, vorgang, sNodeTransportSchluessel, herstellerId, "00000000", transferheaderVersion, nutzdatenheaderVersion, true);
             string fehler;
             // The error text is not passed on. If decryption fails before the replacements, the
             // caller gets the reply still encrypted.
