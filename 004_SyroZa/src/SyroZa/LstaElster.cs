@@ -279,7 +279,7 @@ namespace SyroZa {
 
 			// Werte für das Protokoll
 			string berAendAnzeige="";
-			string lstShlAloop="";
+			string lstPauschal37b="";
 			string evlststKirche="";
 			string rklststKirche="";
 			string aklststKirche="";
@@ -397,24 +397,24 @@ namespace SyroZa {
 			kz44=format_elster(lstP37b);
 			kz45=format_elster(0);
 			// The total Lohnsteuer includes the §37b part, which was taken out of lst_ag in
-			// Berechnen, and subtracts the Energiepreispauschale. Line 357 uses the same formula
-			// for the printout.
+			// Berechnen, and subtracts the Energiepreispauschale. lstGesamt below uses the same
+			// formula for the printout.
 			kz48=format_elster(betragGesamt.lst_gesamt+lst_agP37b-betragGesamt.energiepreispauschale);
 			kz49=format_elster(betragGesamt.solz_gesamt);
 
 			// Beträge für das Protokoll
-			string lststAgSchluessel1=zahl(betragGesamt.lst_ag);
-			string EbenenschluesselL=zahl(betragGesamt.lst);
-			lstShlAloop=zahl(lst_agP37b);
+			string lstPauschal=zahl(betragGesamt.lst_ag);
+			string lstTariflich=zahl(betragGesamt.lst);
+			lstPauschal37b=zahl(lst_agP37b);
 			string Epp=zahl(betragGesamt.energiepreispauschale);
-			string egstPauschbetrag1=zahl(betragGesamt.lst_gesamt+lst_agP37b-betragGesamt.energiepreispauschale);
+			string lstGesamt=zahl(betragGesamt.lst_gesamt+lst_agP37b-betragGesamt.energiepreispauschale);
 			string lststSoli1=zahl(betragGesamt.solz_gesamt);
 
-			lststAgSchluessel1=StrFn.RightAligned(lststAgSchluessel1, 11);
-			EbenenschluesselL=StrFn.RightAligned(EbenenschluesselL, 11);
-			lstShlAloop=StrFn.RightAligned(lstShlAloop, 11);
+			lstPauschal=StrFn.RightAligned(lstPauschal, 11);
+			lstTariflich=StrFn.RightAligned(lstTariflich, 11);
+			lstPauschal37b=StrFn.RightAligned(lstPauschal37b, 11);
 			Epp=StrFn.RightAligned(Epp, 11);
-			egstPauschbetrag1=StrFn.RightAligned(egstPauschbetrag1, 11);
+			lstGesamt=StrFn.RightAligned(lstGesamt, 11);
 			lststSoli1=StrFn.RightAligned(lststSoli1, 11);
 
 			// Before 2012, Lower Saxony reports church tax in Kz76/Kz77, and alt-katholisch (ak)
@@ -781,18 +781,18 @@ namespace SyroZa {
 			protokoll_metrox+="\n";
 			protokoll_metrox+="            ---------------------------------------------------------------\n";
 			protokoll_metrox+="            Tarifliche Lohnsteuer                               ";
-			protokoll_metrox+=EbenenschluesselL;
+			protokoll_metrox+=lstTariflich;
 			protokoll_metrox+="\n";
 			if(lstP37b==0) {
 				protokoll_metrox+="            Pauschale Lohnsteuer                                ";
-				protokoll_metrox+=lststAgSchluessel1;
+				protokoll_metrox+=lstPauschal;
 				protokoll_metrox+="\n";
 			} else {
 				protokoll_metrox+="            Pauschale Lohnsteuer ohne § 37b EStG                ";
-				protokoll_metrox+=lststAgSchluessel1;
+				protokoll_metrox+=lstPauschal;
 				protokoll_metrox+="\n";
 				protokoll_metrox+="            Pauschale Lohnsteuer nach § 37b EStG                ";
-				protokoll_metrox+=lstShlAloop;
+				protokoll_metrox+=lstPauschal37b;
 				protokoll_metrox+="\n";
 			}
 
@@ -815,7 +815,7 @@ namespace SyroZa {
 			}
 
 			protokoll_metrox+="            Lohnsteuer                                          ";
-			protokoll_metrox+=egstPauschbetrag1;
+			protokoll_metrox+=lstGesamt;
 			protokoll_metrox+="\n";
 			protokoll_metrox+="            Solidaritätszuschlag                                ";
 			protokoll_metrox+=lststSoli1;
