@@ -183,8 +183,8 @@ namespace Renverio
                 // can switch the data.
                 datenAusDialog();
 
-                MandantNeu Form = new MandantNeu(renverio);
-                if (Form.ShowDialog() == DialogResult.OK)
+                MandantNeu neuerMandant = new MandantNeu(renverio);
+                if (neuerMandant.ShowDialog() == DialogResult.OK)
                 {
                     string n;
 
