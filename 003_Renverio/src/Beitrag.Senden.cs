@@ -375,16 +375,16 @@ namespace Renverio
                 bdater.von = BC.StrFn.convertDateTimeToString(BC.XDate.GetFirstOfMonth(this.monat.monat, this.monat.jahr), "dd.MM.yy");
                 bdater.bis = BC.StrFn.convertDateTimeToString(BC.XDate.GetLastOfMonth(this.monat.monat, this.monat.jahr), "dd.MM.yy");
                 bdater.west = (this.renverio.isWest() ? "W" : "O");
-                int maskade;
+                int erstSatz;
                 // The indexer is keyed by the same bn string, so the entry's number must exist in
                 // kkassen.
                 SyroZa.Kkassen.KK2 kasse = this.renverio.kkassen[bdater.bn];
-                maskade = getErst(this.renverio, this.monat, kasse);
+                erstSatz = getErst(this.renverio, this.monat, kasse);
                 // getErst returns a factor scaled by 10000, and the integer division truncates.
                 // For example, erst 12345 with factor 5000 gives 12345 * 5000 / 10000 = 6172.
                 // Multiplying first keeps the precision, and the long cast keeps the product from
                 // overflowing int.
-                bdater.erst = bdater.erst * (long)maskade / 10000L;
+                bdater.erst = bdater.erst * (long)erstSatz / 10000L;
                 // Only the exact text "1" in the second field marks a correction; anything else
                 // counts as a normal statement.
                 bdater.korrektur = eintrag.Split(';')[1] == "1";
