@@ -802,7 +802,6 @@ namespace Renverio
 			long kbeitrag=0;
 			int zbt=0;
 
-			long kzzz=0;
 			if(a.kkasse==null || a.kkasse=="")
 				s="";
 			else
@@ -815,7 +814,7 @@ namespace Renverio
 						a.kkasse,out satz1,out zbt,out satz3,out satz4,out satz5,out satz6,out satz7,out satz8,out satz9);
 					// From 2015 on, when kvzbAg returns true, the additional contribution rate is
 					// shown as 0.
-					if(monat.jahr>=2015 && renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out kzzz))
+					if(monat.jahr>=2015 && renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out _))
 						zbt=0;
 					// The first character of the contribution group selects the health rate. The
 					// employee pays half of it, so 1 and 9 use the general rate and 3 the reduced
@@ -1664,8 +1663,7 @@ namespace Renverio
 						rkbeitrag/=2;
 					if(monat.jahr>=2015)
 					{
-						long zzz1=0;
-						if(renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out zzz1))
+						if(renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out _))
 							rkbeitrag=0;
 					}
 					string vs="";
