@@ -158,11 +158,11 @@ namespace Renverio
                     
                     for (int j = 0; j < renverio.monate.Count; j++)
                     {
-                        Monat vm  = (Monat)renverio.monate[j];
+                        Monat vm  = renverio.monate[j];
                         // Only earlier months that isRueckZeitraum accepts contribute corrections.
                         if (renverio.isRueckZeitraum(renverio, monat, vm))
                         {
-                            Person vpe = (Person)vm.personen[pe.key];
+                            Person vpe = vm.personen[pe.key];
                             if (vpe != null)
                             {
                                 // The van amounts are added with factor 1 and the avan amounts

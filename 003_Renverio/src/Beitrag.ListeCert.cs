@@ -194,10 +194,10 @@ namespace Renverio
                         // of the fund that the record names.
                         for (int mon = 0; mon < renverio.monate.Count; mon++)
                         {
-                            SyroZa.Monat mp = (SyroZa.Monat)renverio.monate[mon];
+                            SyroZa.Monat mp = renverio.monate[mon];
                             if (renverio.isRueckZeitraum(renverio, monat, mp))
                             {
-                                SyroZa.Person pp = (SyroZa.Person)mp.personen[p0.key];
+                                SyroZa.Person pp = mp.personen[p0.key];
                                 if (pp != null)
                                 {
                                     SyroZa.An panNeu = null;

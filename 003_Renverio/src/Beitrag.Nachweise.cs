@@ -91,7 +91,7 @@ namespace Renverio
 				// page.
 				if(renverio.kkassen[kasse].bn=="99990009" || renverio.kkassen[kasse].bn=="99990001" || renverio.kkassen[kasse].bn=="34219242")
 				{ foreach(string k1 in monat.personen.Keys)
-					{ Person p=(Person)monat.personen[k1];
+					{ Person p=monat.personen[k1];
 						if(p.vsw!=null && p.vsw.bn==renverio.kkassen[kasse].bn)
 						{ rtfBeitrag=rtfBeitrag.Replace("[Name]",p.vsw.anschrift.name1);
 							rtfBeitrag=rtfBeitrag.Replace("[Strasse]",p.vsw.anschrift.strasse);
@@ -248,7 +248,7 @@ namespace Renverio
 			string adr1="";
 			if(renverio.kkassen[bn].bn=="99990009" || renverio.kkassen[bn].bn=="99990001" || renverio.kkassen[bn].bn=="34219242")
 			{ foreach(string k1 in monat.personen.Keys)
-				{ Person p=(Person)monat.personen[k1];
+				{ Person p=monat.personen[k1];
 					if(p.vsw!=null && p.vsw.bn==renverio.kkassen[bn].bn)
 					{ rtfBeitrag=rtfBeitrag.Replace("[Name]",p.vsw.anschrift.name1);
 						rtfBeitrag=rtfBeitrag.Replace("[Strasse]",p.vsw.anschrift.strasse);
@@ -522,7 +522,7 @@ namespace Renverio
 			{ SyroZa.Person p=monat.personen[s];
 				SyroZa.Monat m=renverio.monate[i];
 				if(renverio.isRueckZeitraum(renverio,monat,m))
-				{ SyroZa.Person p1=(SyroZa.Person)m.personen[p.key];
+				{ SyroZa.Person p1=m.personen[p.key];
 					if(p1!=null)
 					{ SyroZa.An an=default(SyroZa.An),an1=default(SyroZa.An);
 						if(p1.sucheAn(monat.monat,monat.jahr,out an,out an1))

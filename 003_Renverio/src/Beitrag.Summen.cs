@@ -414,7 +414,7 @@ namespace Renverio {
       bOhneRR.jahr = monat.jahr;
       foreach (string pnr in monat.personen.Keys)
       {
-        Person p = (Person)monat.personen[pnr];
+        Person p = monat.personen[pnr];
         An an = new An(p.an);
         // Fund 98000006 is split in two passes: with buknfirst only people with pgs 109 or 110 or
         // health key '6' are counted, otherwise exactly those people are skipped.
@@ -449,12 +449,12 @@ namespace Renverio {
       }
       for (int i = 0; i < renverio.monate.Count; i++)
       {
-        Monat rz = (Monat)renverio.monate[i];
+        Monat rz = renverio.monate[i];
         if (renverio.isRueckZeitraum(renverio, monat, rz))
         {
           foreach (string pnr in rz.personen.Keys)
           {
-            Person p = (Person)rz.personen[pnr];
+            Person p = rz.personen[pnr];
             // anNeu is added and anAlt subtracted, so bMitRR minus bOhneRR equals bRR. Calculation
             // values come from the current month, not from rz.
             if (p.sucheAn(monat.monat, monat.jahr, out anNeu, out anAlt))

@@ -76,7 +76,7 @@ public class Kkassen : System.Windows.Forms.Form
 		Jahr.Items.Clear();
 		for(int i = 0; i < renverio.monate.Count; i++)
 			{
-			SyroZa.Monat month = (SyroZa.Monat)renverio.monate[i];
+			SyroZa.Monat month = renverio.monate[i];
 			// x keeps the index of the added entry so the month passed in can be preselected.
 			x = Jahr.Items.Add(string.Format("{0:00}/{1}",month.monat,month.jahr));
             if (aktmonat == month)
@@ -840,7 +840,7 @@ public class Kkassen : System.Windows.Forms.Form
 		// entry of renverio.monate.
 		for(int i = 0; i < renverio.monate.Count; i++)
 			{
-			monat = (SyroZa.Monat)renverio.monate[i];
+			monat = renverio.monate[i];
 			if(monat.jahr == Convert.ToInt32(Jahr.Text.Substring(3)))
 				if(monat.monat == Convert.ToInt32(Jahr.Text.Substring(0,2)))
 					break;

@@ -646,7 +646,7 @@ namespace Renverio
 						p=(SyroZa.Person)renverio.monate[m].personen[ident];
 						for(int i=0; i<p.an.gehaltsposten.Count; i++) {
 							gp=(SyroZa.Gehaltsposten)p.an.gehaltsposten[i];
-							l=(SyroZa.Lohnart)renverio.lohnarten[gp.lohnart];
+							l=renverio.lohnarten[gp.lohnart];
 							// Salary items whose wage-type key is no longer in the table are
 							// skipped instead of failing.
 							if(l!=null) {

@@ -110,7 +110,7 @@ namespace Renverio
 					// leere Person:
 					renverio.monate.letzter.personen.neu(k,renverio.fst.kistrk);
 					// Daten kopieren:
-					Person p = new Person ((Person)aktMonat.personen[k]);
+					Person p = new Person (aktMonat.personen[k]);
 					// The empty person created by neu is replaced by a copy of last month's
 					// person, and the copy is then moved to the new month and year.
 					renverio.monate.letzter.personen[k]=p;

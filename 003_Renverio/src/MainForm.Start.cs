@@ -800,7 +800,7 @@ namespace Renverio
                 An an = getAn();
                 if (an != null)
                 {
-                    Lohnart l = (Lohnart)renverio.lohnarten[an.bezuege[i].lohnart];
+                    Lohnart l = renverio.lohnarten[an.bezuege[i].lohnart];
                     if (l != null && l.stlohn)
                     {
                         if (!bezugStLoehne[i].Visible)

@@ -2939,7 +2939,7 @@ namespace Renverio
                     nr = (string)dr["Key"];
                     AN = monat.personen[nr];
                     mdatenstruct.key = nr;
-                    mdatenstruct.nachname = ((SyroZa.Person)monat.personen[nr]).ToString();
+                    mdatenstruct.nachname = monat.personen[nr].ToString();
                     mdatenstruct.meldegrund = (int)dr["Meldegrund"];
                     mdatenstruct.svbrutto = (long)dr["Entgelt"];
                     mdatenstruct.uvbrutto = (long)dr["UV_Entgelt"];

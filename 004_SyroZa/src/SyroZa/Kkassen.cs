@@ -818,7 +818,7 @@ namespace SyroZa
             {
                 foreach (string key in monat.personen.Keys)
                 {
-                    Person pNow = (Person)monat.personen[key];
+                    Person pNow = monat.personen[key];
                     if (pNow.an.kkasse != null && pNow.an.kkasse != "" && !keys.Contains(pNow.an.kkasse))
                     {
                         keys.Add(pNow.an.kkasse);

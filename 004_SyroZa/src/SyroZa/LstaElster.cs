@@ -169,14 +169,14 @@ namespace SyroZa {
 			// Every stored month inside [von,bis] is added in, and the order does not matter. If
 			// no month falls in the range, the result is an empty An.
 			for(int i=0; i<renverio.monate.Count; i++) {
-				int index=((Monat) renverio.monate[i]).monat+((Monat) renverio.monate[i]).jahr*12;
+				int index=renverio.monate[i].monat+renverio.monate[i].jahr*12;
 				if(index>=von && index<=bis) {
 					//An addieren
-					summe.muladd(BerechnenMonat(renverio, ((Monat) renverio.monate[i])), 1);
+					summe.muladd(BerechnenMonat(renverio, renverio.monate[i]), 1);
 					// BerechnenMonat runs a second time for the §37b subtotal. The lst_ag of that
 					// subtotal is then taken out of the main sum, so the pauschale Lohnsteuer is
 					// reported as two separate parts.
-					summeP37b.muladdPar37b(BerechnenMonat(renverio, ((Monat) renverio.monate[i])), 1);
+					summeP37b.muladdPar37b(BerechnenMonat(renverio, renverio.monate[i]), 1);
 				}
 			}
 			summe.lst_ag=summe.lst_ag-summeP37b.lst_ag;
@@ -200,9 +200,9 @@ namespace SyroZa {
 					bis=monat.jahr*12+12;
 
 					for(int i=0; i<renverio.monate.Count; i++) {
-						int index=((Monat) renverio.monate[i]).monat+((Monat) renverio.monate[i]).jahr*12;
+						int index=renverio.monate[i].monat+renverio.monate[i].jahr*12;
 						if(index>=von && index<=bis) {
-							epp+=BerechnenMonatEpp(renverio, ((Monat) renverio.monate[i]));
+							epp+=BerechnenMonatEpp(renverio, renverio.monate[i]);
 						}
 					}
 				}

@@ -843,8 +843,8 @@ namespace SyroZa
 		{
 			for (int i = 0; i < renverio.monate.Count; i++)
 			{
-				if (((Monat)renverio.monate[i]).personen[key] != null)
-					return ((Monat)renverio.monate[i]).personen[key].an.Vortragswerte;
+				if (renverio.monate[i].personen[key] != null)
+					return renverio.monate[i].personen[key].an.Vortragswerte;
 			}
 			return default(sVortragswerte);
 		}
@@ -854,9 +854,9 @@ namespace SyroZa
 		{
 			for (int i = 0; i < renverio.monate.Count; i++)
 			{
-				if (((Monat)renverio.monate[i]).personen[key] != null)
+				if (renverio.monate[i].personen[key] != null)
 				{
-					((Monat)renverio.monate[i]).personen[key].an.Vortragswerte = vortragswerte;
+					renverio.monate[i].personen[key].an.Vortragswerte = vortragswerte;
 					return;
 				}
 			}
@@ -865,9 +865,9 @@ namespace SyroZa
 		{
 			for (int i = 0; i < renverio.monate.Count; i++)
 			{
-				if (((Monat)renverio.monate[i]).personen[key] != null)
+				if (renverio.monate[i].personen[key] != null)
 				{
-					((Monat)renverio.monate[i]).personen[key].an.Vortragswerte = vortragswerte;
+					renverio.monate[i].personen[key].an.Vortragswerte = vortragswerte;
 					return;
 				}
 			}
@@ -876,19 +876,19 @@ namespace SyroZa
 		{
 			for (int i = renverio.monate.Count - 2; i >= 0; i--)
 			{
-				if (((Monat)renverio.monate[i]).jahr < jahr)
+				if (renverio.monate[i].jahr < jahr)
 					return 0;
-				if (((Monat)renverio.monate[i]).personen[key] == null)
+				if (renverio.monate[i].personen[key] == null)
 				{
 					try
 					{
-						An an = ((Monat)renverio.monate[i + 1]).personen[key].an;				// am ersten monat des neuen Jahres muss an geschrieben sein
+						An an = renverio.monate[i + 1].personen[key].an;				// am ersten monat des neuen Jahres muss an geschrieben sein
 				
 						if ((an.Vortragswerte.vkvp > 100)||
 							(an.Vortragswerte.vrvp > 100) ||
 							(an.Vortragswerte.vavp > 100) ||
 							(an.Vortragswerte.vpvp > 100))
-							return ((Monat)renverio.monate[i+1]).jahr;
+							return renverio.monate[i+1].jahr;
 					}
 					catch
 					{
