@@ -6,7 +6,7 @@ exchange (ITSG).
 SaveDocument(docbinaryarray, folder, docname) stores the document as <daten>/<folder>/<docname>.
 From the Übermittlung inside it, the order record goes to <Dateiname>.auf and the data record,
 decrypted with this service's key (server_key.pem beside this file; its certificate is
-004_SyroZa/Resources/server_pub.pem) by openssl, to <Dateiname>. A document whose data record
+SyroZa/Resources/server_pub.pem) by openssl, to <Dateiname>. A document whose data record
 does not decrypt is refused with a SOAP fault.
 
 Start: python3 stubs/FileTransferService/fts.py --port 8082 --daten /tmp/fts   (port 0: a free

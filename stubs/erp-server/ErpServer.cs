@@ -1,4 +1,4 @@
-// Stand-in for the ERP server that Erp.Server (002_RenverioPap/src/Erp) connects to; the real
+// Stand-in for the ERP server that Erp.Server (RenverioPap/src/Erp) connects to; the real
 // server can't be had. It listens on loopback, checks the logins it was started with, and stores
 // what it is sent: files below <dir>/files, rows of each table in <dir>/tables/<table>.txt. A
 // select is answered with the stored rows of its table ("FROM [table]"), narrowed by one
