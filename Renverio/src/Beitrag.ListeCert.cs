@@ -113,32 +113,32 @@ namespace Renverio
                 text = text + Gehalt.tzahl6(pdat.rvprz);
                 text = text + Gehalt.tzahl6(pdat.avprz);
                 text = text + Gehalt.tzahl6(pdat.pvprz);
-                int allg = 0, erh = 0, avw = 0, avo = 0, rve = 0, ue1 = 0, ue2 = 0, iu = 0, erm = 0, be = 0;
-                renverio.kkassen.getSaetze(monat.monat, monat.jahr, bnword, out allg, out erh, out avw,
-                    out avo, out rve, out ue1, out ue2, out iu, out erm);
-                // The column headed "IU" shows only one rate. umlagestufe picks it, from 1 to 4
-                // for rve, ue1, ue2 and iu. Any other value leaves it at 0.
+                int allg = 0, kvauf = 0, erh = 0, erm = 0, u11 = 0, u12 = 0, u13 = 0, u14 = 0, u2 = 0, u1 = 0;
+                renverio.kkassen.getSaetze(monat.monat, monat.jahr, bnword, out allg, out kvauf, out erh,
+                    out erm, out u11, out u12, out u13, out u14, out u2);
+                // The column headed "U1" shows only one rate. umlagestufe picks it, from 1 to 4
+                // for u11, u12, u13 and u14. Any other value leaves it at 0.
                 switch (renverio.fst.umlagestufe)
                 {
                     case 1:
-                        be = rve;
+                        u1 = u11;
                         break;
                     case 2:
-                        be = ue1;
+                        u1 = u12;
                         break;
                     case 3:
-                        be = ue2;
+                        u1 = u13;
                         break;
                     case 4:
-                        be = iu;
+                        u1 = u14;
                         break;
                 }
                 text = text + Gehalt.tzahl6(allg);
-                text = text + Gehalt.tzahl6(avw);
+                text = text + Gehalt.tzahl6(erh);
                 // The first character is dropped from each of these three columns so they fit the
                 // narrower header columns.
-                text = text + Gehalt.tzahl6(be).Substring(1);
-                text = text + Gehalt.tzahl6(erm).Substring(1);
+                text = text + Gehalt.tzahl6(u1).Substring(1);
+                text = text + Gehalt.tzahl6(u2).Substring(1);
                 text = text + Gehalt.tzahl6(pdat.iu).Substring(1);
                 text = text + Gehalt.tzahl6(pdat.rv_pauschprz);
                 text = text + Gehalt.tzahl6(pdat.kv_pauschprz) + ll;

@@ -17,10 +17,8 @@ namespace Renverio
 		private void EinzelBeitrag(int i)
 		{
 		    ArrayList kk = new ArrayList();
-		    System.Windows.Forms.TextBox namet, bnrt;
-            System.Windows.Forms.Button button, belegbutton;
-            System.Windows.Forms.CheckBox checkbox, mitzahl, korrekturusw;
-            this.getLine(i - 1, out namet, out bnrt,out button, out belegbutton, out checkbox, out mitzahl, out korrekturusw);
+		    System.Windows.Forms.TextBox bnrt;
+            this.getLine(i - 1, out _, out bnrt, out _, out _, out _, out _, out _);
             // A row without an insurer number produces no output.
             if (bnrt.Text.Length == 0) return;
 			kk.Add(bnrt.Text);
@@ -71,10 +69,8 @@ namespace Renverio
         private void EinzelListe(int i)
         {
             ArrayList kk = new ArrayList();
-            System.Windows.Forms.TextBox namet, bnrt;
-            System.Windows.Forms.Button button, belegbutton;
-            System.Windows.Forms.CheckBox checkbox, mitzahl, korrekturusw;
-            this.getLine(i - 1, out namet, out bnrt, out button, out belegbutton, out checkbox, out mitzahl, out korrekturusw);
+            System.Windows.Forms.TextBox bnrt;
+            this.getLine(i - 1, out _, out bnrt, out _, out _, out _, out _, out _);
             if (bnrt.Text.Length == 0) return;
             kk.Add(bnrt.Text);
             string dateityp;
@@ -232,11 +228,9 @@ namespace Renverio
             // The form has exactly 20 rows, indexed 0 to 19 here.
             for (int i = 0; i < 20; i++)
             {
-                System.Windows.Forms.TextBox namet, bnrt;
-                System.Windows.Forms.Button button, belegbutton;
-                System.Windows.Forms.CheckBox checkbox, mitzahl,korrekturusw;
-                getLine(i, out namet, out bnrt,out button, out belegbutton, out checkbox, out mitzahl, out korrekturusw);
-                checkbox.Checked = SendAlle.Checked;
+                System.Windows.Forms.CheckBox send;
+                getLine(i, out _, out _, out _, out _, out send, out _, out _);
+                send.Checked = SendAlle.Checked;
             }
         }
 
