@@ -298,9 +298,9 @@ namespace Renverio
                     Monat vormonat = this.renverio.monate[mo];
                     if (vormonat.jahr == 2022 && vormonat.monat == 1)
                     {
-                        foreach (string str2 in vormonat.personen.Keys)
+                        foreach (string key in vormonat.personen.Keys)
                         {
-                            Person person = vormonat.personen[str2];
+                            Person person = vormonat.personen[key];
                             if (person != null && person.an.sonst > 50000L)
                             {
                                 name += person.name + " " + person.an.sonst.ToString() + "\n";
@@ -352,52 +352,52 @@ namespace Renverio
             string text = null;
             string s = null;
             string contents = SyroZa.Rtf.readTemplate("lstliste.rtf");
-            string str4 = "";
+            string zeile = "";
             int index = contents.IndexOf("[A]");
-            int num2 = contents.IndexOf("[O]");
-            if (((index >= 0) && (num2 >= 0)) && (num2 > index))
+            int ende = contents.IndexOf("[O]");
+            if (((index >= 0) && (ende >= 0)) && (ende > index))
             {
-                str4 = contents.Substring(index + 3, num2 - index - 3);
-                contents = contents.Substring(0, index + 3) + contents.Substring(num2 + 3);
+                zeile = contents.Substring(index + 3, ende - index - 3);
+                contents = contents.Substring(0, index + 3) + contents.Substring(ende + 3);
             }
             text = contents;
             text = text.Replace("[Ma.Name]", this.renverio.fst.ma.name1);
             text = text.Replace("[LStListe.VonBis]", "");
             SyroZa.An an = new SyroZa.An(this.renverio.fst.kistrk);
             bool ausgabe = false;
-            bool flag2 = false;
+            bool rueckAusgabe = false;
             foreach (string key in this.monat.personen.Keys)
             {
                 Person person = this.monat.personen[key];
                 SyroZa.An an2 = person.an;
                 ausgabe = false;
-                string str7 = str4;
-                string str8;
-                fuelleListenzeile(ref str7, person.ToString(), an2, ref ausgabe);
+                string zeilen = zeile;
+                string rueckZeile;
+                fuelleListenzeile(ref zeilen, person.ToString(), an2, ref ausgabe);
                 an.muladd(an2, 1);
                 SyroZa.An rueckAn = new SyroZa.An(this.renverio.fst.kistrk);
                 SyroZa.An rueckAnAlt = new SyroZa.An(this.renverio.fst.kistrk);
-                string str10 = "";
+                string monate = "";
                 try
                 {
-                    this.renverio.getRueckAn(this.renverio, person, this.monat, out rueckAn, out rueckAnAlt, out str10);
+                    this.renverio.getRueckAn(this.renverio, person, this.monat, out rueckAn, out rueckAnAlt, out monate);
                 }
                 catch
                 {
                 }
 
-                str8 = str4;
-                flag2 = false;
-                fuelleListenzeile(ref str8, string.Format("Rückrechnung {0}", monat.ToString()), rueckAn, ref flag2);
-                if (flag2)
+                rueckZeile = zeile;
+                rueckAusgabe = false;
+                fuelleListenzeile(ref rueckZeile, string.Format("Rückrechnung {0}", monat.ToString()), rueckAn, ref rueckAusgabe);
+                if (rueckAusgabe)
                 {
                     an.muladd(rueckAn, 1);
-                    str7 = str7 + str8;
+                    zeilen = zeilen + rueckZeile;
                 }
 
-                if (ausgabe || flag2)
+                if (ausgabe || rueckAusgabe)
                 {
-                    text = text.Replace("[A]", str7 + "[A]");
+                    text = text.Replace("[A]", zeilen + "[A]");
                 }
             }
 
@@ -411,213 +411,213 @@ namespace Renverio
 
         private void LstAnmeldung()
         {
-            int num = 0;
-            foreach (string str in this.monat.personen.Keys)
+            int anzahl = 0;
+            foreach (string key in this.monat.personen.Keys)
             {
-                if (this.monat.personen[str].an.calcBrutto > 0L)
+                if (this.monat.personen[key].an.calcBrutto > 0L)
                 {
-                    num++;
+                    anzahl++;
                 }
             }
 
             string contents = SyroZa.Rtf.readTemplate("lsta.rtf");
-            contents = contents.Replace("[ZA]", num.ToString());
-            string str2 = contents.Replace("[Jahr]", this.monat.jahr.ToString());
+            contents = contents.Replace("[ZA]", anzahl.ToString());
+            string text = contents.Replace("[Jahr]", this.monat.jahr.ToString());
             if (this.renverio.fst.stnr != null)
             {
-                str2 = str2.Replace("[STNR]", this.renverio.fst.stnr);
+                text = text.Replace("[STNR]", this.renverio.fst.stnr);
             }
 
             if ((this.renverio.fst.fa != null) && (this.renverio.fst.fa.name1 != null))
             {
-                str2 = str2.Replace("[Fa.Name]", this.renverio.fst.fa.name1);
+                text = text.Replace("[Fa.Name]", this.renverio.fst.fa.name1);
             }
 
             if ((this.renverio.fst.fa != null) && (this.renverio.fst.fa.strasse != null))
             {
-                str2 = str2.Replace("[Fa.Strasse]", this.renverio.fst.fa.strasse);
+                text = text.Replace("[Fa.Strasse]", this.renverio.fst.fa.strasse);
             }
 
-            string str3 = "";
+            string ort = "";
             if ((this.renverio.fst.fa != null) && (this.renverio.fst.fa.plz != null))
             {
-                str3 = this.renverio.fst.fa.plz;
+                ort = this.renverio.fst.fa.plz;
             }
 
-            str3 = str3 + " ";
+            ort = ort + " ";
             if ((this.renverio.fst.fa != null) && (this.renverio.fst.fa.ort != null))
             {
-                str3 = str3 + this.renverio.fst.fa.ort;
+                ort = ort + this.renverio.fst.fa.ort;
             }
 
-            str2 = str2.Replace("[Fa.Ort]", str3);
+            text = text.Replace("[Fa.Ort]", ort);
             if ((this.renverio.fst.ma != null) && (this.renverio.fst.ma.name1 != null))
             {
-                str2 = str2.Replace("[Ma.Name]", this.renverio.fst.ma.name1);
+                text = text.Replace("[Ma.Name]", this.renverio.fst.ma.name1);
             }
 
             if ((this.renverio.fst.ma != null) && (this.renverio.fst.ma.strasse != null))
             {
-                str2 = str2.Replace("[Ma.Strasse]", this.renverio.fst.ma.strasse);
+                text = text.Replace("[Ma.Strasse]", this.renverio.fst.ma.strasse);
             }
 
-            str3 = "";
+            ort = "";
             if ((this.renverio.fst.ma != null) && (this.renverio.fst.ma.plz != null))
             {
-                str3 = this.renverio.fst.ma.plz;
+                ort = this.renverio.fst.ma.plz;
             }
 
-            str3 = str3 + " ";
+            ort = ort + " ";
             if ((this.renverio.fst.ma != null) && (this.renverio.fst.ma.ort != null))
             {
-                str3 = str3 + this.renverio.fst.ma.ort;
+                ort = ort + this.renverio.fst.ma.ort;
             }
 
-            str2 = str2.Replace("[Ma.Ort]", str3);
-            string str4 = "";
-            string str5 = "";
+            text = text.Replace("[Ma.Ort]", ort);
+            string zeitraumMonat = "";
+            string zeitraumQuartal = "";
             switch (this.monat.monat)
             {
                 case 1:
-                    str4 = "Januar";
-                    str5 = "I. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Januar";
+                    zeitraumQuartal = "I. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 2:
-                    str4 = "Februar";
-                    str5 = "I. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Februar";
+                    zeitraumQuartal = "I. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 3:
-                    str4 = "März";
-                    str5 = "I. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "März";
+                    zeitraumQuartal = "I. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 4:
-                    str4 = "April";
-                    str5 = "II. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "April";
+                    zeitraumQuartal = "II. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 5:
-                    str4 = "Mai";
-                    str5 = "II. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Mai";
+                    zeitraumQuartal = "II. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 6:
-                    str4 = "Juni";
-                    str5 = "II. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Juni";
+                    zeitraumQuartal = "II. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 7:
-                    str4 = "Juli";
-                    str5 = "III. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Juli";
+                    zeitraumQuartal = "III. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 8:
-                    str4 = "August";
-                    str5 = "III. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "August";
+                    zeitraumQuartal = "III. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 9:
-                    str4 = "September";
-                    str5 = "III. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "September";
+                    zeitraumQuartal = "III. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 10:
-                    str4 = "Oktober";
-                    str5 = "IV. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Oktober";
+                    zeitraumQuartal = "IV. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 11:
-                    str4 = "November";
-                    str5 = "IV. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "November";
+                    zeitraumQuartal = "IV. Quartal " + this.monat.jahr.ToString();
                     break;
 
                 case 12:
-                    str4 = "Dezember";
-                    str5 = "IV. Quartal " + this.monat.jahr.ToString();
+                    zeitraumMonat = "Dezember";
+                    zeitraumQuartal = "IV. Quartal " + this.monat.jahr.ToString();
                     break;
             }
             if (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Monat)
             {
-                str2 = str2.Replace("[Zeitraum]", str4);
+                text = text.Replace("[Zeitraum]", zeitraumMonat);
             }
             else if (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Quartal)
             {
-                str2 = str2.Replace("[Zeitraum]", str5);
+                text = text.Replace("[Zeitraum]", zeitraumQuartal);
             }
             else
             {
-                str2 = str2.Replace("[Zeitraum]", "Jahr " + this.monat.jahr.ToString());
+                text = text.Replace("[Zeitraum]", "Jahr " + this.monat.jahr.ToString());
             }
-            str2 = str2.Replace("[Jahr]", this.monat.jahr.ToString());
+            text = text.Replace("[Jahr]", this.monat.jahr.ToString());
             SyroZa.An rueck = SyroZa.LstaElster.Berechnen(renverio, monat);
             if (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Hamburg)
             {
-                str2 = str2.Replace("[61]", "76");
-                str2 = str2.Replace("[62]", "77");
+                text = text.Replace("[61]", "76");
+                text = text.Replace("[62]", "77");
             }
             else
             {
-                str2 = str2.Replace("[61]", "61");
-                str2 = str2.Replace("[62]", "62");
+                text = text.Replace("[61]", "61");
+                text = text.Replace("[62]", "62");
             }
 
             long kammer = 0;
             if ((this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Bremen) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Saarland))
             {
-                str2 = str2.Replace("[KAMMER]", "Kammerbeitrag");
-                str2 = str2.Replace("[KA]", Gehalt.zahl10(kammer = rueck.kammer));
+                text = text.Replace("[KAMMER]", "Kammerbeitrag");
+                text = text.Replace("[KA]", Gehalt.zahl10(kammer = rueck.kammer));
                 if (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Bremen)
                 {
-                    str2 = str2.Replace("[KKA]", "68");
+                    text = text.Replace("[KKA]", "68");
                 }
 
                 if (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Saarland)
                 {
-                    str2 = str2.Replace("[KKA]", "70");
+                    text = text.Replace("[KKA]", "70");
                 }
             }
             else
             {
-                str2 = str2.Replace("[KAMMER]", "");
-                str2 = str2.Replace("[KA]", "");
-                str2 = str2.Replace("[KKA]", "");
+                text = text.Replace("[KAMMER]", "");
+                text = text.Replace("[KA]", "");
+                text = text.Replace("[KKA]", "");
             }
 
-            long num3 = this.sonstigeKiSt(rueck);
-            if (num3 != 0L)
+            long kistSonstige = this.sonstigeKiSt(rueck);
+            if (kistSonstige != 0L)
             {
-                str2 = str2.Replace("[SOKIST]", "Sonstige Kirchensteuer");
-                str2 = str2.Replace("[SK]", Gehalt.zahl10(num3));
+                text = text.Replace("[SOKIST]", "Sonstige Kirchensteuer");
+                text = text.Replace("[SK]", Gehalt.zahl10(kistSonstige));
             }
             else if ((this.monat.jahr == 2022) && (((this.monat.monat == 8) && (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Monat)) || ((this.monat.monat == 9) && (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Quartal)) || ((this.monat.monat == 12) && (this.renverio.fst.zeitraum == SyroZa.Fst.Zeitraum.Jahr))))
             {
-                str2 = str2.Replace("[SOKIST]", "Energiepreispauschale");
-                str2 = str2.Replace("[SK]", Gehalt.zahl10(rueck.energiepreispauschale));
+                text = text.Replace("[SOKIST]", "Energiepreispauschale");
+                text = text.Replace("[SK]", Gehalt.zahl10(rueck.energiepreispauschale));
             }
             else
             {
-                str2 = str2.Replace("[SOKIST]", "Sonstige Kirchensteuer");
-                str2 = str2.Replace("[SK]", Gehalt.zahl10(num3));
+                text = text.Replace("[SOKIST]", "Sonstige Kirchensteuer");
+                text = text.Replace("[SK]", Gehalt.zahl10(kistSonstige));
             }
             if (this.monat.jahr <= 2006)
             {
-                str2 = str2.Replace("[LST]", Gehalt.zahl10(rueck.lst_gesamt));
+                text = text.Replace("[LST]", Gehalt.zahl10(rueck.lst_gesamt));
             }
             else
             {
-                str2 = str2.Replace("[LST]", Gehalt.zahl10(rueck.lst));
-                str2 = str2.Replace("[PLST]", Gehalt.zahl10(rueck.lst_ag));
+                text = text.Replace("[LST]", Gehalt.zahl10(rueck.lst));
+                text = text.Replace("[PLST]", Gehalt.zahl10(rueck.lst_ag));
             }
-            str2 = str2.Replace("[SOLZ]", Gehalt.zahl10(rueck.solz_gesamt));
-            str2 = str2.Replace("[RK]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.rk)));
-            str2 = str2.Replace("[EV]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.ev)));
-            str2 = str2.Replace("[Summe]",
+            text = text.Replace("[SOLZ]", Gehalt.zahl10(rueck.solz_gesamt));
+            text = text.Replace("[RK]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.rk)));
+            text = text.Replace("[EV]", Gehalt.zahl10(rueck.kist_speziell(An.Religion.ev)));
+            text = text.Replace("[Summe]",
                 Gehalt.zahl10(rueck.lst_gesamt + rueck.solz_gesamt + rueck.kist_speziell(An.Religion.rk)
-                                + rueck.kist_speziell(An.Religion.ev) + num3 - rueck.energiepreispauschale + kammer));
-            str2 = str2.Replace("[VONBIS]", this.vonbis(this.monat.monat, this.monat.jahr));
-            SyroZa.Rtf.open(SyroZa.Rtf.write(str2));
+                                + rueck.kist_speziell(An.Religion.ev) + kistSonstige - rueck.energiepreispauschale + kammer));
+            text = text.Replace("[VONBIS]", this.vonbis(this.monat.monat, this.monat.jahr));
+            SyroZa.Rtf.open(SyroZa.Rtf.write(text));
         }
 
         private string vonbis(int monat, int jahr)
@@ -632,15 +632,15 @@ namespace Renverio
 
         private long sonstigeKiSt(An an)
         {
-            long num = 0L;
+            long summe = 0L;
             if ((this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Nochkirchensteuer) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Bayern) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Brandenburg) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Hessen) ||
                 (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Niedersachsen) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.NordrheinWestfalen) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.RheinlandPfalz) || (this.renverio.fst.bundesland == SyroZa.Fst.Bundesland.Saarland))
             {
-                num = (((an.kist_speziell(An.Religion.roem_katholisch_sonst) + an.kist_speziell(An.Religion.mennonitisch_sonst)) + an.kist_speziell(An.Religion.evangelisch_sonst)) + an.kist_speziell(An.Religion.lutherisch_sonst)) + an.kist_speziell(An.Religion.vereinigt_sonst);
-                num += ((((an.kist_speziell(An.Religion.evangelisch_altreformiert) + an.kist_speziell(An.Religion.katholisch_erzdioezese)) + an.kist_speziell(An.Religion.keine)) + an.kist_speziell(An.Religion.ak)) + an.kist_speziell(An.Religion.katholisch)) + an.kist_speziell(An.Religion.roemisch_katholisch);
-                num += an.kist_speziell(An.Religion.evangelisch_lutherisch) + an.kist_speziell(An.Religion.evangelisch_reformiert);
+                summe = (((an.kist_speziell(An.Religion.roem_katholisch_sonst) + an.kist_speziell(An.Religion.mennonitisch_sonst)) + an.kist_speziell(An.Religion.evangelisch_sonst)) + an.kist_speziell(An.Religion.lutherisch_sonst)) + an.kist_speziell(An.Religion.vereinigt_sonst);
+                summe += ((((an.kist_speziell(An.Religion.evangelisch_altreformiert) + an.kist_speziell(An.Religion.katholisch_erzdioezese)) + an.kist_speziell(An.Religion.keine)) + an.kist_speziell(An.Religion.ak)) + an.kist_speziell(An.Religion.katholisch)) + an.kist_speziell(An.Religion.roemisch_katholisch);
+                summe += an.kist_speziell(An.Religion.evangelisch_lutherisch) + an.kist_speziell(An.Religion.evangelisch_reformiert);
             }
-            return num;
+            return summe;
         }
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
