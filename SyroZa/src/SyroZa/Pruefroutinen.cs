@@ -139,13 +139,13 @@ namespace SyroZa
                 }
                 // Collects only the digits of the postcode, e.g. "PL 01-234" gives "01234", which
                 // is then parsed as 1234.
-                string num = "";
+                string ziffern = "";
                 for (int i = 0; i < PLZ.Length; i++)
                 {
                     char c4 = PLZ[i];
                     if (Helpers.IsNumber(c4))
                     {
-                        num += c4.ToString();
+                        ziffern += c4.ToString();
                     }
                 }
                 foreach (char c5 in PLZ)
@@ -159,15 +159,15 @@ namespace SyroZa
                 }
                 // A postcode without digits skips the whole format check, including the
                 // country-specific formats below.
-                if (num != "")
+                if (ziffern != "")
                 {
-                    int num2 = int.Parse(num);
+                    int plzZahl = int.Parse(ziffern);
                     // Empty and "D" both count as Germany.
                     if (!(Land != "" && Land != "D"))
                     {
                         // A parsed value with 4 digits always passes, because a leading zero is
                         // lost in parsing: "01000" becomes 1000.
-                        if ((((num2 < 1000) || (num2 >= 99999)) || (num2.ToString().Length != 5)) && (num2.ToString().Length != 4))
+                        if ((((plzZahl < 1000) || (plzZahl >= 99999)) || (plzZahl.ToString().Length != 5)) && (plzZahl.ToString().Length != 4))
                         {
                             Fehler(102, "Postleitzahl Person: Bei Inlandsanschriften ist für die Postleitzahl nur 01000 - 99999 zulässig");
                             sProtokollfehler += ("DBAN020");
@@ -376,12 +376,12 @@ namespace SyroZa
             {
                 seemsnotsogood = true;
             }
-            var num = 0;
+            var anzahlAt = 0;
             foreach (char c in mail)
             {
                 if (c == '§' || c == '@')
                 {
-                    num++;
+                    anzahlAt++;
                 }
                 else if (!Helpers.IsCharacter(c) && !Helpers.IsNumber(c) &&
                          c != '!' && c != '"' && c != '#' && c != '$' &&
@@ -396,7 +396,7 @@ namespace SyroZa
                 }
             }
             // Exactly one "@" or "§" in total is required, so "a@b@c" is rejected.
-            if (num != 1)
+            if (anzahlAt != 1)
             {
                 seemsnotsogood = true;
             }
@@ -1086,25 +1086,25 @@ namespace SyroZa
             {
                 return "Stellen 10 und 11 der Rentenversicherungsnummer müssen Ziffern sein";
             }
-            var result = int.Parse(nr[0] + "" + nr[1]);
+            var bereichsnummer = int.Parse(nr[0] + "" + nr[1]);
             // Allowed area numbers: 2-4, 8-26 without 22, 28, 29, 38, 42, 48-61, 63-66, 68, 69,
             // 78-82 and 89.
-            if (result != 2 && result != 3 && result != 4 && (result < 8 || result > 26 || result == 22) && result != 26 &&
-                result != 28 && result != 29 && result != 38 && result != 29 && result != 42 && result != 42 &&
-                (result < 48 || result > 61) && (result < 63 || result > 66) && result != 68 && result != 69 &&
-                (result < 78 || result > 82) && result != 89)
+            if (bereichsnummer != 2 && bereichsnummer != 3 && bereichsnummer != 4 && (bereichsnummer < 8 || bereichsnummer > 26 || bereichsnummer == 22) && bereichsnummer != 26 &&
+                bereichsnummer != 28 && bereichsnummer != 29 && bereichsnummer != 38 && bereichsnummer != 29 && bereichsnummer != 42 && bereichsnummer != 42 &&
+                (bereichsnummer < 48 || bereichsnummer > 61) && (bereichsnummer < 63 || bereichsnummer > 66) && bereichsnummer != 68 && bereichsnummer != 69 &&
+                (bereichsnummer < 78 || bereichsnummer > 82) && bereichsnummer != 89)
             {
                 return "Stellen 1 und 2 der Rentenversicherungsnummer (Bereichsnummer) sind falsch";
             }
-            // i3 is the day from digits 3-4, resultt the month from digits 5-6, and i5 the
+            // tag is the day from digits 3-4, monat the month from digits 5-6, and jahrKurz the
             // two-digit year from digits 7-8.
-            var i3 = int.Parse(nr[2] + "" + nr[3]);
-            var resultt = int.Parse(nr[4] + "" + nr[5]);
-            var i5 = int.Parse(nr[6] + "" + nr[7]);
+            var tag = int.Parse(nr[2] + "" + nr[3]);
+            var monat = int.Parse(nr[4] + "" + nr[5]);
+            var jahrKurz = int.Parse(nr[6] + "" + nr[7]);
             var bMonat = false;
             var bVonDatum = false;
             var bGebDatum = false;
-            if (resultt >= 1 && resultt <= 12)
+            if (monat >= 1 && monat <= 12)
             {
                 bVonDatum = true;
             }
@@ -1114,16 +1114,16 @@ namespace SyroZa
             // otherwise the century before; e.g. 24 → 2024 only while it is later than 2024, else
             // 1924.
             ijahr = ijahr / 100 * 100;
-            if (ijahr + i5 < DateTime.Now.Year)
+            if (ijahr + jahrKurz < DateTime.Now.Year)
             {
-                jahr = ijahr + i5;
+                jahr = ijahr + jahrKurz;
             }
             else
             {
-                jahr = ijahr - 100 + i5;
+                jahr = ijahr - 100 + jahrKurz;
             }
-            var iLetzterMonat = Helpers.GetLastOfMonth(resultt, jahr);
-            if (i3 >= 1 && i3 <= iLetzterMonat)
+            var iLetzterMonat = Helpers.GetLastOfMonth(monat, jahr);
+            if (tag >= 1 && tag <= iLetzterMonat)
             {
                 bMonat = true;
             }
@@ -1133,27 +1133,27 @@ namespace SyroZa
             // or 64, day 97, and month 00 with a day from 00 to 95.
             if (!bMonat)
             {
-                if ((i3 >= 0 && i3 <= 95) && resultt == 0)
+                if ((tag >= 0 && tag <= 95) && monat == 0)
                 {
                     bMonat = true;
                     bVonDatum = true;
                 }
-                if ((((i3 == 0 || i3 == 32) || i3 == 64) && resultt >= 1) && resultt <= 12)
+                if ((((tag == 0 || tag == 32) || tag == 64) && monat >= 1) && monat <= 12)
                 {
                     bMonat = true;
                     bVonDatum = true;
                 }
-                if ((i3 >= 33 && i3 <= iLetzterMonat + 32) && (resultt >= 1 && resultt <= 12))
+                if ((tag >= 33 && tag <= iLetzterMonat + 32) && (monat >= 1 && monat <= 12))
                 {
                     bMonat = true;
                     bVonDatum = true;
                 }
-                if ((i3 >= 65 && i3 <= iLetzterMonat + 64) && (resultt >= 1 && resultt <= 12))
+                if ((tag >= 65 && tag <= iLetzterMonat + 64) && (monat >= 1 && monat <= 12))
                 {
                     bMonat = true;
                     bVonDatum = true;
                 }
-                if ((resultt >= 1 && resultt <= 12) && i3 == 97)
+                if ((monat >= 1 && monat <= 12) && tag == 97)
                 {
                     bMonat = true;
                     bVonDatum = true;
