@@ -538,16 +538,16 @@ namespace SyroZa
                 DateTime dateTime = new DateTime(Jahr, Monat, i);
                 DateTime vortag = dateTime.AddDays(-1);
                 int returnValue;
-                int num;
+                int unterbrechungsgrund;
                 DateTime unterbrechungsbeginn;
                 // Looks at the run of absence that ends on the day before; on the 1st this reaches
                 // back into the previous month.
-                this.GetUnterbrechungsinformationen(vortag.Day, vortag.Month, vortag.Year, out returnValue, out num, out unterbrechungsbeginn);
-                int meldegrundDerFehlzeit = Renverio.GetMeldegrundDerFehlzeit(num);
+                this.GetUnterbrechungsinformationen(vortag.Day, vortag.Month, vortag.Year, out returnValue, out unterbrechungsgrund, out unterbrechungsbeginn);
+                int meldegrundDerFehlzeit = Renverio.GetMeldegrundDerFehlzeit(unterbrechungsgrund);
                 // Reason 13 directly after reason 1 over a full calendar month counts as re-entry
                 // without a new entry.
-                bool flag = this[i, Monat, Jahr].unterbrechungsgrund == 13 && this.getVortag(i, Monat, Jahr).unterbrechungsgrund == 1 && Zeitraum.EnthaeltKomplettenKalendermonat(unterbrechungsbeginn, new DateTime(Jahr, Monat, i));
-                if (flag)
+                bool wiedereintritt = this[i, Monat, Jahr].unterbrechungsgrund == 13 && this.getVortag(i, Monat, Jahr).unterbrechungsgrund == 1 && Zeitraum.EnthaeltKomplettenKalendermonat(unterbrechungsbeginn, new DateTime(Jahr, Monat, i));
+                if (wiedereintritt)
                 {
                     Tag tag = this[i, Monat, Jahr];
                     if (!tag.austritt)
@@ -646,7 +646,7 @@ namespace SyroZa
                     case 52:
                     case 53:
                         {
-                            bool flag2 = false;
+                            bool eintrittGefunden = false;
                             // Looks for a plain entry inside the interruption. If one is found,
                             // the first working day gets a fresh entry instead of a re-entry.
                             for (int j = 0; j < this.tage.Count; j++)
@@ -657,7 +657,7 @@ namespace SyroZa
                                     Tag tag6 = (Tag)this.tage[j];
                                     if (tag6.eintritt && !tag6.wiederbeginn)
                                     {
-                                        flag2 = true;
+                                        eintrittGefunden = true;
                                         break;
                                     }
                                     continue;
@@ -667,7 +667,7 @@ namespace SyroZa
                             }
                             // Without such an entry, a re-entry needs a counted interruption that
                             // covers a full calendar month.
-                            if (!flag2 && (returnValue <= 0 || !Zeitraum.EnthaeltKomplettenKalendermonat(unterbrechungsbeginn, new DateTime(Jahr, Monat, i))))
+                            if (!eintrittGefunden && (returnValue <= 0 || !Zeitraum.EnthaeltKomplettenKalendermonat(unterbrechungsbeginn, new DateTime(Jahr, Monat, i))))
                             {
                                 continue;
                             }
@@ -680,7 +680,7 @@ namespace SyroZa
                                     Tag tag7 = this[k, Monat, Jahr];
                                     if (!tag7.austritt)
                                     {
-                                        if (flag2)
+                                        if (eintrittGefunden)
                                         {
                                             tag7.eintritt = true;
                                             tag7.wiederbeginn = false;
