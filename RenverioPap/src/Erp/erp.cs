@@ -1085,9 +1085,7 @@ namespace Erp
 
 			GC.KeepAlive(this);
 
-			Bank result2 = result;
-
-			return result2;
+			return result;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -1133,9 +1131,7 @@ namespace Erp
 		
 			result.writeFromString(content);
 
-			File result2 = result;
-
-			return result2;
+			return result;
 		}
 
 		public virtual string getAddressLabel()
