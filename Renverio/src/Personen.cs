@@ -849,8 +849,7 @@ namespace Renverio
 			{
 				// The list is cleared first so the designer's items are replaced, not added to.
 				this.cKV.Items.Clear();
-				ComboBox.ObjectCollection items = this.cKV.Items;
-				object[] array = new object[6]
+				this.cKV.Items.AddRange(new object[6]
 				{
 					"",
 					"0",
@@ -858,14 +857,12 @@ namespace Renverio
 					"3",
 					"6",
 					"9"
-				};
-				items.AddRange(array);
+				});
 			}
 			else
 			{
 				this.cKV.Items.Clear();
-				ComboBox.ObjectCollection items2 = this.cKV.Items;
-				object[] array2 = new object[7]
+				this.cKV.Items.AddRange(new object[7]
 				{
 					"",
 					"0",
@@ -874,8 +871,7 @@ namespace Renverio
 					"3",
 					"6",
 					"9"
-				};
-				items2.AddRange(array2);
+				});
 			}
 			// Both religion lists are cleared and filled from the same An source in the same
 			// order. An index in Religion therefore means the same entry in ReligionEhegatte.
