@@ -59,7 +59,7 @@ namespace Renverio
             Bdaten bdw;
             Bdaten bda;
             bool found, wrfound;
-            An van = default(An), avan = default(An);
+            An van = null, avan = null;
 
             // p is reused as the insurer index. Its earlier value as a template offset is not
             // needed past this point.

@@ -175,7 +175,7 @@ namespace Renverio
             ArrayList accounts = new ArrayList();
 
             // v and n are filled by sucheAn through ref and reused across all persons and months.
-            An v = default(An), n = default(An);
+            An v = null, n = null;
 
             foreach (string key in monat.personen.Keys)
             {

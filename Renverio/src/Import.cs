@@ -59,7 +59,7 @@ namespace Renverio
 				convert = new RenverioPap.Convert(path);
 				for (int i=0; i<convert.getNMandanten(); i++)
 				{
-					this.Mand.Items.Add((object)convert.getMandName(i));
+					this.Mand.Items.Add(convert.getMandName(i));
 				}
 			}
 			catch (Exception e)

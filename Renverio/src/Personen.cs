@@ -757,7 +757,7 @@ namespace Renverio
 			// Identity fields are locked during a retroactive recalculation, and in cert mode for
 			// any month other than the last one. The check is a reference comparison against
 			// renverio.monate.letzter, so only that exact Monat instance counts as the last month.
-			if (isRueck || (renverio.cert && (object)monat != renverio.monate.letzter))
+			if (isRueck || (renverio.cert && monat != renverio.monate.letzter))
 			{
 				this.Person.Enabled = false;
 				this.Neu.Enabled = false;
@@ -783,7 +783,7 @@ namespace Renverio
 			// or for a month that renverio.isOpen reports as closed outside cert mode. Both blocks may
 			// disable the same controls, which is harmless because they only ever set Enabled to
 			// false.
-			if ((!isRueck && renverio.cert && (object)monat != renverio.monate.letzter) || (!isRueck && !renverio.cert && !renverio.isOpen(monat)))
+			if ((!isRueck && renverio.cert && monat != renverio.monate.letzter) || (!isRueck && !renverio.cert && !renverio.isOpen(monat)))
 			{
 				this.Eintritt.Enabled = false;
 				this.Austritt.Enabled = false;
@@ -900,7 +900,7 @@ namespace Renverio
 			// expected to load the data. datenInDialog is called directly only when the list is
 			// empty, because then no selection can trigger it. Example: with 0 persons the dialog
 			// is filled straight away; with 3 persons and an unknown persKey, index 0 is selected.
-			if ((object)person != null)
+			if (person != null)
 			{
 				this.Person.SelectedItem = person;
 			}

@@ -1146,8 +1146,8 @@ namespace Renverio
                         // year. For example, a start on 15.03 adds it on 15.04.
                         if (zeitraum[i].jahr == beginnUnterbrechung.Year && zeitraum[i].monat >= beginnUnterbrechung.Month + 1 && zeitraum[i].tag >= beginnUnterbrechung.Day)
                         {
-                            zeitraum[i].grund.Add((object)(30+grund));
-                            zeitraum[i].grund_abrechnungszeitpunkt.Add((object)(new DateTime(zeitraum[i].jahr, zeitraum[i].monat, zeitraum[i].tag)));
+                            zeitraum[i].grund.Add(30+grund);
+                            zeitraum[i].grund_abrechnungszeitpunkt.Add(new DateTime(zeitraum[i].jahr, zeitraum[i].monat, zeitraum[i].tag));
                             beginnUnterbrechung = new DateTime(10, 1, 1);
                         }
                     }
@@ -1165,9 +1165,9 @@ namespace Renverio
                             {
                                 beginnUnterbrechung = new DateTime(1, 1, 1);
                                 abrechnungszeitpunkt = new DateTime(zeitraum[i].jahr, zeitraum[i].monat, zeitraum[i].tag);
-                                zeitraum[i].grund.Add((object)13);
+                                zeitraum[i].grund.Add(13);
                                 DateTime abzpkt = new DateTime(zeitraum[i].Bearbeitungsjahr, zeitraum[i].Bearbeitungsmonat, 1);
-                                zeitraum[i].grund_abrechnungszeitpunkt.Add((object)(abzpkt > abrechnungszeitpunkt ? abzpkt : abrechnungszeitpunkt));
+                                zeitraum[i].grund_abrechnungszeitpunkt.Add(abzpkt > abrechnungszeitpunkt ? abzpkt : abrechnungszeitpunkt);
                             }
                         }
                     }
