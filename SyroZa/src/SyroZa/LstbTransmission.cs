@@ -26,14 +26,14 @@ namespace SyroZa
 
             string response = "";
             string handle = "";
-            string verfahren = "LStB";
-            string datenart = "ElsterLohn";
+            string datenart = "LStB";
+            string verfahren = "ElsterLohn";
 
             // The server path returns right after reading the TransferTicket; no keys are created
             // and nothing is decrypted locally.
             if (bUseEricServer)
             {
-                Helpers.transmitViaERiCServerNany(datenteil,verfahren, sJahr, out response,testmerker,KdNr, RegNr, StNr);
+                Helpers.transmitViaERiCServerNany(datenteil,datenart, sJahr, out response,testmerker,KdNr, RegNr, StNr);
                 ticket = Helpers.GetXMLStringFromNode(response, "<TransferTicket>");
                 return;
             }
@@ -64,9 +64,9 @@ namespace SyroZa
 
 
             string art = eks;
-            string testmerkerX = "00513";
+            string herstellerId = "00513";
 
-            response = Helpers.transmit(payload, nutzdaten, ref handle, datenart, verfahren, vorgang, art, testmerkerX, testmerker, transferheaderVersion, nutzdatenheaderVersion, true);
+            response = Helpers.transmit(payload, nutzdaten, ref handle, verfahren, datenart, vorgang, art, herstellerId, testmerker, transferheaderVersion, nutzdatenheaderVersion, true);
 
             ticket = Helpers.GetXMLStringFromNode(response, "<TransferTicket>");
 
@@ -270,7 +270,7 @@ namespace SyroZa
             string verfahren = "ElsterLohn";
             string vorgang2 = "send-NoSig";
             string art = eks;
-            string testmerker = "00513";
+            string herstellerId = "00513";
             // Version 11 changes datenart, verfahren and vorgang together; mixing values from the
             // two sets yields a header for neither.
             if (transferheaderVersion == 11)
@@ -281,8 +281,7 @@ namespace SyroZa
             }
 
             response = "";
-            // Argument order here is verfahren then datenart, the reverse of sendLstb's call.
-            response = Helpers.transmit(payload, datenteil_encrypted, ref handle, verfahren, datenart, vorgang2, art, testmerker, "00000000",
+            response = Helpers.transmit(payload, datenteil_encrypted, ref handle, verfahren, datenart, vorgang2, art, herstellerId, "00000000",
                  transferheaderVersion, nutzdatenheaderVersion, true);
 
             string rtf;
@@ -392,9 +391,9 @@ namespace SyroZa
             string verfahren = "ElsterDatenabholung";
             string vorgang2 = "send-Auth";
             string art = eks;
-            string testmerker = "00513";
+            string herstellerId = "00513";
             response = "";
-            response = Helpers.transmit(payload, datenteil_encrypted, ref handle, verfahren, datenart, vorgang2, art, testmerker, "00000000",
+            response = Helpers.transmit(payload, datenteil_encrypted, ref handle, verfahren, datenart, vorgang2, art, herstellerId, "00000000",
                  transferheaderVersion, nutzdatenheaderVersion, true);
 
 
