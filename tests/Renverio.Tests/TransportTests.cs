@@ -284,6 +284,9 @@ public class TransportTests : IDisposable
         });
         var driver = (OpenQA.Selenium.IWebDriver)typeof(Renverio.SVSenden).GetField("driver", flags).GetValue(form);
         driver.FindElement(OpenQA.Selenium.By.Id("senden")).Click();
+        // The click may return before the receipt has loaded: wait up to 10 s for its text.
+        driver.Manage().Timeouts().ImplicitWait = TimeSpan.FromSeconds(10);
+        driver.FindElements(OpenQA.Selenium.By.XPath("//p[contains(., 'eingegangen')]"));
         string quittung = driver.PageSource;
         driver.Quit();
         Assert.Contains("eingegangen", quittung);
