@@ -915,8 +915,8 @@ namespace SyroZa
                 MessageBoxIcon.Information);
 
 
-            bool ok = false;
             bool mms_ok = false;
+            bool itsg_ok = false;
             string pathzip = this.path + ("/KkSaetze.xml.zip");
             string pathxml = this.path + ("/KkSaetze.xml");
 
@@ -959,7 +959,7 @@ namespace SyroZa
                 File.Delete(pathxml);
                 UnzipZipfile(pathzip, pathxml);
                 File.Delete(pathzip);
-                ok = true;
+                mms_ok = true;
             }
             catch (System.Net.WebException exc)
             {
@@ -1015,7 +1015,7 @@ namespace SyroZa
                     File.Delete(kkSaetze_ges);
                     UnzipZipfile(kkSaetze_ges + ".zip", kkSaetze_ges);
                     File.Delete(kkSaetze_ges + ".zip");
-                    mms_ok = true;
+                    itsg_ok = true;
                 }
             }
             catch (System.Net.WebException exc)
@@ -1037,7 +1037,7 @@ namespace SyroZa
             }
 
 
-            if (ok && mms_ok)
+            if (mms_ok && itsg_ok)
             {
                 if (neuladen)
                 {
@@ -1054,17 +1054,17 @@ namespace SyroZa
             {
                 string serverFehlt = "";
                 string reminder = "Bei beständigem Problem: \r\n";
-                if (!ok && mms_ok)
+                if (!mms_ok && itsg_ok)
                 {
                     serverFehlt = "MMS";
                     reminder += mmsMsg;
                 }
-                else if (ok && !mms_ok)
+                else if (mms_ok && !itsg_ok)
                 {
                     serverFehlt = "ITSG";
                     reminder += itsgMsg;
                 }
-                else if (!ok && !mms_ok)
+                else if (!mms_ok && !itsg_ok)
                 {
                     serverFehlt = "MMS und ITSG";
                     reminder = reminder + "\r\n" + mmsMsg + "\r\n\r\naußerdem:\r\n\r\n" + itsgMsg.Replace("2.)", "3.)").Replace("1.)", "2.)");
