@@ -809,9 +809,8 @@ namespace Renverio
 				try
 				{
 					s=renverio.kkassen[a.kkasse].name;
-					int satz1=0,satz3=0,satz4=0,satz5=0,satz6=0,satz7=0,satz8=0,satz9=0;
 					renverio.kkassen.getSaetze(monat.monat,monat.jahr,
-						a.kkasse,out satz1,out zbt,out satz3,out satz4,out satz5,out satz6,out satz7,out satz8,out satz9);
+						a.kkasse,out _,out zbt,out _,out _,out _,out _,out _,out _,out _);
 					// From 2015 on, when kvzbAg returns true, the additional contribution rate is
 					// shown as 0.
 					if(monat.jahr>=2015 && renverio.kvzbAg(renverio,monat,a.pgs,a.kvp,a.svtage,out _))
@@ -1653,9 +1652,8 @@ namespace Renverio
 				try
 				{
 					s=renverio.kkassen[a.kkasse].name;
-					int satz1=0,satz3=0,satz4=0,satz5=0,satz6=0,satz7=0,satz8=0,satz9=0;
 					renverio.kkassen.getSaetze(monat.monat,monat.jahr,
-						a.kkasse,out satz1,out rkbeitrag,out satz3,out satz4,out satz5,out satz6,out satz7,out satz8,out satz9);
+						a.kkasse,out _,out rkbeitrag,out _,out _,out _,out _,out _,out _,out _);
 					// From 2019 on the employee pays half the additional contribution rate. It is
 					// halved before it is added to the shown KV rate and used in the zb
 					// calculation below.
