@@ -770,19 +770,19 @@ namespace Renverio
 			st = StrFn.LeftAligned(name1, 40);
 			// The fixed pad widths build the columns of the plain-text header. The labels on the
 			// right start at the same position on every line.
-			string s1 = person.eTIN.PadRight(26);
-			string s2 = person.anschrift.strasse.PadRight(26);
+			string etin = person.eTIN.PadRight(26);
+			string strasse = person.anschrift.strasse.PadRight(26);
 
-			string s3 = person.anschrift.plz.PadRight(6) + person.anschrift.ort.PadRight(20);
+			string ort = person.anschrift.plz.PadRight(6) + person.anschrift.ort.PadRight(20);
 
-			string s5 = "";
-			string s6;
+			string religionEhegatte = "";
+			string religion;
 			SyroZa.An an = person.an;
-			string s7;
+			string kasse;
 			string kkn2 = "";
 			if (an.kkasse == null || an.kkasse == "")
 			{
-				s7 = "";
+				kasse = "";
 			}
 			else
 			{
@@ -793,91 +793,91 @@ namespace Renverio
 					if (an.kkasse == "98000006")
 					{
 						kkn2 = "98000006";
-						s7 = "BUKN";
+						kasse = "BUKN";
 					}
 					else
 					{
 						kkn2 = an.kkasse;
-						s7 = renverio.kkassen[an.kkasse].name.PadRight(10);
+						kasse = renverio.kkassen[an.kkasse].name.PadRight(10);
 					}
 				}
 				catch
 				{
-					s7 = an.kkasse;
+					kasse = an.kkasse;
 				}
 			}
-			s7 = s7.PadRight(24);
+			kasse = kasse.PadRight(24);
 			kkn2 = kkn2.PadRight(24);
-			string s8 = an.bgs + "/" + an.pgs.ToString().PadRight(5);
-			string t1 = "";
-			string t3 = "";
-			string t4 = "";
+			string bgsPgs = an.bgs + "/" + an.pgs.ToString().PadRight(5);
+			string eintritt = "";
+			string geburtstag = "";
+			string austritt = "";
 			if (person.geburtstag.Year > 1900)
 			{
-				t3 = "";
-				t3 += person.geburtstag.ToString();
+				geburtstag = "";
+				geburtstag += person.geburtstag.ToString();
 				// Keeps the first 11 characters of the default date-time string. That is the date
 				// plus the following space when the culture writes dd.MM.yyyy. Dates with a year
 				// of 1900 or earlier count as unset and stay "".
-				t3 = t3.Remove(11, t3.Length-11);
+				geburtstag = geburtstag.Remove(11, geburtstag.Length-11);
 			}
 			if (an.eintritt.Year > 1900)
 			{
-				t1 = "";
-				t1 += an.eintritt.ToString();
-				t1 = t1.Remove(11, t1.Length-11);
+				eintritt = "";
+				eintritt += an.eintritt.ToString();
+				eintritt = eintritt.Remove(11, eintritt.Length-11);
 			}
 			if (an.austritt.Year > 1900)
 			{
-				t4 = "";
-				t4 += an.austritt.ToString();
-				t4 = t4.Remove(11, t4.Length-11);
+				austritt = "";
+				austritt += an.austritt.ToString();
+				austritt = austritt.Remove(11, austritt.Length-11);
 			}
 
 			switch (an.religion)
 			{
-				case SyroZa.An.Religion.ev : s6 = "ev."; break;
-				case SyroZa.An.Religion.rk: s6 = "rk."; break;
-				default: s6 = " ";break;
+				case SyroZa.An.Religion.ev : religion = "ev."; break;
+				case SyroZa.An.Religion.rk: religion = "rk."; break;
+				default: religion = " ";break;
 			}
-			s6 = s6.PadRight(7);
+			religion = religion.PadRight(7);
 			switch (an.religionEhegatte)
 			{
-				case SyroZa.An.Religion.ev : s5 = "ev."; break;
-				case SyroZa.An.Religion.rk: s5 = "rk."; break;
-				default: s5 = " ";break;
+				case SyroZa.An.Religion.ev : religionEhegatte = "ev."; break;
+				case SyroZa.An.Religion.rk: religionEhegatte = "rk."; break;
+				default: religionEhegatte = " ";break;
 			}
-			s5 = s5.PadRight(12);
-			string s9;
+			religionEhegatte = religionEhegatte.PadRight(12);
+			string stkl;
 			if (an.stkl == 7)
 			{
-				s9 = "Aushilfe";
+				stkl = "Aushilfe";
 			}
 			else
 			{
-				s9 = Gehalt.getStkl(an);
+				stkl = Gehalt.getStkl(an);
 			}
-			s9 = s9.PadRight(24);
+			stkl = stkl.PadRight(24);
 			string sIdnr = "IdNr    : " + person.IdNr;
-			string s10 = " ";
-			s10 += StrFn.Left(an.taetigkeit, 3);
-			s10 += "/";
-			s10 += StrFn.Left(an.b1, 1);
-			s10 += StrFn.Left(an.b2, 1);
-			s10 = s10.PadRight(8);
+			string taetigkeit = " ";
+			taetigkeit += StrFn.Left(an.taetigkeit, 3);
+			taetigkeit += "/";
+			taetigkeit += StrFn.Left(an.b1, 1);
+			taetigkeit += StrFn.Left(an.b2, 1);
+			taetigkeit = taetigkeit.PadRight(8);
 			// fb / 100 uses integer division on the stored amount before formatting, so it drops
 			// the last two digits.
-			string s11 = Gehalt.zahl60(an.fb / 100);
-			s11 = s11.PadRight(24);
+			string freibetrag = Gehalt.zahl60(an.fb / 100);
+			freibetrag = freibetrag.PadRight(24);
 
 			string text1 = 
 				"Betrieb  : " + renverio.fst.ma.name1.PadRight(56) 
 					+ "Jahr    : " + jahr.ToString()
 				+ "\r\nName     : " + name1  + "RVNr    : " + person.rvsnr 
-				+ "\r\nStraße   : " + s2 + "StKl: " + s9 + sIdnr
-				+ "\r\nOrt      : " + s3 + "KK  : " + s7 + "ETIN    : " + s1 
-				+ "\r\nReligion : " + s6 + "Eheg.: " + s5 + "KKNr: " + kkn2 + "Eintritt: " + t1
-				+ "\r\nTätigkeit:" + s10 + "BGS/PGS: " + s8 + "Fb  : " + s11 + "Austritt: " + t4 + "\r\n";
+				+ "\r\nStraße   : " + strasse + "StKl: " + stkl + sIdnr
+				+ "\r\nOrt      : " + ort + "KK  : " + kasse + "ETIN    : " + etin 
+				+ "\r\nReligion : " + religion + "Eheg.: " + religionEhegatte + "KKNr: " + kkn2 + "Eintritt: " + eintritt
+				+ "\r\nTätigkeit:" + taetigkeit + "BGS/PGS: " + bgsPgs + "Fb  : " + freibetrag + "Austritt: " + austritt + "\r\n";
 			string strich = "-------------------------------------------------------------------------------------------------------\r\n";
 			string doppelstrich = "=======================================================================================================\r\n";
 			text1 += strich;
@@ -941,23 +941,23 @@ namespace Renverio
 			nnjahr += jahr.ToString();
 			vorlage = vorlage.Replace("[NNJAHR]", nnjahr);
 			vorlage = vorlage.Replace("[NAME]", name1);
-			vorlage = vorlage.Replace("[GEB]", t3);
-			vorlage = vorlage.Replace("[STR]", s2);
-			vorlage = vorlage.Replace("[ORT]", s3);
-			vorlage = vorlage.Replace("[RE]", s6.Trim());
-			vorlage = vorlage.Replace("[REG]", s5.Trim());
-			vorlage = vorlage.Replace("[TG]", s10.Trim());
-			s8 = s8.TrimStart();
-			s8 = s8.TrimEnd();
-			vorlage = vorlage.Replace("[BPGS]", s8);
-			vorlage = vorlage.Replace("[KK]", s7);
+			vorlage = vorlage.Replace("[GEB]", geburtstag);
+			vorlage = vorlage.Replace("[STR]", strasse);
+			vorlage = vorlage.Replace("[ORT]", ort);
+			vorlage = vorlage.Replace("[RE]", religion.Trim());
+			vorlage = vorlage.Replace("[REG]", religionEhegatte.Trim());
+			vorlage = vorlage.Replace("[TG]", taetigkeit.Trim());
+			bgsPgs = bgsPgs.TrimStart();
+			bgsPgs = bgsPgs.TrimEnd();
+			vorlage = vorlage.Replace("[BPGS]", bgsPgs);
+			vorlage = vorlage.Replace("[KK]", kasse);
 			vorlage = vorlage.Replace("[KKNr]", kkn2.Trim());
 			vorlage = vorlage.Replace("[FB]", zahl60(an.fb / 100));
 			vorlage = vorlage.Replace("[HZ]", zahl60(an.hinzu / 100));
 			vorlage = vorlage.Replace("[VSNR]", person.rvsnr);
-			vorlage = vorlage.Replace("[STKL]", s9.Trim());
-			vorlage = vorlage.Replace("[EIN]", t1);
-			vorlage = vorlage.Replace("[AUS]", t4);
+			vorlage = vorlage.Replace("[STKL]", stkl.Trim());
+			vorlage = vorlage.Replace("[EIN]", eintritt);
+			vorlage = vorlage.Replace("[AUS]", austritt);
 
 			long brutto = 0, stfr = 0, stpfl = 0, lst = 0, solz = 0, kist = 0, neab = 0, ausz = 0, gsv = 0;
 			long sBrutto = 0, sStfr = 0, sStpfl = 0, sLst = 0, sSolz = 0, sKist = 0, sNeab = 0, sAusz = 0, sGsv = 0;
