@@ -1389,25 +1389,25 @@ namespace Renverio
 
 			z-=25;
 			pdfpage.DrawLine(leftMargin,z+5,leftMargin+width,z+5,seite);
-			int day1=a.eintritt.Month;
-			int day2=0;
-			int day3=0;
+			int vonmonat=a.eintritt.Month;
+			int vonday=0;
+			int bisday=0;
 			// The period starts on the 1st unless entry falls in the statement year, in which case
 			// the entry day is used. An exit in this month ends the period on the exit day.
 			if(a.eintritt.Year!=monat.jahr || a.eintritt.Month<1 || a.eintritt.Month>12)
-				day1=1;
+				vonmonat=1;
 			if(a.eintritt.Year==monat.jahr && a.eintritt.Month>=1 && a.eintritt.Month<=12)
-				day2=a.eintritt.Day;
+				vonday=a.eintritt.Day;
 			o="";
 			if(a.austritt.Month==monat.monat&&a.austritt.Year==monat.jahr)
 			{
 				s=a.austritt.ToString();
 				s=s.Remove(10);
 				o="Austritt: " + s;
-				day3=a.austritt.Day;
+				bisday=a.austritt.Day;
 			}
 			// This overwrites the exit text built just above, so the page shows only the period.
-			o=vonbisGehalt(day2,day1,day3,monat.monat,monat.jahr);
+			o=vonbisGehalt(vonday,vonmonat,bisday,monat.monat,monat.jahr);
 			pdfpage.SetWritingCursor(ten,z+2,seite);
 			pdfpage.SetAlignment(PDF.Alignment.Left,seite);
 			s="Gesamtbezüge " + o;
@@ -1625,22 +1625,22 @@ namespace Renverio
 
 			rtfvorlage=rtfvorlage.Replace("[BGS]",a.bgs);
 			rtfvorlage=rtfvorlage.Replace("[StKl]",s=getStkl(a));
-			int day1=a.eintritt.Month;
-			int day2=0;
-			int day3=0;
+			int vonmonat=a.eintritt.Month;
+			int vonday=0;
+			int bisday=0;
 			if(a.eintritt.Year!=monat.jahr || a.eintritt.Month<1 || a.eintritt.Month>12)
-				day1=1;
+				vonmonat=1;
 			if(a.eintritt.Year==monat.jahr && a.eintritt.Month>=1 && a.eintritt.Month<=12)
-				day2=a.eintritt.Day;
+				vonday=a.eintritt.Day;
 			string eintr="";
 			if(a.austritt.Month==monat.monat&&a.austritt.Year==monat.jahr)
 			{
 				s=a.austritt.ToString();
 				s=s.Remove(10);
 				eintr="Austritt: " + s;
-				day3=a.austritt.Day;
+				bisday=a.austritt.Day;
 			}
-			rtfvorlage=rtfvorlage.Replace("[Zeitraum]",vonbisGehalt(day2,day1,day3,monat.monat,monat.jahr));
+			rtfvorlage=rtfvorlage.Replace("[Zeitraum]",vonbisGehalt(vonday,vonmonat,bisday,monat.monat,monat.jahr));
 			SyroZa.ProgrammDaten pd = new SyroZa.ProgrammDaten(renverio,monat);
 
 
