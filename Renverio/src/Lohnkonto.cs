@@ -345,7 +345,7 @@ namespace Renverio
 			// With renverio.cert set, the SV account is shown instead and the registration check is
 			// skipped entirely.
 			if (!renverio.cert)
-				lohnkonto(renverio, monat.jahr, person, ref vorlage, out string rtf, false);
+				lohnkonto(renverio, monat.jahr, person, ref vorlage, out _, false);
 			else
 			{
 				mitLSt = false;
@@ -356,7 +356,7 @@ namespace Renverio
 				// mehrjaehrig is read deep inside lohnkonto_sv and GetEinAustritt. It is reset
 				// right after the call so later buttons start with the single-year default.
 				mehrjaehrig = true;
-				lohnkonto(renverio, monat.jahr, person, ref vorlage, out string rtf, false);
+				lohnkonto(renverio, monat.jahr, person, ref vorlage, out _, false);
 				mehrjaehrig = false;
 			}
 			if (!renverio.cert)
@@ -371,7 +371,7 @@ namespace Renverio
 			string vorlage = "svkto";
 			mitLSt = false;
 			mehrjaehrig = true;
-			lohnkonto(renverio, monat.jahr, person, ref vorlage, out string text, false);
+			lohnkonto(renverio, monat.jahr, person, ref vorlage, out _, false);
 			mehrjaehrig = false;
 			if (!pruefeRegistrierung())
 				vorlage = "Keine Auswertung.\nProgramm ist nicht registriert.";
@@ -382,7 +382,7 @@ namespace Renverio
 		{
 			string vorlage = "svkto";
 			mitLSt = false;
-			lohnkonto(renverio, monat.jahr, person, ref vorlage, out string text, false);
+			lohnkonto(renverio, monat.jahr, person, ref vorlage, out _, false);
 			if (!pruefeRegistrierung())
 				vorlage = "Keine Auswertung.\nProgramm ist nicht registriert.";
 			filename = SyroZa.Rtf.writeExt(vorlage, "txt");
