@@ -109,11 +109,11 @@ namespace Renverio
             }
 
             ArrayList eintraege = new ArrayList();
-            int save = 0;
-            int progress = 0;
+            int vonjahr = 0;
+            int bisjahr = 0;
             // lb is rebuilt for every employee change. It carries the values that createDatenteil
             // and lstbDruck work on at send time.
-            lb = Lstform.buildWerte(renverio, monat, person, out eintraege, save, progress);
+            lb = Lstform.buildWerte(renverio, monat, person, out eintraege, vonjahr, bisjahr);
 
             // The original annual values are kept apart from lb, so later changes to lb do not
             // alter them.

@@ -583,12 +583,12 @@ namespace SyroZa
                         {
                             Person p = m.personen[key];
                             System.Collections.ArrayList lsts = new System.Collections.ArrayList();
-                            // jahr and monat are passed as 0 to buildWerte; the per-month records
-                            // are returned in lsts.
-                            int jahr = 0;
-                            int monat = 0;
+                            // vonjahr and bisjahr are passed as 0 to buildWerte; the per-month
+                            // records are returned in lsts.
+                            int vonjahr = 0;
+                            int bisjahr = 0;
 
-                            Lstform lstform = Lstform.buildWerte(renverio, m, p, out lsts, jahr, monat);
+                            Lstform lstform = Lstform.buildWerte(renverio, m, p, out lsts, vonjahr, bisjahr);
 
                             // bei Entlassung im AJ, keine Anj-Daten vorhanden,
                             // keine Monatssätze
