@@ -178,7 +178,7 @@ namespace Renverio
       request.UseBinary = true;
       request.Method = WebRequestMethods.Ftp.DownloadFile;
       BinaryReader requestStream = new BinaryReader(request.GetResponse().GetResponseStream());
-      BinaryWriter fileStream = new BinaryWriter(System.IO.File.OpenWrite(localfilename));
+      BinaryWriter fileStream = new BinaryWriter(System.IO.File.Create(localfilename));
       int length;
       do
         {
@@ -223,7 +223,7 @@ namespace Renverio
               intBytesRead = streamRead.Read(fileContents, 0, length);
               ff = ff + Encoding.ASCII.GetString(fileContents, 0, intBytesRead);
               sfiles = ff;
-              } while (intBytesRead == 1024);
+              } while (intBytesRead > 0);
             string[] tempfiles = ff.Replace("\r", "").Split('\n');
             files = tempfiles;
             }
@@ -273,7 +273,7 @@ namespace Renverio
               intBytesRead = streamRead.Read(fileContents, 0, length);
               ff = ff + Encoding.ASCII.GetString(fileContents, 0, intBytesRead);
               sfiles = ff;
-              } while (intBytesRead == 1024);
+              } while (intBytesRead > 0);
             string[] tempfiles = ff.Replace("\r", "").Split('\n');
             files = tempfiles;
             }
@@ -323,7 +323,18 @@ namespace Renverio
       renverio.close();
       Directory.CreateDirectory(renverio.path + "\\Temp");
       System.IO.File.Copy(oldFilename, renverio.path + "\\Temp\\" + filenameFtp, true);
-      upload(renverio.path + "\\Temp\\" + filenameFtp, filenameFtp);
+      try
+        {
+        upload(renverio.path + "\\Temp\\" + filenameFtp, filenameFtp);
+        }
+      catch (Exception ea)
+        {
+        renverio.open(oldFilename);
+        System.Windows.Forms.MessageBox.Show("Fehler bei Upload der Datei \"" + filenameFtp
+          + "\" aufgetreten. Fehlermeldung:\n\n" + ea.Message,
+          "Fehler bei Upload", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        return;
+        }
       // die hochgeladene Datei wieder zur "normalen" machen
       renverio.open(oldFilename);
       System.Windows.Forms.MessageBox.Show("Mandant wurde erfolgreich hochgeladen (als \"" + filenameFtp + "\") und\nkann jetzt vom Kunden mit <Mandant> <Hotline> <Download>\nheruntergeladen werden.",
@@ -365,7 +376,8 @@ namespace Renverio
       string oldFilename= renverio.filename;
       Directory.CreateDirectory(Path.Combine(renverio.path, "Temp"));
       filenameFtp= StrFn.mirror(filenameFtp);
-      filenameFtp = filenameFtp.Substring(0, filenameFtp.IndexOf('/'));
+      if (filenameFtp.IndexOf('/') >= 0)
+        filenameFtp = filenameFtp.Substring(0, filenameFtp.IndexOf('/'));
       filenameFtp= StrFn.mirror(filenameFtp);
       if (!isPlainFileName(filenameFtp))
         {

@@ -245,8 +245,27 @@ public class TransportTests : IDisposable
         Renverio.Hotline.upload(datei, "100_1.sal");
         Assert.Equal(File.ReadAllBytes(datei), File.ReadAllBytes(Path.Combine(daten, "httpdocs", "hotline", "12345", "100_1.sal")));
         Assert.Contains("hotline/12345", Renverio.Hotline.getDirectory("Kunde"));
+        // A longer file left from an earlier download is replaced whole.
+        File.WriteAllBytes(Path.Combine(dir, "zurueck.sal"), new byte[File.ReadAllBytes(datei).Length + 100]);
         Renverio.Hotline.download("100_1.sal", Path.Combine(dir, "zurueck.sal"));
         Assert.Equal(File.ReadAllBytes(datei), File.ReadAllBytes(Path.Combine(dir, "zurueck.sal")));
+
+        // The hotline dialog downloads an entry listed without a folder, as a plain listing names it;
+        // when the upload fails, it says so and opens the client again.
+        using (Renverio.Hotline hotline = new Renverio.Hotline(renverio))
+        {
+            ListBox dateien = (ListBox)hotline.Controls.Find("Files", true)[0];
+            dateien.Items.Add("100_1.sal");
+            dateien.SelectedIndex = 0;
+            Assert.Contains("Download erfolgreich", OhneMeldungen(() => OutputTests.Klick(hotline, "Download_Click")));
+        }
+        standins.ForEach(p => { p.Kill(); p.WaitForExit(); });
+        standins.Clear();
+        renverio.fst.ftpName = "100_2.sal";
+        string geoeffnet = renverio.filename;
+        using (Renverio.Hotline hotline = new Renverio.Hotline(renverio))
+            Assert.Equal(new[] { "Fehler bei Upload" }, OhneMeldungen(() => OutputTests.Klick(hotline, "Upload_Click")));
+        Assert.Equal(geoeffnet, renverio.filename);
     }
 
     // The licence check behind the send buttons: no registration number passes it.
