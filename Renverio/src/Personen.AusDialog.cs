@@ -111,8 +111,8 @@ namespace Renverio
                                     "entstehen für alle ab 2019 aus dem SV-pfl. Bruttolohn.\n\n" +
                                     "Das Feld 'Verz. GZ (RV)' wird deaktiviert."
                                      );
-                    a.rveigenanteil = false;
                 } 
+                a.rveigenanteil = false;
             }
             else
                 a.rveigenanteil = RvEigenanteil.Checked;
@@ -269,8 +269,10 @@ namespace Renverio
                                 {
                                     MessageBox.Show("Eintrittsdatum muss im lfd. Abrechnungszeitraum liegen.\n" + "Eintrittsdatum wird gelöscht.");
                                     // In certified mode an entry date outside the current month is
-                                    // cleared when the person already exists in an earlier month.
+                                    // cleared when the person already exists in an earlier month,
+                                    // and the restore below keeps it cleared.
                                     a.eintritt = StrFn.convertStringToDateTime("01.01.0001", "dd.MM.yyyy");
+                                    dE = a.eintritt;
                                 }
                             }
                         }
@@ -327,7 +329,7 @@ namespace Renverio
 
                         d = StrFn.convertStringToDateTime(AustrittWieder.Text, "dd.MM.yyyy");
                         System.DateTime dAust = StrFn.convertStringToDateTime(Austritt.Text, "dd.MM.yyyy");
-                        if (d <= dAust)
+                        if (d <= dAust && dAust > a.eintritt)
                         {
                             a.austritt = dAust;
                         }
@@ -763,9 +765,11 @@ namespace Renverio
                                 // Recalculates at most five following months from the start month
                                 // and clears the conflicting end only in the month where it was
                                 // found.
+                                ex = mi;
+                                pex = pStart;
                                 for (int i = 0; i < 5; i++)
                                 {
-                                    renverio.monate.folgemonatPerson(mi, pStart, out ac, out pi);
+                                    renverio.monate.folgemonatPerson(ex, pex, out ac, out pi);
                                     if (pi == null || ac == null) break;
                                     try
                                     {
@@ -783,6 +787,8 @@ namespace Renverio
                                         bf = new Berechnung(pi, pi.an, this.renverio, ac);
                                         break;
                                     }
+                                    ex = ac;
+                                    pex = pi;
                                 }
                             }
                             if (fehler) break;

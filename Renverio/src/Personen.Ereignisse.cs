@@ -468,16 +468,14 @@ namespace Renverio
       // January is skipped because the month before it belongs to the previous year. The check
       // looks for the employee's fund among the people of earlier months, so a level change after
       // the fund was already in use asks for confirmation first.
-      if (monat.monat != 1 && !renverio.cert) // im Jan. wird nicht geprüft (Vormonate sind Vorjahresmonate
+      if (monat.monat != 1 && !renverio.cert && m != null) // im Jan. wird nicht geprüft (Vormonate sind Vorjahresmonate
       {
         // Häufiger Fehler zu Beginn der Abrechnung, deshalb folgende Prüfung
         do
         {
           foreach (string key in m.personen.Keys)
           {
-            // The keys of the earlier month m are used to look up people in the current month. A
-            // key that exists in m but not in the current month will fail on that lookup.
-            if (monat.personen[key].an.kkasse == kasse)
+            if (m.personen[key].an.kkasse == kasse)
             {
               if (MessageBox.Show(
                 "Die Krankenkasse " + k + " des ANs wurde bereits\n" +
@@ -501,7 +499,7 @@ namespace Renverio
             }
           }
           m = renverio.monate.vormonat(m);
-        }while (m.monat != 1 && !kasseGefunden);
+        }while (m != null && m.monat != 1 && !kasseGefunden);
       }
 
       if (MessageBox.Show("Für alle AN mit der KK " + kasse + "\n" +
@@ -792,6 +790,12 @@ namespace Renverio
         bool found = false;
         bool foundla = false;
         zeile++;
+        if (fields.Length < 3)
+        {
+          if (z.Trim() != "")
+            erg += "Zeile " + zeile + " unvollständig: " + z + "\n";
+          continue;
+        }
         // dimp is created once and added to the list for every line. If dImport is a class, all
         // entries are the same object and end up holding the last line's values.
         dimp.p = fields[0];

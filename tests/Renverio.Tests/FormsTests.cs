@@ -109,7 +109,7 @@ public class FormsTests : IDisposable
 
     // The person screen saves the shown person before it shows the chosen one, also when the
     // shown person has no vacation data yet (its day fields are empty) and a job title of one
-    // word, not a number of the list.
+    // word, not a number of the list; the waiver of the sliding zone in RV, unticked, is cleared.
     [Fact]
     public void PersonScreenSwitchesBetweenPersons()
     {
@@ -118,16 +118,43 @@ public class FormsTests : IDisposable
         neu.name = "Neu, Nina";
         neu.an.taetigkeit = "Verwaltungsangestellte";
         neu.rvsnr = februar.personen[person.key].rvsnr = "12150380S004";
+        neu.an.rveigenanteil = true;
+        neu.an.monat = 2;
+        neu.an.jahr = 2024;
         using (Renverio.Personen dialog = new Renverio.Personen(renverio, februar, neu.key, false))
         {
             dialog.Show();
+            ((CheckBox)dialog.Controls.Find("RvEigenanteil", true)[0]).Checked = false;
             System.Windows.Forms.ComboBox liste = (System.Windows.Forms.ComboBox)typeof(Renverio.Personen)
                 .GetField("Person", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
             Assert.Equal(neu.key, dialog.displayedKey);
             liste.SelectedItem = februar.personen[person.key];
             Assert.Equal(person.key, dialog.displayedKey);
+            Assert.False(februar.personen[neu.key].an.rveigenanteil);
             liste.SelectedItem = neu;
             Assert.Equal(neu.key, dialog.displayedKey);
+        }
+    }
+
+    // Changing the levy level looks for the person's fund among the persons of the month before,
+    // also for a person who left since, and asks before it changes the level.
+    [Fact]
+    public void LevyLevelChangeLooksAtTheMonthBefore()
+    {
+        Monat januar = renverio.monate[0], februar = renverio.monate.letzter;
+        renverio.kkassen["87654321"] = new Kkassen.KK2(new Kkassen.Intern.KK { bn = "87654321", name = "Test BKK" });
+        februar.personen[person.key].an.umlagekasse = "87654321";
+        Person ausgetreten = januar.personen.neu(renverio.fst.kistrk);
+        ausgetreten.name = "Alt, Anna";
+        ausgetreten.an.kkasse = "87654321";
+        using (Renverio.Personen dialog = new Renverio.Personen(renverio, februar, person.key, false))
+        {
+            dialog.Show();
+            ComboBox stufe = (ComboBox)dialog.Controls.Find("U1Stufe", true)[0];
+            int vorher = stufe.SelectedIndex;
+            stufe.Enabled = true;
+            Assert.Equal(new[] { "Umlagestufe ändern" }, TransportTests.OhneMeldungen(() => stufe.SelectedIndex = vorher == 0 ? 1 : 0));
+            Assert.Equal(vorher, stufe.SelectedIndex);
         }
     }
 
@@ -177,6 +204,8 @@ public class FormsTests : IDisposable
             string daten = anzeige.Controls.Find("txtDaten", true)[0].Text;
             Assert.Matches(@"Geringfügigkeitsgrenze +538,00", daten);
             Assert.Matches(@"Übergangsbereich bis +2\.000,00", daten);
+            Assert.Matches(@"Sachbezug Unterkunft +278,00", daten);
+            Assert.Matches(@"Sachbezug Verpflegung +313,00", daten);
         }
     }
 }

@@ -594,10 +594,8 @@ namespace SyroZa
                 gv_grenze = 32500;
                 min_bbg = 17500;
                 pst_mini = 200;
-                // These two values are lower than the 2023 figures, so later years do not simply
-                // continue the upward sequence of the branches above.
-                unterkunft = 22600;
-                verpflegung = 24600;
+                unterkunft = 27800;
+                verpflegung = 31300;
             }
         }
 
