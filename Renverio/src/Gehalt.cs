@@ -1860,15 +1860,10 @@ namespace Renverio
 				rtfvorlage=rtfvorlage.Replace("[kav]","");
 				rtfvorlage=rtfvorlage.Replace("[kpv]","");
 			}
-			long agPausch;
-			if(person.an.stkl<7)
-				agPausch=0;
-			else
-				agPausch=p1.pausch2;
+			long agPausch=p1.pausch2;
 			long agBetrag;
 			long agSumme;
-			// The employer takes over 2 % of pausch2 only for tax class 7 or above, because lower
-			// classes already show it in the flat-tax field.
+			// The employer's wage tax includes 2 % of pausch2, as on the PDF payslip.
 			rtfvorlage=rtfvorlage.Replace("[aglst]",zahl8(agBetrag=p1.lst_ag+agPausch*2/100));
 			agSumme=agBetrag;
 			rtfvorlage=rtfvorlage.Replace("[agkist]",zahl8(agBetrag=p1.kist_ag));

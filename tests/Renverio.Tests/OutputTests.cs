@@ -158,6 +158,18 @@ public class OutputTests : IDisposable
         Assert.Contains("\\page", text);
     }
 
+    // A minijob wage at 2 % flat tax in tax class I: the employer's wage tax of the Word payslip
+    // holds the 2 %, as the PDF payslip does.
+    [Fact]
+    public void PayslipWordHoldsTheFlatTaxOfAMinijob()
+    {
+        max.an.bezuege[1].lohnart = renverio.lohnarten.Keys.Cast<int>().First(k => renverio.lohnarten[k].name == "Minilohn");
+        max.an.bezuege[1].betrag = 52000;
+        new Berechnung(max, max.an, renverio, monat);
+        Assert.Contains(StrFn.CurrencyString(1040, 2, true, true) + "\\tab " + StrFn.CurrencyString(max.an.kist_ag, 2, true, true) + "\\tab ",
+            Text(Datei(() => Klick(Gehalt(), "Word_Click"))));
+    }
+
     [Fact]
     public void PayslipDetailsHoldsNamesAndGross()
     {
@@ -267,12 +279,14 @@ public class OutputTests : IDisposable
         Assert.Contains("Köln", text);
     }
 
-    // The audit data (DLS) of a year: every table the index describes, its header and the persons.
+    // The audit data (DLS) of a year: every table the index describes, its header and the persons,
+    // the sample person of the Beispielmandant among them.
     [Fact]
     public void AuditDataHoldsEveryTable()
     {
+        monat.personen.neuRelease();
         string ordner = Path.Combine(Path.GetTempPath(), "DLS", "2024");
-        OhneMeldungen(() => new DLS(renverio, 2024, 2024));
+        OhneMeldungen(() => new DLS(renverio, 2023, 2024));
         XDocument index = XDocument.Load(Path.Combine(ordner, "index.xml"));
         foreach (XElement tabelle in index.Descendants("Table"))
         {
@@ -283,6 +297,9 @@ public class OutputTests : IDisposable
         string stammdaten = File.ReadAllText(Path.Combine(ordner, "arbeitnehmerstammdaten.csv"), Encoding.Default);
         Assert.Contains("Mustermann", stammdaten);
         Assert.Contains("Erika", stammdaten);
+        Assert.Contains("Jedermann", stammdaten);
+        // Over two years, the folder of 2023 holds no month of 2024.
+        Assert.DoesNotContain("Mustermann", File.ReadAllText(Path.Combine(ordner, "..", "2023", "arbeitnehmerstammdaten.csv"), Encoding.Default));
     }
 
     // The person screen: the absence list of a person, and the town its postcode list offers.

@@ -34,6 +34,9 @@ namespace SyroZa
 
             for (int jahr = von; jahr <= bis; jahr++)
             {
+                // The Write methods read the fields von and bis, so each year folder gets only
+                // the data of its own year.
+                this.von = this.bis = jahr;
                 // The same embedded schema is used for every year, regardless of jahr.
                 string indexxml = ReadIndexXML("index_DLS_2021.1.xml");
 
@@ -64,8 +67,6 @@ namespace SyroZa
                 errors += debugstr + "\r\n";
                 System.IO.File.WriteAllText(Path.Combine(targetFolder, $"lohnartenabrechnungsdaten.csv"), WriteLohnartenabrechnungsdatenCSV(indexxml, out debugstr), System.Text.Encoding.Default);
                 errors += debugstr + "\r\n";
-                // The Write methods receive the whole von..bis range, not jahr, so every year
-                // folder gets identical data for the full range.
                 System.IO.File.WriteAllText(Path.Combine(targetFolder, $"lohnkontendaten.csv"), WriteLohnkontendatenCSV(indexxml, out string debugSum, out debugstr), System.Text.Encoding.Default);
                 errors += debugstr + "\r\n";
                 System.IO.File.WriteAllText(Path.Combine(targetFolder, $"sozialversicherungsdaten.csv"), WriteSozialversicherungsdatenCSV(indexxml, out debugstr), System.Text.Encoding.Default);

@@ -188,6 +188,7 @@ namespace SyroZa
             p.an.taetigkeit = "774 Parfumeur";
             p.an.b1 = "2";
             p.an.b2 = "6";
+            p.an.b3 = p.an.b4 = p.an.nationalitaet = "";
             p.an.eltern = false;
             // Amounts here appear to be in hundredths: 150000 would be 1500.00 per month, matching
             // the size of the other test salaries such as 190000 and 438000.
