@@ -16,6 +16,15 @@ public class PapTests
         return lstlzz;
     }
 
+    // A year's wage in the 2009 programme.
+    static int Lohnsteuer2009(int stkl, int brutto)
+    {
+        int bk, bks, bkv, lstlzz, solzlzz, solzs, solzv, sts, stv;
+        new Pap09().calc_lohnsteuer_2009(0, 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, brutto, 0, 0, stkl, 0, 0, 0, 0, 0, 0, 0, 0, 0,
+            out bk, out bks, out bkv, out lstlzz, out solzlzz, out solzs, out solzv, out sts, out stv);
+        return lstlzz;
+    }
+
     [Fact]
     public void WageBelowBasicAllowancePaysNoTaxAboveItSome()
     {
@@ -32,5 +41,13 @@ public class PapTests
     {
         int jahr = Lohnsteuer2024(0, 12 * 300000, 1);
         Assert.InRange(12 * Lohnsteuer2024(0, 300000) - jahr, -100, 100);
+    }
+
+    // Tax class V keeps the employee lump sum (920 €) and the special-expense lump sum (36 €)
+    // that class VI lacks, so it taxes 956 € less of the same wage.
+    [Fact]
+    public void ClassFiveOf2009HasTheLumpSumsThatClassSixLacks()
+    {
+        Assert.Equal(Lohnsteuer2009(6, 3000000 - 95600), Lohnsteuer2009(5, 3000000));
     }
 }

@@ -606,6 +606,11 @@ namespace RenverioPapNeu
                     kfb = (int)(zkf * 3012);
                     break;
 
+                case 5:
+                    sap = 36;
+                    kfb = 0;
+                    break;
+
                 default:
                     kfb = 0;
                     break;
