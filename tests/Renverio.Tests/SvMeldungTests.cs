@@ -3,6 +3,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using SyroZa;
 using Xunit;
 
@@ -84,5 +85,14 @@ public class SvMeldungTests : IDisposable
             string[] zeilen = tabelle.Rows.Cast<DataRow>().Select(r => r["Arbeitnehmer"] + " " + r["Meldegrund"]).OrderBy(z => z).ToArray();
             Assert.Equal(new[] { "Geht 30", "Kommt 10", "Wechselt 11", "Wechselt 31" }, zeilen);
         }
+    }
+
+    // The certificate printed for the employee after a notification is sent carries that day as
+    // its creation and send date, on both copies.
+    [Fact]
+    public void CertificateCarriesTheDayOfSending()
+    {
+        string pdf = new Meldung().GenerierePDF();
+        Assert.Equal(4, Regex.Matches(pdf, Regex.Escape("(" + DateTime.Now.ToShortDateString() + ") Tj")).Count);
     }
 }

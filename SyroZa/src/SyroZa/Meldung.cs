@@ -1331,10 +1331,9 @@ namespace SyroZa
                 pdfw.WriteLine(11, kkasse, drawn);
                 pdfw.WriteLine(11, kkasseName, drawn);
                 pdfw.SetWritingCursor(410, 750, drawn);
-                // Creation and send date are printed from a fixed DateTime constant, not from the
-                // current time.
-                pdfw.WriteLine(11, new DateTime(2012, 4, 6, 18, 1, 22).ToShortDateString(), drawn);
-                pdfw.WriteLine(11, new DateTime(2012, 4, 6, 18, 1, 22).ToShortDateString(), drawn);
+                // Creation and send date: the certificate is printed right after the sending.
+                pdfw.WriteLine(11, DateTime.Now.ToShortDateString(), drawn);
+                pdfw.WriteLine(11, DateTime.Now.ToShortDateString(), drawn);
                 pdfw.WriteLine(11, Dateifolgenummer.ToString(), drawn);
 
                 pdfw.SetWritingCursor(410, 632, drawn);
