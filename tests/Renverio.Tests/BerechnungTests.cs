@@ -156,5 +156,13 @@ public class BerechnungTests : IDisposable
         }
         b = new Berechnung(p, p.an, renverio, monat);
         Assert.Equal(b.lst.bk * 8 / 100, p.an.kist);
+
+        // A sum record keeps the church tax of each denomination it gathers, fa as the others.
+        p.an.religion = An.Religion.fa;
+        new Berechnung(p, p.an, renverio, monat);
+        An summe = new An(renverio.fst.kistrk);
+        summe.muladd(p.an, 1);
+        Assert.NotEqual(0, p.an.kist_gesamt);
+        Assert.Equal(p.an.kist_gesamt, summe.kist_speziell(An.Religion.fa));
     }
 }

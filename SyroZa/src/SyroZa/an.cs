@@ -407,13 +407,13 @@ namespace SyroZa {
 
     public long kist_speziell(Religion fuerReligion) {
       // In a sum record the amounts come from the per-religion totals gathered by muladd, not from
-      // a split of the record's own kist. fa, na and any religion without a total give 0.
+      // a split of the record's own kist. na and any religion without a total give 0.
       if (isSum) {
         switch (fuerReligion) {
           case Religion.ev: return sum_kist_ev;
           case Religion.rk: return sum_kist_rk;
           case Religion.ak: return sum_kist_ak;
-          case Religion.fa: return 0;
+          case Religion.fa: return sum_kist_fa;
           case Religion.fb: return sum_kist_fb;
           case Religion.fg: return sum_kist_fg;
           case Religion.fm: return sum_kist_fm;
