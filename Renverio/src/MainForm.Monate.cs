@@ -393,16 +393,16 @@ namespace Renverio
 				for (int i = 0 ; i < renverio.fst.kkArchiv.Count ; i++)
 				{
 					SyroZa.Fst.Versandarchivkkassen arch = (SyroZa.Fst.Versandarchivkkassen)renverio.fst.kkArchiv[i];		
-					// January is counted as 13, so the archive month (month%100) is checked
-					// against 12 for December; the check ignores the year.
-					aktmonat = aktMonat.monat;
+					// The archive month is yyyymm; January is counted as month 13 of the year
+					// before, so the previous month of January is December of that year.
+					aktmonat = aktMonat.jahr * 100 + aktMonat.monat;
 					if (aktMonat.monat == 1)
 					{
-						aktmonat = 13;
+						aktmonat = (aktMonat.jahr - 1) * 100 + 13;
 					}
 					// Any archive entry whose month is at or after the previous month blocks
 					// deletion.
-					if ((arch.monat%100) >= (aktmonat-1))
+					if (arch.monat >= (aktmonat-1))
 					{
 						MessageBox.Show(
 							"Beitragsnachweise für den vorhergehenden Monat wurden bereits"+

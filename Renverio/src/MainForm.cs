@@ -311,7 +311,7 @@ namespace Renverio
 				}
 				// The loop runs until a company has opened and the form has filled without error.
 				// When initialization fails, it closes the file and retries with the sample
-				// company bsp.sal.
+				// company bsp.sal; when that fails as well, the constructor ends with the exception.
 				for (;;)
 				{	
 				#region Mandant öffnen
@@ -461,6 +461,8 @@ namespace Renverio
 					catch (Exception ex)
 					{	SyroZa.Renverio.Log("Initialisierung: " + ex.ToString());
 						renverio.close();
+						if (lastmandant.EndsWith(@"\bsp.sal"))
+							throw;
 						lastmandant = path + @"\bsp.sal";
 						continue;
 					}

@@ -41,7 +41,7 @@ namespace Renverio
 		private void SichernImport_Load(object sender, System.EventArgs e)
 		{
 			string UserPath = null;
-			RegistryKey ukey = Registry.LocalMachine.OpenSubKey(@"Software\Microlobu");
+			RegistryKey ukey = Registry.CurrentUser.OpenSubKey(@"Software\Microlobu");
 
 			if (ukey != null) 
 			{
@@ -101,10 +101,10 @@ namespace Renverio
 				return; 
 			}
 
-			key2 = Registry.LocalMachine.OpenSubKey(@"Software\Microlobu", true);
+			key2 = Registry.CurrentUser.OpenSubKey(@"Software\Microlobu", true);
 			if (key2 == null) 
 			{
-				key2 = Registry.LocalMachine.CreateSubKey(@"Software\Microlobu");	
+				key2 = Registry.CurrentUser.CreateSubKey(@"Software\Microlobu");	
 			}
 			key2.SetValue("Sicherungsverzeichnis", pfad, RegistryValueKind.String); 
 
