@@ -1860,11 +1860,10 @@ namespace Renverio
 				rtfvorlage=rtfvorlage.Replace("[kav]","");
 				rtfvorlage=rtfvorlage.Replace("[kpv]","");
 			}
-			long agPausch=p1.pausch2;
 			long agBetrag;
 			long agSumme;
 			// The employer's wage tax includes 2 % of pausch2, as on the PDF payslip.
-			rtfvorlage=rtfvorlage.Replace("[aglst]",zahl8(agBetrag=p1.lst_ag+agPausch*2/100));
+			rtfvorlage=rtfvorlage.Replace("[aglst]",zahl8(agBetrag=p1.lst_ag+p1.pausch2*2/100));
 			agSumme=agBetrag;
 			rtfvorlage=rtfvorlage.Replace("[agkist]",zahl8(agBetrag=p1.kist_ag));
 			agSumme+=agBetrag;

@@ -166,7 +166,7 @@ public class OutputTests : IDisposable
         max.an.bezuege[1].lohnart = renverio.lohnarten.Keys.Cast<int>().First(k => renverio.lohnarten[k].name == "Minilohn");
         max.an.bezuege[1].betrag = 52000;
         new Berechnung(max, max.an, renverio, monat);
-        Assert.Contains(StrFn.CurrencyString(1040, 2, true, true) + "\\tab " + StrFn.CurrencyString(max.an.kist_ag, 2, true, true) + "\\tab ",
+        Assert.Contains(Renverio.Gehalt.zahl8(1040) + "\\tab " + Renverio.Gehalt.zahl8(max.an.kist_ag) + "\\tab ",
             Text(Datei(() => Klick(Gehalt(), "Word_Click"))));
     }
 
