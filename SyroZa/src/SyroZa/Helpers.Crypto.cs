@@ -74,10 +74,7 @@ namespace SyroZa
 
         public static String Zip(string value)
         {
-            byte[] data = new byte[value.Length];
-            int index = 0;
-            foreach (char c in value.ToCharArray())
-                data[index++] = (byte)c;
+            byte[] data = Encoding.UTF8.GetBytes(value);
             MemoryStream stream = new MemoryStream();
             GZipStream oGZipStream = new GZipStream(stream, CompressionMode.Compress);
             oGZipStream.Write(data, 0, data.Length);
@@ -94,14 +91,12 @@ namespace SyroZa
         public static String UnZip(string value)
         {
             UTF8Encoding enc = new UTF8Encoding();
+            // Zip gives one char per byte of the gzip data; the text inside is UTF-8.
             using (GZipStream oGzip = new GZipStream(new MemoryStream(
-                enc.GetBytes(value)), CompressionMode.Decompress))
+                Encoding.GetEncoding(28591).GetBytes(value)), CompressionMode.Decompress))
             {
                 byte[] unzip = ReadAllBytes(oGzip);
-                StringBuilder builder = new StringBuilder(unzip.Length);
-                foreach (byte b in unzip)
-                    builder.Append((char)b);
-                return builder.ToString();
+                return enc.GetString(unzip);
             }
         }
         public static byte[] ReadAllBytes(Stream stream)
@@ -515,11 +510,7 @@ namespace SyroZa
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                return ex.ToString();
-            }
-            finally
-            {
-                rsaKey.Clear();
+                throw;
             }
 
         }

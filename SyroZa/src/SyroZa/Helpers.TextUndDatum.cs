@@ -25,14 +25,15 @@ namespace SyroZa
         public static bool RemoveHeader(ref string datenlieferant, ref string transportkey, ref string datenteil)
         {
             int n = 0;
-            // Scans the common length of all three strings and keeps the last index where they
-            // hold the same character, even if earlier positions differed.
+            // Keeps the last index of the start that all three strings share; the scan ends at the
+            // first position where they differ.
             for (int i = 0; i < Math.Min(datenlieferant.Length, Math.Min(transportkey.Length, datenteil.Length)); i++)
             {
                 if (datenlieferant[i] == transportkey[i] && transportkey[i] == datenteil[i])
                 {
                     n = i;
                 }
+                else break;
             }
 
             // A match only at index 0 leaves n at 0, so nothing is removed and false is returned.

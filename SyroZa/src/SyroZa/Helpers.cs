@@ -645,8 +645,8 @@ namespace SyroZa
         }
 
         /// <summary>
-        /// output receives the path of the gzip file. The return value is that file read back as
-        /// text.
+        /// output receives the path of the gzip file, which the caller keeps. The return value is
+        /// that file read back as text, one char per byte.
         /// </summary>
         public static string CompressStringToString(string value, out string output)
         {
@@ -660,6 +660,7 @@ namespace SyroZa
                 buffer = new byte[fs.Length];
                 fs.Read(buffer, 0, (int)fs.Length);
             }
+            System.IO.File.Delete(tempFile);
 
             tempFile = System.IO.Path.GetTempFileName();
 
@@ -671,7 +672,7 @@ namespace SyroZa
                 }
             }
             output = tempFile;
-            return System.IO.File.ReadAllText(tempFile);
+            return ByteToString(System.IO.File.ReadAllBytes(tempFile));
 
         }
 
