@@ -364,10 +364,7 @@ namespace RenverioPapNeu
         }
 
 
-        /// <summary>
-        /// d is passed by value, so the caller never sees the assigned string.
-        /// </summary>
-        public void get(string d)
+        public void get(out string d)
         {
             d = data.ToString();
         }
