@@ -67,6 +67,7 @@ namespace Renverio
           requestStream.Write(fileContents, 0, length);
           requestStream.Close();
           FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+          response.Close();
           if (response.StatusCode != FtpStatusCode.ClosingData)
             throw new Exception("Could not upload file.");
           break;
@@ -131,6 +132,7 @@ namespace Renverio
           request.UseBinary = true;
           request.Method = WebRequestMethods.Ftp.DeleteFile;
           FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+          response.Close();
           if (response.StatusCode != FtpStatusCode.FileActionOK)
             throw new Exception("Could not delete file.");
           break;
@@ -462,6 +464,7 @@ namespace Renverio
           request.UseBinary = true;
           request.Method = WebRequestMethods.Ftp.DeleteFile;
           FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+          response.Close();
           if (response.StatusCode != FtpStatusCode.FileActionOK)
             System.Windows.Forms.MessageBox.Show("Could not delete " + this.Files.Items[i].ToString());
           }
