@@ -418,8 +418,10 @@ namespace Renverio
 															strasse, hausnummer)) + "\r\n";
 			xml += Meldung.BuildNCSZ( "38033970", "AGAAG", "", "1", 2);
 
-			// The result of the check is not used. The text summary is opened regardless of it.
-			Pruefroutinen.Kernpruefung( xml, 1, 2012);
+			// The errors of the check are shown; the text summary is opened after them.
+			a = Pruefroutinen.GetFehlertexteFortlaufend( Pruefroutinen.Kernpruefung( xml, 1, monat.jahr));
+			if( a.Length > 0)
+				MessageBox.Show(  a, "Kernprüfung fehlerhaft");
 			// TXT-Datei zur Kontrolle
 			string txt = "Betrieb:\r\n";
 			txt += "  Name     :" + renverio.fst.ma.name1 + "\r\n";

@@ -95,20 +95,11 @@ public class OutputTests : IDisposable
         return Directory.GetFiles(ausgabe).Except(vorher).OrderBy(File.GetLastWriteTime).Last();
     }
 
-    // Runs the job with every message box closed (answering No).
+    // Runs the job with every message box closed (answering No); their titles stay in meldungen.
+    static List<string> meldungen;
     static void OhneMeldungen(Action job)
     {
-        var t = new Timer { Interval = 100 };
-        t.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-            {
-                f.DialogResult = DialogResult.No;
-                f.Close();
-            }
-        };
-        t.Start();
-        try { job(); } finally { t.Stop(); }
+        meldungen = TransportTests.OhneMeldungen(job);
     }
 
     // The payslip form for all persons ("<Alle>"), as the main window opens it on a person.
@@ -320,7 +311,7 @@ public class OutputTests : IDisposable
         }
     }
 
-    // The AAG data set of a refund of continued pay, shown as its control text.
+    // The AAG data set of a refund of continued pay, checked and shown as its control text.
     [Fact]
     public void AagDataSetHoldsPersonAndRefund()
     {
@@ -333,6 +324,8 @@ public class OutputTests : IDisposable
         Assert.Contains("Mustermann, Max", text);
         Assert.Contains("Muster GmbH", text);
         Assert.Contains("Höhe der LfZ     : 120000", text);
+        // The core check's errors are shown before the text; here its tool is missing.
+        Assert.Contains("Kernprüfung fehlerhaft", meldungen);
     }
 
     // German IBAN check digits (ISO 7064 MOD 97-10) of a known account.
