@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Xml;
@@ -16,11 +17,16 @@ public class HelpersTests
         Assert.Equal(text, Helpers.UnZip(Helpers.Zip(text)));
 
         string datei;
+        string[] vorher = Directory.GetFiles(Path.GetTempPath(), "*.tmp");
         string gzip = Helpers.CompressStringToString(text, out datei);
         Assert.Equal(File.ReadAllBytes(datei), Helpers.StringToByte(gzip));
         using (var entpackt = new StreamReader(new GZipStream(new MemoryStream(Helpers.StringToByte(gzip)), CompressionMode.Decompress)))
             Assert.Equal(text, entpackt.ReadToEnd());
-        Assert.DoesNotContain(Directory.GetFiles(Path.GetTempPath(), "*.tmp"), f => File.ReadAllText(f) == text);
+        // Only the files made meanwhile are read; one that another test removed first is not ours.
+        Assert.DoesNotContain(Directory.GetFiles(Path.GetTempPath(), "*.tmp").Except(vorher), f =>
+        {
+            try { return File.ReadAllText(f) == text; } catch (IOException) { return false; }
+        });
     }
 
     // The caller's key serves a second element, and a missing element is an error, not a value.
